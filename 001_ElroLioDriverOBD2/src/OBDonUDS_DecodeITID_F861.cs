@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ElroLio.Core.ExtData;
+
+namespace ElroLio.Driver.OBD2
+{
+    /// <summary>
+    /// Class to decode the itid F861
+    /// 
+    /// 100 Hour NOx Mass - Engine Out Bins (Active)
+    /// </summary>
+    public class OBDonUDS_DecodeITID_F861 : OBDonUDS_DecodeITIDBase
+    {
+        public Decimal[] bin;    // 5e-7 g/bit
+
+        public OBDonUDS_DecodeITID_F861()
+        {
+            pid = 0xF861;
+            description = "NOx Binning: 100 Hour NOx Mass - Engine Out Bins (Active)";
+            externalDisplay = "";
+
+            // This stuff lives outside of the PID processing - Hence defining sub-fields.
+            hasSubFields = true;
+            subfields = new List<Subfield>();
+
+            bin = new Decimal[17];
+        }
+
+        /// <summary>
+        /// Decode the ITID PID data
+        /// </summary>
+        /// <param name="dataBytes"></param>
+        public override void Decode(byte[] dataBytes)
+        {
+            this.dataBytes = dataBytes;
+
+            // The reply must be exactly 17 big-endian 4-byte counters, 68 bytes in all. Any other
+            // length returns early without touching the bins.
+            if (dataBytes.GetByteLength() != (4 * 17))
+            {
+                this.errCode = PidDecoderErrorCode.InvalidBytesCount;
+                return;
+            }
+
+            for (int i = 0; i < 17; i++)
+            {
+                // Bin i is read from offset i*4. At 5e-7 g per bit, a raw 2000000 gives 1 g.
+                bin[i] = (0.0000005M).ConvertUnits(((UInt32)BitConverter.ToUInt32(dataBytes.Skip(i * 4).Take(4).Reverse().ToArray<byte>(), 0)));
+                // Labels count bins from 1, and N7 keeps all seven decimals of the scale.
+                subfields.Add(new Subfield(String.Format("NOxEOB-A (bin{0})", (i + 1)), bin[i].ToString("N7")));
+            }
+            this.valueString = dataBytes.HexArrayToString(" ");
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElroLio.Shared
+{
+    using System;
+    using System.Windows.Forms;
+
+
+    [AttributeUsage(AttributeTargets.Assembly)]
+    internal class AssemblyInfoAttribute : Attribute { public AssemblyInfoAttribute(string str) { } }
+}

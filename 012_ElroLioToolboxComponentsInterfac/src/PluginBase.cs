@@ -1,0 +1,245 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using ElroLio.Shared;
+using ElroLio.Shared.Forms;
+
+
+namespace ElroLio.Toolbox.Components.Interfaces
+{
+    /// <summary>
+    /// The signature must match BusySymbol, because m_DEL_BusySymbol is built from it.
+    /// </summary>
+    public delegate void InvokedBusySymbol(Boolean Enable, PictureBox pb);
+
+    /// <summary>
+    /// Base for plug-in panels. It reports the preferred docking, anchoring and plug-in type to the
+    /// host, and it shows dialogs and busy images on the UI thread.
+    /// </summary>
+    public class PluginBase : UserControl
+    {
+
+        #region Constants
+
+        /// <summary>
+        /// Error 01 string. Displays tell the driver doesn't exist.
+        /// </summary>
+        protected const string E_01_LoadADriver = "PassThru Device not loaded. Please select one from the top right pull-down.";
+        /// <summary>
+        /// Error 02 string. Displays when there is a protocol error.
+        /// </summary>
+        protected const string E_02_ProtocolError = "Vehicle Protocol Read Error: {0}";
+
+        #endregion
+
+        #region Private Fields
+
+        /// <summary>
+        /// The dock style for this plugin instance.
+        /// </summary>
+        private DockStyle m_DockStyle;
+
+        /// <summary>
+        /// The anchor styles for this plugin.
+        /// </summary>
+        private AnchorStyles m_PreferredAnchorStyle;
+
+        /// <summary>
+        /// The type of plugin is passed around.
+        /// </summary>
+        private IntConstants.PlugInType m_GetPlugInType;
+
+        /// <summary>
+        /// Allow the BusySymbol to run on another thread by using a delegate.
+        /// </summary>
+        protected InvokedBusySymbol m_DEL_BusySymbol;
+
+        /// <summary>
+        /// Status flag.
+        /// </summary>
+        protected Boolean PASSED = true;
+
+        /// <summary>
+        /// Status flag.
+        /// </summary>
+        protected Boolean FAILED = false;
+
+        #endregion
+
+        #region Construction and Destruction
+
+        /// <summary>
+        /// Constructor for the PlugIn base class.
+        /// </summary>
+        public PluginBase()
+        {
+            InitializeComponent();
+
+            // These are the defaults. Derived constructors run after this one and can change them
+            // through the protected setters.
+            m_DockStyle = DockStyle.Fill;
+            m_PreferredAnchorStyle = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            m_GetPlugInType = IntConstants.PlugInType.Object;
+            // The delegate is created once and bound to the virtual BusySymbol, so a derived
+            // override is the one marshalled onto the UI thread.
+            m_DEL_BusySymbol = new InvokedBusySymbol(BusySymbol);
+        }
+
+        /// <summary>
+        /// Tell it to dump its pseudo container.
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            // When disposing is false the call comes from the finalizer, so managed components are
+            // not touched.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Get a pseudo container.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        }
+
+        #endregion
+
+        #region Protected Methods
+
+        protected void SetDockStyle(DockStyle DS)
+        {
+            m_DockStyle = DS;
+        }
+
+        protected void SetAnchorStyle(AnchorStyles AnchStyle)
+        {
+            m_PreferredAnchorStyle =  AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+        }
+
+        protected void SetPluginType(IntConstants.PlugInType PT)
+        {
+            m_GetPlugInType = PT;
+        }
+
+        #endregion
+
+        #region Public Properties
+
+        /// <summary>
+        /// Tells the instance owner if it should place this instance by filling its entire region.
+        /// </summary>
+        public DockStyle PreferredDockStyle
+        {
+            get
+            {
+                return m_DockStyle;
+            }
+        }
+
+        /// <summary>
+        /// The anchor styles the instance owner should use when placing this instance.
+        /// </summary>
+        public AnchorStyles PreferredAnchorStyle
+        {
+            get
+            {
+                return m_PreferredAnchorStyle;
+            }
+        }
+
+        /// <summary>
+        /// See the type of this PlugIn Window
+        /// </summary>
+        public IntConstants.PlugInType GetPlugInType
+        {
+            get
+            {
+                return m_GetPlugInType;
+            }
+        }
+
+        /// <summary>
+        /// Flag indicating if the Control is currently busy running a function
+        /// for any particular purpose.
+        /// </summary>
+        public Boolean IsBusy { get; set; }
+
+        /// <summary>
+        /// Name of the control.
+        /// </summary>
+        public String ControlName { get; set; }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// This is where an arg is passed around and set.
+        /// </summary>
+        /// <param name="arg"></param>
+        public virtual void Execute(object arg)
+        {
+        }
+
+
+        /// <summary>
+        /// Shows a "Please turn the Ignition Key to the ON position." message.
+        /// </summary>
+        protected virtual void DisplayIgnitionWindow()
+        {
+            // If this is called outside the UI's thread.
+            if (this.InvokeRequired == true)
+            {
+                // Invoke is synchronous and the dialog is modal, so a worker thread that calls
+                // this waits here until the user closes the window.
+                this.Invoke(new MethodInvoker(DisplayIgnitionWindow));
+                return;
+            }
+
+            MessageWindow m = new MessageWindow();
+
+            m.Increment = 0.1F;
+            m.Speed = 2;
+
+            m.SetMessage = "Please turn the Ignition Key to the ON position.";
+            // ShowDialog does not dispose the form when it closes, so the Dispose call below is
+            // needed to release it.
+            m.ShowDialog(this);
+
+            m.Dispose();
+            m = null;
+        }
+
+        /// <summary>
+        /// Shows or hides a picturebox busy image, marshalling the call onto the UI thread through a delegate when needed.
+        /// Best put in plugin base since all plugins inherit this behavior.
+        /// </summary>
+        protected virtual void BusySymbol(Boolean Enable, PictureBox pb)
+        {
+            // If this is called outside the UI's thread.
+            if (this.InvokeRequired == true)
+            {
+                // Invoke blocks the calling thread until the UI thread has run the delegate. The
+                // array must follow the delegate's parameter order (Enable, pb).
+                this.Invoke(m_DEL_BusySymbol, new object[] { Enable, pb });
+                return;
+            }
+
+            // pb must not be null here, or this throws on the UI thread.
+            pb.Visible = Enable;
+        }
+
+        #endregion
+    }
+}

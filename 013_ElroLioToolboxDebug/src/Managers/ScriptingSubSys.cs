@@ -1,0 +1,174 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using System.Threading;
+
+using DevComponents.DotNetBar;
+
+using ElroLio.Driver.J2534;
+using ElroLio.Driver.J2534.Objects;
+using ElroLio.Driver.J2534.Defines;
+
+using ElroLio.Driver.OBD2;
+
+using ElroLio.Managers.ExternalData;
+using ElroLio.Managers.ExternalData.Objects;
+using ElroLio.Managers.ExternalData.Objects.Linq;
+
+using ElroLio.Managers.Controls;
+using ElroLio.Developer.Toolbox.Globals;
+using ElroLio.Toolbox.Debug.Objects;
+
+namespace ElroLio.Toolbox.Debug.Managers
+{
+    /// <summary>
+    /// One shared instance is reached through Instance. The message list, the settings list and the
+    /// message counter are static.
+    /// </summary>
+    public class ScriptingSubSys
+    {
+
+        private static ScriptingSubSys m_ScriptingSubSys;
+        private static ScriptingEngine m_ScriptingEngine;
+        private static ArrayList Messages;
+        private static ArrayList ConfigSettings;
+
+        private static Mutex m_ActionMutex = new Mutex();
+
+        private static int m_storedmsg_count = 0;
+
+        /// <summary>
+        /// uint.MaxValue marks the device, channel and protocol as not yet assigned. Creating an
+        /// instance replaces the static message list, which drops any stored messages.
+        /// </summary>
+        public ScriptingSubSys()
+        {
+            this.DeviceID = uint.MaxValue;
+            this.ChannelID = uint.MaxValue;
+            this.ProtocolID = uint.MaxValue;
+
+            Messages = new ArrayList();
+            ConfigSettings = new ArrayList();
+
+            this.EnablePerLineValidation = true;
+        }
+
+        public static ScriptingSubSys Instance
+        {
+            get
+            {
+                if (m_ScriptingSubSys == null)
+                {
+                    m_ScriptingSubSys = new ScriptingSubSys();
+                }
+                return m_ScriptingSubSys;
+            }
+        }
+
+        public Mutex ActionMutex
+        {
+            get
+            {
+                return m_ActionMutex;
+            }
+        }
+
+        /// <summary>
+        /// A closed window is disposed, so a new ScriptingEngine is built whenever the old one is
+        /// gone.
+        /// </summary>
+        public ScriptingEngine ScriptingFrm
+        {
+            get
+            {
+                if (m_ScriptingEngine == null || m_ScriptingEngine.IsDisposed)
+                {
+                    m_ScriptingEngine = new ScriptingEngine();
+                }
+                return m_ScriptingEngine;
+            }
+        }
+
+        public uint DeviceID
+        {
+            get; set;
+        }
+
+        public uint ChannelID
+        {
+            get; set;
+        }
+
+        public uint ProtocolID
+        {
+            get; set;
+        }
+
+        public Boolean EnablePerLineValidation
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// Devices are closed before the channel is de-initialised. If closing fails, that J2534
+        /// status is returned and DeInit is not called.
+        /// </summary>
+        public uint ShutScriptingDown()
+        {
+            Global.KillTimerFormHandle(m_ScriptingEngine);
+            uint Result = (uint)Global.System.CloseAllDevices(this.DeviceID);
+            if (Result != (uint)J2534Err.STATUS_NOERROR)
+            {
+                // An error occured
+                return Result;
+            }
+
+            Result = (uint)Global.System.DeInit(this.ChannelID);
+
+            return Result;
+        }
+
+
+        /// <summary>
+        /// Messages match by ToString, so every unnamed message shares the same type-name key.
+        /// </summary>
+        public void RemoveMessaqe(string MessageName)
+        {
+            for (int i = 0; i < Messages.Count; i++)
+            {
+                if (((MPTM)Messages[i]).ToString() == MessageName)
+                {
+                    Messages.Remove((MPTM)Messages[i]);
+                }
+            }
+        }
+
+        public void AddNewMessaqe(MPTM Obj)
+        {
+            Messages.Add(Obj);
+        }
+
+        public Boolean DoesMessageExist(string MessageName)
+        {
+            foreach (MPTM Msg in Messages)
+            {
+                if (Msg.ToString() == MessageName)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Returns the new count, so the first call gives 1. The constructor does not reset the
+        /// counter.
+        /// </summary>
+        public int IncMsgCnt()
+        {
+            return m_storedmsg_count += 1;
+        }
+
+    }
+}
