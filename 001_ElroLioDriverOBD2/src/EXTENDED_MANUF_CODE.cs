@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using System.Drawing.Design;
 using ElroLio.Driver.J2534;
-using ElroLio.Shared.Core;
-using ElroLio.Toolbox.Core.Object;
-using ElroLio.Toolbox.Core.Utility;
 
 namespace ElroLio.Driver.OBD2
 {

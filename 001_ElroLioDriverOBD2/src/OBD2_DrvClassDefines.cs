@@ -3,7 +3,6 @@ using System.Text;
 using ElroLio.Driver.J2534;
 using ElroLio.Driver.OBD2.VehUtils;
 using ElroLio.Toolbox.Core.Managers;
-using ElroLio.Toolbox.Core.ExternalData;
 
 namespace ElroLio.Driver.OBD2
 {

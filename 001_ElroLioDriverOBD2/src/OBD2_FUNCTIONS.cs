@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ElroLio.Driver.J2534.Defines.J2534API.J2534_1;
+using static ElroLio.Driver.J2534.Defines.J2534API.J2534_1;
 using ElroLio.Driver.J2534.Objects;
 using ElroLio.Driver.OBD2.Protocols;
 using ElroLio.Driver.Support;

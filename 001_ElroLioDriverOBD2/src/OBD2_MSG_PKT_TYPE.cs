@@ -1,6 +1,4 @@
 using ElroLio.Driver.J2534;
-using ElroLio.Toolbox.Core.Math;
-using ElroLio.Toolbox.Core.Object;
 
 namespace ElroLio.Driver.OBD2
 {

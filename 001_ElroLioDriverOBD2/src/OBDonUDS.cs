@@ -418,9 +418,9 @@ namespace ElroLio.Driver.OBD2
                 if (rxMsgs[0].DataSize >= 6)
                 {
                     // Bits 0-6 hold the number of DTCs, bit 7 is the MIL status
-                    numDTCs = rxMsgs[0].Data[5] & 0x7f;
+                    numDTCs = rxMsgs[0].Data[7] & 0x7f;
 
-                    milStatus = ((rxMsgs[0].Data[5] & (0x80)) > 0);
+                    milStatus = ((rxMsgs[0].Data[7] & (0x80)) > 0);
                 }
             }
 
@@ -567,7 +567,7 @@ namespace ElroLio.Driver.OBD2
                                 Buffer.BlockCopy(responses[0].Data, 7, value, 0, (int)(responses[0].DataSize - 7));
                                 try
                                 {
-                                    temp.DecodeResult(value);
+                                    temp.Decode(value);
                                     // The decoded text is prefixed with the ID of the responding
                                     // ECU in hex.
                                     temp.valueString = string.Format("({0} {1} {2} {3}): {4}", responses[0].Data[0].ToString("X2"), responses[0].Data[1].ToString("X2"),
@@ -632,7 +632,7 @@ namespace ElroLio.Driver.OBD2
                         byte[] value = new byte[responses[0].DataSize - 7];
                         Buffer.BlockCopy(responses[0].Data, 7, value, 0, (int)(responses[0].DataSize - 7));
 
-                        temp.DecodeResult(value);
+                        temp.Decode(value);
            
                     }
                     else

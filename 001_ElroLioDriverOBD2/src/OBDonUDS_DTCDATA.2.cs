@@ -2,19 +2,17 @@ namespace ElroLio.Driver.OBD2 {
     using System;
     using System.Windows.Forms;
     using ElroLio.Driver.J2534;
-    using ElroLio.Toolbox.Core.ExternalData;
     using ElroLio.Toolbox.Core.Managers;
     using BelteNia.ExtLib;
 
     public static partial class OBDonUDS_DTCDATA {
-        public static OBDonUDS_DTCDescription[] OBDonUDS_DTCDescriptions;
+        public static OBDonUDS_DTCDescription[] OBDonUDS_DTCDescriptions = { };
 
         /// <summary>
         /// Linear scan; the first entry with a matching code wins, so duplicates after it are never
         /// returned. Unknown codes give an empty string.
         /// </summary>
         public static string GetDTCDescription(int dtcCode) {
-            // Throws if the table was never assigned.
             foreach (OBDonUDS_DTCDescription desc in OBDonUDS_DTCDescriptions) {
                 if (desc.dtcCode == dtcCode) {
                     return desc.description;

@@ -28,7 +28,7 @@ namespace ElroLio.Driver.OBD2
         }//Decode
 
         /// <summary>
-        /// Maps an ITID to its decoder. Unlisted values, including gaps such as F80C and F820, get
+        /// Maps an ITID to its decoder. Unlisted values, including gaps such as F820, get
         /// this base class, whose Decode leaves every field unset.
         /// </summary>
         public static OBDonUDS_DecodeITIDBase GetChild(ushort pid)
@@ -57,6 +57,10 @@ namespace ElroLio.Driver.OBD2
                     return new OBDonUDS_DecodeITID_F80A();
                 case 0xF80B:
                     return new OBDonUDS_DecodeITID_F80B();
+                case 0xF80C:
+                    return new OBDonUDS_DecodeITID_F80C();
+                case 0xF80E:
+                    return new OBDonUDS_DecodeITID_F80E();
                 case 0xF80D:
                     return new OBDonUDS_DecodeITID_F80D();
                 case 0xF80F:

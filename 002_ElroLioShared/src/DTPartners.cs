@@ -63,7 +63,7 @@ namespace ElroLio.Shared
                         string s = (string)sk1.GetValue(lbl_Manufacturer);
                         string x = (string)sk1.GetValue(lbl_Model);
 
-                        if (string.IsNullOrEmpty(s) || string.IsNullOrEmpty(Model))
+                        if (string.IsNullOrEmpty(s) || string.IsNullOrEmpty(x))
                         {
                             return false;
                         }

@@ -118,9 +118,9 @@ namespace ElroLio.Shared
         }
 
         /// <summary>
-        /// One row of the supported-device catalogue: vendor, device, log short code, log file
-        /// filter, optional ping code, update code, family, device ID code, registry header, device
-        /// classes and activation type.
+        /// One row of the supported-device catalogue: vendor, registry header (the maker), log short
+        /// code, log file filter, optional ping code, update code, family, device ID code, device
+        /// (its J2534 driver name), device classes and activation type.
         /// </summary>
         public class VendorProduct
         {
@@ -167,12 +167,12 @@ namespace ElroLio.Shared
             /// <param name="DevIDCode">The dev ID code.</param>
             /// <param name="RegistryHeader">The registry header.</param>
             /// <param name="DC">The dc.</param>
-            public VendorProduct(string Vendor, string DeviceName,
+            public VendorProduct(string Vendor, string RegistryHeader,
                              string ShortCode, string FilterBy,
                               bool HasPingCode, PingCode PingCde, int UpdateCode,
                              ProductType SupportedType,
                              string DevIDCode,
-                             string RegistryHeader,
+                             string DeviceName,
                              Globals.DeviceClasses DC,
                              ActivationType Act)
             {
@@ -390,7 +390,11 @@ namespace ElroLio.Shared
             /// <summary>
             /// Unsupported
             /// </summary>
-            Unsupported
+            Unsupported,
+            CAN_FD, CAN_FD_2002, CDAQ_PRP, CVD_PP2, CVD_PLUS, MONGOOSE_PP2, CDAQ_PLUS32, CDAQ_M32NS, CDAQ_M32UC,
+            BT12SBlueTooth, BT12USBBlueTooth, USB2, USB3,
+            CarDAQ_Plus, CarDAQ_PlusCMSE, J2534_Device, Mongoose, MongoosePro_Edition, MongoosePro_GM, MongoosePro_MultiDS2, RP2010_Protocol_Adapter,
+            VehicleInterface, ThermalPrinter, CarDAQPlusMinus, CarDAQPlusMinusVxU, CarDAQPlus_GM, Mongoose_Pro, Mongoose_Wifi, Mongoose_Neo
         }
         /// <summary>
         /// Families the updater handles; this list is separate from ProductType and does not share
@@ -503,7 +507,7 @@ namespace ElroLio.Shared
                                "Ford",
                                //Additional 2.3.0.1 
                                "AE Tools",
-                               "Lunch Tech",
+                               "LAUNCH Tech",
                                "AutoPhix",
                                "Ease Diagnostics",
                                "Matco",
@@ -619,18 +623,18 @@ namespace ElroLio.Shared
      /*5*/  new VendorProduct(ElroLioVendors[2], ElroLioManufacturers[2], "DELP", "DelphiCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[2], DeviceList[2], ProductType.CarDAQ_PLUS, "A013","CarDAQ-Plus2", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//CarDAQ-Plus 2
      /*6*/  new VendorProduct(ElroLioVendors[1], ElroLioManufacturers[3], "SNAP", "AutoLinkFirmware", true, ElroLioCarDAQPingCode[4], DeviceList[3], ProductType.CarDAQ_PLUS,"A015", "CarDAQ-Plus4X4", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//CarDAQ-Plus 4X4
      /*7*/  new VendorProduct(ElroLioVendors[3], ElroLioManufacturers[6], "DENS", "DensoCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[5], DeviceList[4], ProductType.CarDAQ_M,"A016", "CarDAQ-M/M-Pro", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//CarDAQ-M/M-Pro
-     /*8*/  new VendorProduct(ElroLioVendors[4], ElroLioManufacturers[8], "YAN", "TruckTech2Firmware", false, null, DeviceList[5], ProductType.HeavyTruckMPro_Family, "A14F", "Heavy Truck M-Pro", Globals.DeviceClasses.J2534, ActivationType.Hardware),//M-Pro - HEAVY
-     /*9*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[8], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[1], DeviceList[6], ProductType.CarDAQ_PLUS, "A017","CarDAQ-Plus (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus (MB)
-     /*10*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[8], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[3], DeviceList[6], ProductType.CarDAQ_PLUS, "A014","CarDAQ-Plus4 (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus 4 (MB) 
-     /*11*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[8], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[4], DeviceList[6], ProductType.CarDAQ_PLUS, "A015","CarDAQ-Plus4X4 (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus 4X4 (MB)
-     /*12*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[8], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[5], DeviceList[6], ProductType.CarDAQ_M, "A016","CarDAQ-M/M-Pro (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-M/M-Pro (MB)
-     /*13*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[8], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[2], DeviceList[6], ProductType.CarDAQ_PLUS, "A013","CarDAQ-Plus2 (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus 2 (MB)
+     /*8*/  new VendorProduct(ElroLioVendors[4], ElroLioManufacturers[0], "YAN", "TruckTech2Firmware", false, null, DeviceList[5], ProductType.HeavyTruckMPro_Family, "A14F", "Heavy Truck M-Pro", Globals.DeviceClasses.J2534, ActivationType.Hardware),//M-Pro - HEAVY
+     /*9*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[0], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[1], DeviceList[6], ProductType.CarDAQ_PLUS, "A017","CarDAQ-Plus (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus (MB)
+     /*10*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[0], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[3], DeviceList[6], ProductType.CarDAQ_PLUS, "A014","CarDAQ-Plus4 (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus 4 (MB) 
+     /*11*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[0], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[4], DeviceList[6], ProductType.CarDAQ_PLUS, "A015","CarDAQ-Plus4X4 (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus 4X4 (MB)
+     /*12*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[0], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[5], DeviceList[6], ProductType.CarDAQ_M, "A016","CarDAQ-M/M-Pro (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-M/M-Pro (MB)
+     /*13*/ new VendorProduct(ElroLioVendors[5], ElroLioManufacturers[0], "MB", "MBCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[2], DeviceList[6], ProductType.CarDAQ_PLUS, "A013","CarDAQ-Plus2 (MB)", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Software),//CarDAQ-Plus 2 (MB)
      /*14*/ new VendorProduct(ElroLioVendors[6], ElroLioManufacturers[7], "CUM", "CumminsCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[1], DeviceList[7], ProductType.CarDAQ_PLUS,"A017", "CarDAQ-Plus", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//CarDAQ-Plus
      /*15*/ new VendorProduct(ElroLioVendors[6], ElroLioManufacturers[7], "CUM", "CumminsCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[3], DeviceList[7], ProductType.CarDAQ_PLUS, "A014","CarDAQ-Plus 4", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//CarDAQ-Plus 4
      /*16*/ new VendorProduct(ElroLioVendors[6], ElroLioManufacturers[7], "CUM", "CumminsCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[4], DeviceList[7], ProductType.CarDAQ_PLUS, "A015","CarDAQ-Plus 4X4", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//CarDAQ-Plus 4X4
      /*17*/ new VendorProduct(ElroLioVendors[6], ElroLioManufacturers[7], "CUM", "CumminsCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[5], DeviceList[7], ProductType.CarDAQ_M,"A016", "CarDAQ-M/M-Pro", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//CarDAQ-M/M-Pro
      /*18*/ new VendorProduct(ElroLioVendors[7], ElroLioManufacturers[1], "NOR", string.Empty/*No device file to retrieve for logging*/, true, ElroLioCarDAQPingCode[0], DeviceList[8], ProductType.CarDAQ,"A0B2", "Norgren W2002+", Globals.DeviceClasses.J2534, ActivationType.Software),//Norgren
-     /*19*/ new VendorProduct(ElroLioVendors[8], ElroLioManufacturers[9], "PACE", string.Empty /*No device file to retrieve for logging*/, false, null, DeviceList[9], ProductType.Mongoose_Family, "A1C4", "Pace", Globals.DeviceClasses.J2534, ActivationType.Software),//Pace
+     /*19*/ new VendorProduct(ElroLioVendors[8], ElroLioManufacturers[0], "PACE", string.Empty /*No device file to retrieve for logging*/, false, null, DeviceList[9], ProductType.Mongoose_Family, "A1C4", "Pace", Globals.DeviceClasses.J2534, ActivationType.Software),//Pace
      /*20*/ new VendorProduct(ElroLioVendors[9], ElroLioManufacturers[0], "NIS", "NissanLog=", true, ElroLioCarDAQPingCode[0], DeviceList[10], ProductType.CarDAQ, "A1A3", "Nissan", Globals.DeviceClasses.J2534, ActivationType.Hardware),//Nissan V
      /*21*/ new VendorProduct(ElroLioVendors[10], ElroLioManufacturers[0], "TOY", "ToyotaLog=", true, ElroLioCarDAQPingCode[0], DeviceList[11], ProductType.CarDAQ, "A1A5", "Toyota TechStream", Globals.DeviceClasses.J2534, ActivationType.Hardware),//Toyota
      /*22*/ new VendorProduct(ElroLioVendors[11], ElroLioManufacturers[0], "MAH", "MahleCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[0], DeviceList[12], ProductType.CarDAQ, "A1D1", "Mahle", Globals.DeviceClasses.J2534, ActivationType.Hardware), //Mahle
@@ -650,7 +654,7 @@ namespace ElroLio.Shared
      /*36*/ new VendorProduct(ElroLioVendors[25], ElroLioManufacturers[0], "SON", "DortaTroCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[0], DeviceList[26], ProductType.CarDAQ, "A1L3", "SP - Imaging", Globals.DeviceClasses.J2534, ActivationType.Hardware),//Dortatro Imaging
      /*37*/ new VendorProduct(ElroLioVendors[26], ElroLioManufacturers[0], "SON", "DortaTroCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[0], DeviceList[27], ProductType.CarDAQ, "A3BC2", "SP - Bear 2.0",  Globals.DeviceClasses.J2534, ActivationType.Hardware),//Dortatro PowerTRain
      /*38*/ new VendorProduct(ElroLioVendors[27], ElroLioManufacturers[0], "DRE", "ElroLioLanModuleFirmware", false, null, DeviceList[28], ProductType.Mongoose_Family,"2B72", "LAN-Module", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//LAN Module
-     /*39*/ new VendorProduct(ElroLioVendors[28], ElroLioManufacturers[25], "BEN", "BendixCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[2], DeviceList[29], ProductType.CarDAQ_PLUS2_Family, "A3E4","CarDAQ-Plus 2 for Bendix", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//Bendix
+     /*39*/ new VendorProduct(ElroLioVendors[28], ElroLioManufacturers[0], "BEN", "BendixCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[2], DeviceList[29], ProductType.CarDAQ_PLUS2_Family, "A3E4","CarDAQ-Plus 2 for Bendix", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//Bendix
      /*40*/ new VendorProduct(ElroLioVendors[29], ElroLioManufacturers[0], "FOD", "FordCarDAQTech2Firmware", true, ElroLioCarDAQPingCode[3], DeviceList[30], ProductType.CarDAQ_PLUS, "A014","CarDAQ-Plus 4 for Ford", Globals.DeviceClasses.J2534|Globals.DeviceClasses.HT, ActivationType.Hardware),//Ford
      /*41*/ new VendorProduct(ElroLioVendors[30], ElroLioManufacturers[0], "AET", "AETCarDAQTech2Firmware", false, null, DeviceList[31], ProductType.Mongoose_Family, "A6D3", "AETOOLS", Globals.DeviceClasses.J2534, ActivationType.Hardware), //AE-Tools
      /*42*/ new VendorProduct(ElroLioVendors[31], ElroLioManufacturers[0], "LTC", "LAUNCHTechCarDAQTech2Firmware", false, null, DeviceList[32], ProductType.Mongoose_Family, "A805", "[I]LAUNCH X431 V PRO (WIFI INTERNET)[/I]", Globals.DeviceClasses.J2534, ActivationType.Hardware), //LAUNCH TECH

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace ElroLio.Shared
 {
-    public static class Globals
+    public static partial class Globals
     {
         #region Nested Types
         /// <summary>
@@ -121,6 +121,16 @@ namespace ElroLio.Shared
         /// </summary>
         public static uint ulProtoID = 0;
         public static uint ulChannelID = 0;
+        public static uint ulConnFlags = 0;
+        /// <summary>
+        /// Root of the device log folders (DTSpec.GetLogDirectory); it must hold a path before
+        /// DTSpec is first touched.
+        /// </summary>
+        public static string DTFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ElroLio");
+        /// <summary>
+        /// Name of the setting holding the base address of the launch-pad web pages.
+        /// </summary>
+        public const string UrlName = "LaunchPadUrl";
         public static int MAX_NUM_DTCS = 50;
         #endregion
 

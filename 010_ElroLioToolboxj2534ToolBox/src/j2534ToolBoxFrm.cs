@@ -1750,7 +1750,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
         }
         private void btn_RegisterDevice_Click(object sender, EventArgs e)
         {
-            if (UserInformationMgr.Instance.LoginState != UserInformationMgr.State.Online)
+            if (UserInformationMgr.Instance.LoginState != UserInformationMgr.State.ONLINE)
             {
                 eTaskDialogResult Result= MsgMgr.Instance.WriteBlockingMsgBox("Unavailable","Unavailable","This feature is only available if you are currently logged in; Or if your device can not be Activated.",eTaskDialogIcon.Warning,eTaskDialogButton.Ok);
                 return;
@@ -1770,7 +1770,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
         }
         private void btn_RefreshRegistration_Click(object sender, EventArgs e)
         {
-            if (UserInformationMgr.Instance.LoginState == UserInformationMgr.State.Online)
+            if (UserInformationMgr.Instance.LoginState == UserInformationMgr.State.ONLINE)
             {
                 ApplicationKeys AK = new ApplicationKeys();
                 AK.ClearUserRight(UserInformationMgr.Instance.UserName);

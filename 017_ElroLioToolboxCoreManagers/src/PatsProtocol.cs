@@ -12,7 +12,7 @@ namespace ElroLio.Toolbox.Core.Managers {
 	/// Chooses whether configuration XML is read locally or fetched remotely.
 	/// </summary>
 	public enum XMLSource {
-		Local = 0x00,
-		Remote = 0x01,
+		Toolbox_Settings_File = 0x00,
+		Remote_Settings_File = 0x01,
 	}
 }

@@ -72,10 +72,10 @@ public class XMLFirmwareUpdating
         DeviceOverrides.Clear();
         foreach (var OT in LanteNoToolBox.Selection)
         {
-            DeviceParameters DParams = new DeviceParameters { DriverVersion = OT.DV };
+            DeviceParameters DParams = new DeviceParameters { DriverVersion = new DVersion(OT.DV) };
             DParams.SetID(OT.ID);
             DParams.SetFirmwareVersion(OT.FV);
-            DParams.DoNotForceUpdate = OT.NoUpdate;
+            DParams.DoNotCheckForUpdates = OT.NoUpdate;
             DeviceOverrides.Add(DParams);
         }
         // Ensures RootLocation ends in a single slash, e.g. "files" becomes "files/", so later

@@ -159,20 +159,20 @@ namespace ElroLio.Toolbox.Core.Managers
                     XMLItemStyle oItemStyle = new XMLItemStyle();
 
                     // Background and Style
-                    oItemStyle.BackColor1.Color = (ColorTranslator.FromHtml(DTStyle.PriBackColor));
+                    oItemStyle.Background1.bgColor = (ColorTranslator.FromHtml(DTStyle.PriBackColor));
                     // An empty opacity means fully opaque (255). byte.Parse accepts only 0 to 255,
                     // so a value such as "300" or "-1" throws and empties every list.
-                    oItemStyle.BackColor1.Alpha = DTStyle.PriBackOp == string.Empty ? (byte)255 : byte.Parse(DTStyle.PriBackOp);
+                    oItemStyle.Background1.Opacity = DTStyle.PriBackOp == string.Empty ? (byte)255 : byte.Parse(DTStyle.PriBackOp);
                     // Enum.Parse is case-sensitive and needs an exact eColorSchemePart member
                     // name. An unknown name throws.
-                    oItemStyle.BackColor1.ColorSchemePart = (eColorSchemePart)Enum.Parse(typeof(eColorSchemePart), DTStyle.PriBackCSP);
+                    oItemStyle.Background1.ColorSchemePart = (eColorSchemePart)Enum.Parse(typeof(eColorSchemePart), DTStyle.PriBackCSP);
 
-                    oItemStyle.BackColor2.Color = (ColorTranslator.FromHtml(DTStyle.SecBackColor));
-                    oItemStyle.BackColor2.Alpha = DTStyle.SecBackOp == string.Empty ? (byte)255 : byte.Parse(DTStyle.SecBackOp);
-                    oItemStyle.BackColor2.ColorSchemePart = (eColorSchemePart)Enum.Parse(typeof(eColorSchemePart), DTStyle.SecBackCSP);
+                    oItemStyle.Background2.bgColor = (ColorTranslator.FromHtml(DTStyle.SecBackColor));
+                    oItemStyle.Background2.Opacity = DTStyle.SecBackOp == string.Empty ? (byte)255 : byte.Parse(DTStyle.SecBackOp);
+                    oItemStyle.Background2.ColorSchemePart = (eColorSchemePart)Enum.Parse(typeof(eColorSchemePart), DTStyle.SecBackCSP);
 
-                    oItemStyle.BorderColor.Color = (ColorTranslator.FromHtml(DTStyle.BordColor));
-                    oItemStyle.BorderColor.Alpha = DTStyle.BordOp == string.Empty ? (byte)255 : byte.Parse(DTStyle.BordOp);
+                    oItemStyle.BorderColor.bgColor = (ColorTranslator.FromHtml(DTStyle.BordColor));
+                    oItemStyle.BorderColor.Opacity = DTStyle.BordOp == string.Empty ? (byte)255 : byte.Parse(DTStyle.BordOp);
                     oItemStyle.BorderColor.ColorSchemePart = (eColorSchemePart)Enum.Parse(typeof(eColorSchemePart), DTStyle.BordCSP);
 
                     // A missing TitleSize attribute gives a title height of 20, and a missing
@@ -217,8 +217,8 @@ namespace ElroLio.Toolbox.Core.Managers
                     Grouping GrpSection = new Grouping();
 
                     GrpSection.Title = grp.Title;
-                    GrpSection.Style = grp.Style;
-                    GrpSection.Open = grp.Section;
+                    GrpSection.StyleName = grp.Style;
+                    GrpSection.DefaultOpen = grp.Section;
 
                     // The grouping is added before its manufacturers are read, so Count below
                     // already includes it.
@@ -275,14 +275,14 @@ namespace ElroLio.Toolbox.Core.Managers
 
                         m.Title = man.ManTitle;
                         m.Version = man.ManVersion;
-                        // Section refers to the Grouping object itself, not to its title.
-                        m.Section = man.GrpSection;
+                        // GroupingRef refers to the Grouping object itself, not to its title.
+                        m.GroupingRef = man.GrpSection;
                         m.LocalImage = man.ManImage;
-                        m.UpdateURL = man.ManUpdateURL;
+                        m.RemotePackage = man.ManUpdateURL;
                         // bool.Parse ignores letter case, so "true", "True" and "TRUE" are all
                         // accepted.
                         m.Hidden = bool.Parse(man.ManHidden);
-                        XMLItemStyle xManStyle = m.Instance(FindStyle(man.ManStyle));
+                        XMLItemStyle xManStyle = m.Style = FindStyle(man.ManStyle);
 
                         // This is a 1-based index of the owning grouping. The first grouping gives
                         // 1 and the third gives 3, because the grouping was added before this loop
@@ -298,14 +298,14 @@ namespace ElroLio.Toolbox.Core.Managers
                             f.IconIndex = int.Parse(fe.IconIndex);
                             f.URL = fe.URL;
                             f.Icon = fe.Icon;
-                            f.External = fe.External;
+                            f.OpenExternally = fe.External;
                             // A feature with no Type attribute yields an empty string, and
                             // Enum.Parse throws on it. Every feature must name an exact FT_Types
                             // member.
-                            f.Type = (XMLConstants.FT_Types)Enum.Parse(typeof(XMLConstants.FT_Types), fe.Type);
-                            f.Object = fe.Object;
-                            f.Container = fe.Container;
-                            f.ControlName = fe.ControlName;
+                            f.FeatureType = (XMLConstants.FT_Types)Enum.Parse(typeof(XMLConstants.FT_Types), fe.Type);
+                            f.ObjectType = fe.Object;
+                            f.ObjectContainer = fe.Container;
+                            f.ObjectName = fe.ControlName;
                             f.AffixProduct = fe.AffixProduct;
 
                             foreach (var vid in fe.Video)
@@ -327,9 +327,9 @@ namespace ElroLio.Toolbox.Core.Managers
                                 v.Version = vid.Version;
                                 v.Key = vid.Key;
                                 v.Value = vid.Value;
-                                f.Video.Add(v);
+                                f.VideoList.Add(v);
                             }
-                            m.Features.Add(f);
+                            m.FeatureList.Add(f);
                         }
                         // Manufacturers from every grouping are kept in one flat list. Grp and
                         // Section tell which grouping each one belongs to.

@@ -108,10 +108,10 @@ namespace ElroLio.Toolbox.Core.Managers
 
                     switch (Source)
                     {
-                        case XMLSource.Local:
+                        case XMLSource.Toolbox_Settings_File:
                             TargetSettings = m_LclXMLSettings;
                             break;
-                        case XMLSource.Remote:
+                        case XMLSource.Remote_Settings_File:
                             TargetSettings = m_RmTXMLSettings;
                             break;
                         default:
@@ -127,11 +127,11 @@ namespace ElroLio.Toolbox.Core.Managers
                                             // Each header attribute is read with .Value, so a
                                             // missing Version, Updated or MinSupportedVer
                                             // attribute throws a NullReferenceException.
-                                            Version = LanteNoToolBox.Attribute("Version").Value,
-                                            Updated = DateTime.Parse( LanteNoToolBox.Attribute("Updated").Value, 
+                                            SetVersion = LanteNoToolBox.Attribute("Version").Value,
+                                            Time = DateTime.Parse( LanteNoToolBox.Attribute("Updated").Value, 
                                                                       CultureInfo.CreateSpecificCulture("en-US").DateTimeFormat 
                                                                     ), 
-                                            MinSupportedVersion = LanteNoToolBox.Attribute("MinSupportedVer").Value 
+                                            SetMinVersion = LanteNoToolBox.Attribute("MinSupportedVer").Value 
                                        }).First();
                     TargetSettings.Header = Root;
 
@@ -323,7 +323,7 @@ namespace ElroLio.Toolbox.Core.Managers
             foreach (var node in nodes){
                 ProgramObject Store = new ProgramObject();
                 Store.Title = node.title;
-                Store.Version = node.version;
+                Store.SetVersion = node.version;
                 // Type must name an APP_OBJECTS member exactly in case; an unknown name throws
                 // ArgumentException and stops the load.
                 Store.Type = ( XMLConstants.APP_OBJECTS )Enum.Parse(typeof(XMLConstants.APP_OBJECTS), node.type);

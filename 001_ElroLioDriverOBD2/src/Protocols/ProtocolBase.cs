@@ -6,9 +6,9 @@ using System.Collections;
 
 using ElroLio.Driver.J2534;
 using ElroLio.Driver.J2534.Objects;
-using ElroLio.Driver.J2534.Defines.J2534API.J2534_1;
+using static ElroLio.Driver.J2534.Defines.J2534API.J2534_1;
 using ElroLio.Driver.Support;
-using ARL = ElroLio.Driver.J2534.Defines.J2534API.ARL_API;
+using ARL = ElroLio.Driver.OBD2.Protocols.ARL_API;
 
 namespace ElroLio.Driver.OBD2.Protocols
 {
@@ -28,22 +28,22 @@ namespace ElroLio.Driver.OBD2.Protocols
         #region Properties
 
         private int _ulRetval;
-        protected uint ChannelID
+        protected internal uint ChannelID
         {
             get { return J2534.ChannelReference.Channel_ID[J2534.DeviceIndex]; }
             set { J2534.ChannelReference.Channel_ID[J2534.DeviceIndex] = value; }
         }
-        protected uint TxFlags
+        protected internal uint TxFlags
         {
             get { return J2534.ChannelReference.TxFlags[J2534.DeviceIndex]; }
             set { J2534.ChannelReference.TxFlags[J2534.DeviceIndex] = value; }
         }
-        protected uint ulProtocolID
+        protected internal uint ulProtocolID
         {
             get { return J2534.ChannelReference.ProtocolID[J2534.DeviceIndex]; }
             set { J2534.ChannelReference.ProtocolID[J2534.DeviceIndex] = value; }
         }
-        protected int ulRetval
+        protected internal int ulRetval
         {
             get { return _ulRetval; }
             set { _ulRetval = value; }
@@ -414,6 +414,40 @@ namespace ElroLio.Driver.OBD2.Protocols
                     sMsg[0].Data[11] = DB6;
                     break;
             }
+        }
+
+        public virtual int GetModeDataStart(int Mode) {
+            return ProtocolBase.GetModeDataStart((ProtocolID)this.ulProtocolID, Mode);
+        }
+
+        public virtual uint SetMsgFilter(uint TxFlags, byte[] PatternData, byte[] FlowMsgData, uint Filter) {
+            return OBD2_FUNCTIONS.Instance.SetMsgFilter(TxFlags, PatternData, FlowMsgData, Filter);
+        }
+
+        public virtual uint WriteCommand(ProtocolCommandObject CmdObj) {
+            return SendCommand(CmdObj.IntegerAddress, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
+        }
+
+        /// <summary>
+        /// Data beyond DB6 does not fit the fixed form; the per-bus classes override this.
+        /// </summary>
+        protected virtual void FormatModeMessage(short NumDataBytes, int Addr, byte Mode, byte[] Data) {
+            byte[] d = new byte[7];
+            Array.Copy(Data, d, Math.Min(Data.Length, 7));
+            FormatModeMessage(NumDataBytes, Addr, Mode, d[0], d[1], d[2], d[3], d[4], d[5], d[6]);
+        }
+
+        /// <summary>
+        /// Builds the request in the shared transmit buffer with the given flags, clears the
+        /// receive queue and writes the one message.
+        /// </summary>
+        protected uint SendCommand(int Addr, byte Command, byte[] Data, uint Flags) {
+            TxFlags = Flags;
+            FormatModeMessage((short)Data.Length, Addr, Command, Data);
+            J2534.APIv1.PTIOCTL(ChannelID, (uint)IOCTL_IDS.CLEAR_RX_BUFFER, IntPtr.Zero, IntPtr.Zero);
+            uint NumMsgs = 1;
+            ulRetval = J2534.APIv1.PTWRITEMSGS(ChannelID, P.pm(), ref NumMsgs, 250);
+            return (uint)ulRetval;
         }
 
         /// <summary>

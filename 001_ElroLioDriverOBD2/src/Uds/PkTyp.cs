@@ -1,4 +1,3 @@
-using ElroLio.Toolbox.Core.Object;
 
 namespace ElroLio.Driver.OBD2.Uds
 {

@@ -506,7 +506,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
             XMLFeature Feature = (XMLFeature)((ButtonItem)sender).Tag;
             if ((Feature == null))
             {
-                MsgMgr.Instance.WriteSystemMsg("ButtonItem Tag Registered Null; Please repair your installation of the Toolbox (E 0x01)", ElroLio.Toolbox.Core.Managers.MsgMgr.WarningIcon.Critcal);
+                MsgMgr.Instance.WriteSystemMsg("ButtonItem Tag Registered Null; Please repair your installation of the Toolbox (E 0x01)", ElroLio.Toolbox.Core.Managers.MsgMgr.WarningIcon.Critical);
                 return;
             }
 
@@ -849,8 +849,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                     if (TmpValidatedObject.IsValid == false)
                     {
                         TmpFeature.FeatureType = Toolbox.Core.Managers.Objects.XMLConstants.FT_Types.IGNORE;
-                        MsgMgr.Instance.WriteSystemMsg(E_0x01_Unable_To_Download, MsgMgr.WarningIcon.Critcal);
-                        MsgMgr.Instance.WriteSystemMsg(string.Format(E_0x01_Satellite_Name, Filename), MsgMgr.WarningIcon.Critcal);
+                        MsgMgr.Instance.WriteSystemMsg(E_0x01_Unable_To_Download, MsgMgr.WarningIcon.Critical);
+                        MsgMgr.Instance.WriteSystemMsg(string.Format(E_0x01_Satellite_Name, Filename), MsgMgr.WarningIcon.Critical);
                     }
                 }
             }

@@ -14,7 +14,11 @@ namespace ElroLio.Toolbox.Core.Managers.Objects
             Application,
             Core,
             Module,
-            Content
+            Content,
+            // Names the catalogue's Object/@Type may also carry (parsed by name).
+            APPLICATION = Application,
+            SELF = Core,
+            MODULEPRODUCT = Module
         }
         /// <summary>
         /// AT_ constants name XML attributes; the NO_ constants further down name elements.
@@ -135,8 +139,23 @@ namespace ElroLio.Toolbox.Core.Managers.Objects
             /// Members appended after Error get new values; inserting earlier shifts the existing
             /// ones.
             /// </summary>
-            WebSite,Videos,Object,Invalid,Error
+            WebSite,Videos,Object,Invalid,Error,
+            /// <summary>
+            /// A heading entry with no action. The names below are the other names the tabs and
+            /// the catalogue's Feature/@Type use for the same kinds (parsed by name).
+            /// </summary>
+            Header,
+            HTTP = WebSite, Website = WebSite,
+            VID = Videos, Video = Videos, VideoList = Videos,
+            Plugin = Object,
+            IGNORE = Invalid, None = Invalid,
+            BLANK_OBJECT = Header, Manuals = Header
         }
+        /// <summary>
+        /// Style the Support tab sizes a grouping panel by when the panel carries none; unset (null)
+        /// unless a caller assigns one.
+        /// </summary>
+        public static XMLItemStyle MY_MANUFAC;
         public const string DFLT_CUSTOM= "Custom";
         #endregion
     }

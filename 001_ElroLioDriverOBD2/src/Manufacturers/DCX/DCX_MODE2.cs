@@ -1,7 +1,5 @@
 using ElroLio.Driver.J2534;
-using ElroLio.Toolbox.Core.Utility;
 using ElroLio.Driver.OBD2.Defines;
-using ElroLio.Toolbox.Core.Object;
 using ElroLio.Toolbox.Core.Managers;
 
 namespace ElroLio.Driver.OBD2.Manufacturers.DCX

@@ -56,8 +56,8 @@ namespace ElroLio.Driver.J2534
          }
 
         /// <summary>
-        /// Same as MakeReadOnly, but the Data field is also assigned into each copy. The result has
-        /// the same length as the input.
+        /// Same as MakeReadOnly, but the Data field is also copied into unmanaged memory for each copy
+        /// (free each with Destroy). The result has the same length as the input.
         /// </summary>
         public static MPASSTHRU_RO_MSG[] MakeMReadOnly(PASSTHRU_MSG[] PtMsg)
         {
@@ -67,7 +67,7 @@ namespace ElroLio.Driver.J2534
             //Make each read only
             for (int x = 0; x < PtMsg.Length; x++)
             {
-                MTemp[x].Data = PtMsg[x].Data;
+                MTemp[x].Data = GetPointerAddress(PtMsg[x].Data);
                 MTemp[x].DataSize = PtMsg[x].DataSize;
                 MTemp[x].ExtraDataIndex = PtMsg[x].ExtraDataIndex;
                 MTemp[x].ProtocolID = PtMsg[x].ProtocolID;
@@ -83,7 +83,7 @@ namespace ElroLio.Driver.J2534
         {
             MPASSTHRU_RO_MSG PTMSG = new MPASSTHRU_RO_MSG() { };
 
-            PTMSG.Data = PtMsg.Data;
+            PTMSG.Data = GetPointerAddress(PtMsg.Data);
             PTMSG.DataSize = PtMsg.DataSize;
             PTMSG.ExtraDataIndex = PtMsg.ExtraDataIndex;
             PTMSG.ProtocolID = PtMsg.ProtocolID;

@@ -81,6 +81,12 @@ namespace ElroLio.Driver.J2534.Defines
             };
             #endregion
 
+            /// <summary>The IOCTL_IDS values under the name the OBD2 functions use.</summary>
+            public enum IoctlID
+            {
+                CLEAR_RX_BUFFER = (int)IOCTL_IDS.CLEAR_RX_BUFFER
+            };
+
             #region ProtocolID
             /// <summary>
             /// Backed by uint to match the unsigned protocol field of the native message.

@@ -1,0 +1,12 @@
+using System;
+
+namespace BelteNia.ExtLib.Exceptions
+{
+    public class GenericExceptionExt : Exception
+    {
+        public GenericExceptionExt(string Message)
+            : base(Message)
+        {
+        }
+    }
+}
