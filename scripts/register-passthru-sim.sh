@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
-# Registers the simulated PassThru device (stubs/PassThruSim, built into bin/libpassthrusim.so) as an installed
-# J2534 v04.04 driver, HKLM\SOFTWARE\PassThruSupport.04.04\ElroLio Simulated PassThru. Mono keeps HKLM keys as
-# folders (lower-case names) holding a values.xml, under $MONO_REGISTRY_PATH/LocalMachine (default
-# /etc/mono/registry/LocalMachine, writable by root). Run after the build.
+# Registers the stand-in for a PassThru device and its simulated vehicle (stubs/PassThruSim, built into
+# bin/libpassthrusim.so) as an installed J2534 v04.04 driver, HKLM\SOFTWARE\PassThruSupport.04.04\ElroLio
+# Simulated PassThru. Mono keeps HKLM keys as folders (lower-case names) holding a values.xml, under
+# $MONO_REGISTRY_PATH/LocalMachine (default /etc/mono/registry/LocalMachine, writable by root). Run after the build.
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 lib="$root/bin/libpassthrusim.so"

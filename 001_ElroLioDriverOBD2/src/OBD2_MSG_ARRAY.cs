@@ -24,9 +24,8 @@ namespace ElroLio.Driver.OBD2
         public void AddMsg(J2534.Objects.PASSTHRU_MSG PTM)
         {
             HasData = true;
-            // This condition is true for every RxStatus value, so only ExtraDataIndex decides
-            // whether a message counts as a data message.
-            if ((PTM.RxStatus != 8u) || (PTM.RxStatus != 2u))
+            // TX_DONE (8) and first-frame (2) indications never count as data messages.
+            if ((PTM.RxStatus != 8u) && (PTM.RxStatus != 2u))
             {
                 if (PTM.ExtraDataIndex != 0)
                 {
@@ -47,7 +46,7 @@ namespace ElroLio.Driver.OBD2
             foreach (J2534.Objects.PASSTHRU_MSG PTM in ayPTM)
             {
                 HasData = true;
-                if ((PTM.RxStatus != 8u) || (PTM.RxStatus != 2u))
+                if ((PTM.RxStatus != 8u) && (PTM.RxStatus != 2u))
                 {
                     if (PTM.ExtraDataIndex != 0)
                     {

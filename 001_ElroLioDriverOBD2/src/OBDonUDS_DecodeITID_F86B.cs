@@ -13,7 +13,7 @@ namespace ElroLio.Driver.OBD2
         public OBDonUDS_DecodeITID_F86B()
         {
             pid = ITID.F86B;
-            description = @"NOx Binning: 100 Hour Engine Run Time Bins (Active)";
+            description = @"NOx Binning: 100 Hour Engine Run Time Bins (Stored)";
             externalDisplay = @"";
             hasSubFields = true;
             subfields = new List<Subfield>();

@@ -16,7 +16,7 @@ namespace ElroLio.Driver.OBD2
         public static UInt16[] supportedRequestLPID = { 0x0900, 0x0920 };                  // eObdLpid 0..8 .. F                                   // Supported 0x0900 / 0x0920 @ $0900 - $090B 
         public static UInt16[] supportedRequestLMID = { 0x0A00 };                           // eObdLmid 0..37 .. A,9,10,...28,(29..30),31...63      // Supported 0x0A00       @ $0A00 - $0A20
         public static UInt16[] supportedRequestLTID_LRID = { 0x2010, 0x20B0-1 };           // eObdLtidLyid 0..1D .. 11,A,C,8D...9B                 // Supported 0x2010 / XX  @ $2010 - $2011
-        public static UInt16[] supportedRequestLITID = { 0xF870, 0xF8C0, 0xF8C1 };          // eObdLitidA8x0 0,60..7B,90..B0                        // Supported 0xF8x0       @ $F800 - $F8xx
+        public static UInt16[] supportedRequestLITID = { 0xF800, 0xF820, 0xF840, 0xF860 };          // eObdLitidA8x0 0,60..7B,90..B0                        // Supported 0xF8x0       @ $F800 - $F8xx
                                                                                        
         /// <summary>
         /// Stays null until ResetSupportedPids runs, so IsSupported and UpdateSupportedPids throw

@@ -337,7 +337,8 @@ static int do_ioctl(uint32_t h, uint32_t ioctl, void *in, void *out) {
     case 0x04: {                                                          /* FIVE_BAUD_INIT */
         SBYTE_ARRAY *i = in, *o = out;
         if (c->proto != ISO9141 && c->proto != ISO14230) return err(ERR_INVALID_IOCTL_ID, "Not a K-line channel");
-        if (!i || !o || !i->BytePtr || !o->BytePtr || i->NumOfBytes != 1) return err(ERR_NULL_PARAMETER, "Null parameter");
+        if (!i || !o || !i->BytePtr || !o->BytePtr) return err(ERR_NULL_PARAMETER, "Null parameter");
+        if (i->NumOfBytes != 1) return err(ERR_INVALID_MSG, "Five-baud init takes one address byte");
         if (!(c->buses & (1 << (c->proto - 1)))) return err(ERR_FAILED, "No answer to the init");
         o->NumOfBytes = 2; o->BytePtr[0] = c->proto == ISO9141 ? 0x08 : 0xE9; o->BytePtr[1] = c->proto == ISO9141 ? 0x08 : 0x8F;
         c->kinit = 1; return STATUS_NOERROR; }

@@ -123,6 +123,31 @@ namespace ElroLio.Tests
             return server;
         }
 
+        // USB presence is asked of WMI (Win32_PnPEntity); the stand-in reads a fake sysfs tree here
+        // holding one device, VID 18E1 / PID 0001.
+        [Fact]
+        public void UsbPresenceThroughWmi()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "SharedTests_usb_" + Guid.NewGuid().ToString("N"));
+            string dev = Path.Combine(root, "1-1");
+            Directory.CreateDirectory(dev);
+            File.WriteAllText(Path.Combine(dev, "idVendor"), "18e1\n");
+            File.WriteAllText(Path.Combine(dev, "idProduct"), "0001\n");
+            File.WriteAllText(Path.Combine(dev, "serial"), "123456\n");
+            Environment.SetEnvironmentVariable("WMI_USB_DEVICES", root);
+            try
+            {
+                Assert.True(USBUtilities.IsUsbDevicePresent("VID_18E1&PID_0001"));
+                Assert.True(USBUtilities.IsDrewUsbDevicePresent());
+                Assert.False(USBUtilities.IsUsbDevicePresent("VID_18E1&PID_0002"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WMI_USB_DEVICES", null);
+                Directory.Delete(root, true);
+            }
+        }
+
         // The registration seed is the clock's ticks; the key is SHA-384 of the seed's day count.
         [Fact]
         public void GenerateVCodeGivesSeedAndKey()

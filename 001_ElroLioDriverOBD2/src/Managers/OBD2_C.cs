@@ -60,7 +60,7 @@ namespace ElroLio.Driver.OBD2.Managers
 
         /// <summary>
         /// Chrysler detection: CAN 11-bit (2190 family), CAN 29-bit (2610) then KWP2000 on
-        /// K-line, each probed with service 01 PID 00 to the engine module. ECU is the responder's
+        /// K-line, each probed with service 01 PID 00 (to the engine module 18 DA 10 F1 on 29-bit). ECU is the responder's
         /// address byte.
         /// </summary>
         public uint DCXAutoDetectProtocol(ref uint DeviceID, ref uint ChannelID, ref byte ECU, ref DCX_defs.DCX_OBD_PROTOCOL Protocol)
@@ -68,13 +68,13 @@ namespace ElroLio.Driver.OBD2.Managers
             uint ret = CONNECT.OpenJ2534();
             if (ret != 0) return ret;
             var tries = new[] {
-                new { P = Bus.ISO15765, F = 0u, D = DCX_defs.DCX_OBD_PROTOCOL.DCX_CAN_SFF },
-                new { P = Bus.ISO15765, F = (uint)0x100, D = DCX_defs.DCX_OBD_PROTOCOL.DCX_CAN_EFF },
-                new { P = Bus.ISO14230, F = 0u, D = DCX_defs.DCX_OBD_PROTOCOL.DCX_KW2000 } };
+                new { P = Bus.ISO15765, F = 0u, A = 0, D = DCX_defs.DCX_OBD_PROTOCOL.DCX_CAN_SFF },
+                new { P = Bus.ISO15765, F = (uint)0x100, A = 0x18DA10F1, D = DCX_defs.DCX_OBD_PROTOCOL.DCX_CAN_EFF },
+                new { P = Bus.ISO14230, F = 0u, A = 0, D = DCX_defs.DCX_OBD_PROTOCOL.DCX_KW2000 } };
             foreach (var t in tries)
             {
                 OBD2_MSG[] r = null;
-                if (CONNECT.Connect((uint)t.P, t.F) == 0 && (r = Request(0x01, new byte[] { 0x00 })) != null)
+                if (CONNECT.Connect((uint)t.P, t.F) == 0 && (r = Request(0x01, new byte[] { 0x00 }, t.A)) != null)
                 {
                     DeviceID = CONNECT.DeviceID;
                     ChannelID = CONNECT.ChannelID;
@@ -109,7 +109,7 @@ namespace ElroLio.Driver.OBD2.Managers
             Stats = new OBD2_DTC_STATS();
             var found = new List<OBD2_DTC>();
             OBD2_MSG[] mil = Request(0x01, new byte[] { 0x01 });
-            MilStatus = (short)((mil != null && mil.Any(m => (Payload(m)[1] & 0x80) != 0)) ? 1 : 0);
+            MilStatus = (short)((mil != null && mil.Any(m => Payload(m).Length > 2 && (Payload(m)[2] & 0x80) != 0)) ? 1 : 0);
             foreach (byte svc in new byte[] { 0x03, 0x07 })
             {
                 OBD2_MSG[] r = Request(svc, new byte[0]);
@@ -124,7 +124,7 @@ namespace ElroLio.Driver.OBD2.Managers
                     for (; i + 1 < p.Length; i += 2)
                     {
                         if (p[i] == 0 && p[i + 1] == 0) continue;
-                        found.Add(new OBD2_DTC { DTC = (short)((p[i] << 8) | p[i + 1]), EcuAddr = (short)((addr[addr.Length - 2] << 8) | addr[addr.Length - 1]) });
+                        found.Add(new OBD2_DTC { DTC = (short)((p[i] << 8) | p[i + 1]), EcuAddr = (short)(addr.Length == 4 ? (addr[2] << 8) | addr[3] : addr[addr.Length - 1]) });
                     }
                 }
                 if (svc == 0x03) Stats.NumDTCFromSvc03 = found.Count - before; else Stats.NumDTCFromSvc07 = found.Count - before;

@@ -59,8 +59,9 @@ namespace DevComponents.DotNetBar
         public int SelectedTabIndex
         {
             get => SelectedIndex;
-            set { if (value < TabCount) SelectedIndex = value; }
+            set { wanted = value; if (value < TabCount) SelectedIndex = value; }
         }
+        int wanted = -1;
 
         public new TabItem SelectedTab
         {
@@ -83,7 +84,7 @@ namespace DevComponents.DotNetBar
         }
 
         void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { Resync(); }
+        void ISupportInitialize.EndInit() { Resync(); if (wanted >= 0 && wanted < TabCount) SelectedIndex = wanted; }
     }
 
     public class TabsCollection : Collection<TabItem>
@@ -150,8 +151,9 @@ namespace DevComponents.DotNetBar
         public int SelectedTabIndex
         {
             get => SelectedIndex;
-            set { if (value < TabCount) SelectedIndex = value; }
+            set { wanted = value; if (value < TabCount) SelectedIndex = value; }
         }
+        int wanted = -1;
 
         internal void Resync()
         {
@@ -167,7 +169,7 @@ namespace DevComponents.DotNetBar
         }
 
         void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { Resync(); }
+        void ISupportInitialize.EndInit() { Resync(); if (wanted >= 0 && wanted < TabCount) SelectedIndex = wanted; }
     }
 
     public class SuperTabControlPanel : TabPage

@@ -88,11 +88,9 @@ namespace DevComponents.DotNetBar
                 FormBorderStyle = FormBorderStyle.FixedDialog,
                 MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false,
                 StartPosition = FormStartPosition.CenterParent,
-                AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink,
-                Padding = new Padding(10),
                 Tag = eTaskDialogResult.Cancel,
             };
-            var body = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, Dock = DockStyle.Fill };
+            var body = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, Location = new Point(10, 10) };
             Icon icon = IconFor(info.TaskDialogIcon);
             if (icon != null)
                 body.Controls.Add(new PictureBox { Image = icon.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(3, 3, 12, 3) }, 0, 0);
@@ -112,7 +110,7 @@ namespace DevComponents.DotNetBar
             }
             body.Controls.Add(text, 1, 0);
 
-            var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Dock = DockStyle.Bottom };
+            var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
             var kinds = new[]
             {
                 new KeyValuePair<eTaskDialogButton, eTaskDialogResult>(eTaskDialogButton.Close, eTaskDialogResult.Close),
@@ -132,6 +130,12 @@ namespace DevComponents.DotNetBar
                 if (k.Value == eTaskDialogResult.Cancel || k.Value == eTaskDialogResult.Close) f.CancelButton = b;
                 f.AcceptButton = b;
             }
+            Size bs = body.GetPreferredSize(Size.Empty), ks = buttons.GetPreferredSize(Size.Empty);
+            int width = Math.Max(320, Math.Max(bs.Width, ks.Width) + 20);
+            body.Size = bs;
+            buttons.Size = ks;
+            buttons.Location = new Point(width - ks.Width - 10, bs.Height + 20);
+            f.ClientSize = new Size(width, bs.Height + ks.Height + 30);
             f.Controls.Add(body);
             f.Controls.Add(buttons);
             return f;

@@ -43,6 +43,17 @@ namespace BelteNia.ExtLib.Utilities
         }
     }
 
+    public static class UtilFunctions
+    {
+        /// <summary>
+        /// The value in network byte order (big-endian), as device packets carry it.
+        /// </summary>
+        public static int LBYTEORDER(int Value)
+        {
+            return System.Net.IPAddress.HostToNetworkOrder(Value);
+        }
+    }
+
     public static class FileUtils
     {
         /// <summary>
