@@ -13,7 +13,14 @@ namespace ElroLio.Toolbox.Components.Interfaces
             Object,
             Videos,
             Invalid,
-            Error
+            Error,
+
+            // Other names the hosts and plug-ins use for the same kinds.
+            Website = WebSite, WEBSITE = WebSite, OEM_XMLWrapper = WebSite, Process = WebSite, BuiltIn = WebSite,
+            IPlugin = Object, ViaPlugIn = Object, INTERNAL_UTILITY = Object, OBD2Toolkit_Panel = Object, Diagnostic = Object,
+            Communication = Object, MainMenu = Object, FirstLevelTabPage = Object, HostedPlugIn = Object,
+            Video = Videos, VideoList = Videos, Tab = Videos, Assist = Videos, EXTERNAL_UTILITY = Videos,
+            InvalidPlugin = Invalid
         }
     }
 

@@ -5,9 +5,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using ElroLio.Shared;
 using ElroLio.Shared.Forms;
+using ElroLio.Toolbox.Components.Interfaces;
+using ElroLio.Toolbox.Core.Managers;
+using ElroLio.Toolbox.Core.Managers.Events;
 
 
-namespace ElroLio.Toolbox.Components.Interfaces
+namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Base
 {
     /// <summary>
     /// The signature must match BusySymbol, because m_DEL_BusySymbol is built from it.
@@ -18,7 +21,7 @@ namespace ElroLio.Toolbox.Components.Interfaces
     /// Base for plug-in panels. It reports the preferred docking, anchoring and plug-in type to the
     /// host, and it shows dialogs and busy images on the UI thread.
     /// </summary>
-    public class PluginBase : UserControl
+    public class PluginBase : UserControl, IPlugin
     {
 
         #region Constants
@@ -85,6 +88,9 @@ namespace ElroLio.Toolbox.Components.Interfaces
             // The delegate is created once and bound to the virtual BusySymbol, so a derived
             // override is the one marshalled onto the UI thread.
             m_DEL_BusySymbol = new InvokedBusySymbol(BusySymbol);
+
+            if (SystemInformationMgr.Instance.MainWindow != null)
+                SystemInformationMgr.Instance.MainWindow.DeviceListChanged += new DeviceChanged(MainWindow_DeviceListChanged);
         }
 
         /// <summary>
@@ -98,6 +104,12 @@ namespace ElroLio.Toolbox.Components.Interfaces
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                if (SystemInformationMgr.Instance.MainWindow != null)
+                    SystemInformationMgr.Instance.MainWindow.DeviceListChanged -= new DeviceChanged(MainWindow_DeviceListChanged);
+                ManualCleanup();
             }
             base.Dispose(disposing);
         }
@@ -124,7 +136,7 @@ namespace ElroLio.Toolbox.Components.Interfaces
 
         protected void SetAnchorStyle(AnchorStyles AnchStyle)
         {
-            m_PreferredAnchorStyle =  AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            m_PreferredAnchorStyle = AnchStyle;
         }
 
         protected void SetPluginType(IntConstants.PlugInType PT)
@@ -139,7 +151,7 @@ namespace ElroLio.Toolbox.Components.Interfaces
         /// <summary>
         /// Tells the instance owner if it should place this instance by filling its entire region.
         /// </summary>
-        public DockStyle PreferredDockStyle
+        public virtual DockStyle PreferredDockStyle
         {
             get
             {
@@ -150,7 +162,7 @@ namespace ElroLio.Toolbox.Components.Interfaces
         /// <summary>
         /// The anchor styles the instance owner should use when placing this instance.
         /// </summary>
-        public AnchorStyles PreferredAnchorStyle
+        public virtual AnchorStyles PreferredAnchorStyle
         {
             get
             {
@@ -161,7 +173,7 @@ namespace ElroLio.Toolbox.Components.Interfaces
         /// <summary>
         /// See the type of this PlugIn Window
         /// </summary>
-        public IntConstants.PlugInType GetPlugInType
+        public virtual IntConstants.PlugInType GetPlugInType
         {
             get
             {
@@ -173,12 +185,12 @@ namespace ElroLio.Toolbox.Components.Interfaces
         /// Flag indicating if the Control is currently busy running a function
         /// for any particular purpose.
         /// </summary>
-        public Boolean IsBusy { get; set; }
+        public virtual Boolean IsBusy { get; set; }
 
         /// <summary>
         /// Name of the control.
         /// </summary>
-        public String ControlName { get; set; }
+        public virtual String ControlName { get; protected set; }
 
         #endregion
 
@@ -190,6 +202,54 @@ namespace ElroLio.Toolbox.Components.Interfaces
         /// <param name="arg"></param>
         public virtual void Execute(object arg)
         {
+        }
+
+        public virtual void SetControlName(string name)
+        {
+            ControlName = name;
+        }
+
+        /// <summary>
+        /// Called by the host when this plugin is busy and the user picks another feature. The
+        /// base tells the user to wait and keeps the plugin.
+        /// </summary>
+        public virtual bool TryOverrideIsBusyWindow()
+        {
+            MsgMgr.Instance.WriteSystemMsg("The current module is busy, please wait until it has finished.", MsgMgr.WarningIcon.UserWarning);
+            return false;
+        }
+
+        protected virtual void MainWindow_DeviceListChanged(object Sender, DeviceChangedEventArgs DCEvent)
+        {
+        }
+
+        /// <summary>
+        /// Extra cleanup of a derived plugin, run when the plugin is disposed.
+        /// </summary>
+        protected virtual void ManualCleanup()
+        {
+        }
+
+        /// <summary>
+        /// Shows a "You may turn the ignition key to the off position now." message.
+        /// </summary>
+        protected virtual void ShutOffIgnitionWindow()
+        {
+            if (this.InvokeRequired == true)
+            {
+                this.Invoke(new MethodInvoker(ShutOffIgnitionWindow));
+                return;
+            }
+
+            MessageWindow m = new MessageWindow();
+
+            m.Increment = 0.1F;
+            m.Speed = 2;
+
+            m.SetMessage = "You may turn the ignition key to the off position now.";
+            m.ShowDialog(this);
+
+            m.Dispose();
         }
 
 

@@ -5,12 +5,9 @@ using ElroLio.Driver.J2534;
 using ElroLio.Driver.J2534.Objects;
 using DevComponents.DotNetBar;
 
-using ElroLio.Driver.J2534.Channels;
 using System.Drawing;
 using ElroLio.Driver.OBD2;
-using ElroLio.Driver.J2534.Channels.Interface;
 using ElroLio.Toolbox.Debug.Objects;
-using ScriptingEngine;
 
 namespace ElroLio.Toolbox.Debug
 {
@@ -34,6 +31,6 @@ namespace ElroLio.Toolbox.Debug
     // Delegate for single node message
     internal delegate void InvokedSingleNodeAction ( Node nde );
     // Delegate for changes to the script messages
-    internal delegate void MessagesChanged ( MsgAction Action, String Name );
+    internal delegate void MessagesChanged ( ScriptingEngine.MsgAction Action, String Name );
     #endregion
 }

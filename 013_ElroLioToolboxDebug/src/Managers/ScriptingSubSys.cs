@@ -12,12 +12,7 @@ using ElroLio.Driver.J2534.Defines;
 
 using ElroLio.Driver.OBD2;
 
-using ElroLio.Managers.ExternalData;
-using ElroLio.Managers.ExternalData.Objects;
-using ElroLio.Managers.ExternalData.Objects.Linq;
 
-using ElroLio.Managers.Controls;
-using ElroLio.Developer.Toolbox.Globals;
 using ElroLio.Toolbox.Debug.Objects;
 
 namespace ElroLio.Toolbox.Debug.Managers

@@ -10,12 +10,7 @@ using ElroLio.Driver.J2534.Defines;
 
 using ElroLio.Driver.OBD2;
 
-using ElroLio.Managers.ExternalData;
-using ElroLio.Managers.ExternalData.Objects;
-using ElroLio.Managers.ExternalData.Objects.Linq;
 
-using ElroLio.Managers.Controls;
-using ElroLio.Developer.Toolbox.Globals;
 
 
 

@@ -4,8 +4,6 @@ using DevComponents.DotNetBar;
 using ElroLio.Driver.J2534.Defines;
 using ElroLio.Driver.J2534.Objects;
 using ElroLio.Driver.OBD2;
-using ElroLio.Toolbox.Core.ExternalData;
-using ElroLio.Toolbox.Interface;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

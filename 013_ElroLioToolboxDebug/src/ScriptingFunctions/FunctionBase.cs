@@ -8,8 +8,6 @@ using ElroLio.Driver.J2534.Objects;
 using ElroLio.Driver.OBD2.Protocols;
 using ElroLio.Toolbox.Debug.Managers;
 using ElroLio.Toolbox.Debug.Objects;
-using ElroLio.Toolbox.ExternalData.Data;
-using J2534Support;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 {

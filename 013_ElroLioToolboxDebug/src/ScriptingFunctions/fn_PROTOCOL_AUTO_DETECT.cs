@@ -4,7 +4,6 @@ using ElroLio.Driver.J2534;
 using System.IO.Ports;
 
 using ElroLio.Toolbox.Core;
-using ElroLio.Toolbox.Core.ExternalData;
 using ElroLio.Toolbox.Debug;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions

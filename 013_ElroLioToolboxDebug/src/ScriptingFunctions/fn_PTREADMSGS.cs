@@ -6,7 +6,6 @@ using ElroLio.Driver.J2534.Objects;
 using ElroLio.Toolbox.Debug;
 using ElroLio.Toolbox.Debug.Objects;
 using ElroLio.Toolbox.Core;
-using ElroLio.Toolbox.Core.ExternalData;
 using DevComponents.AdvTree;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions

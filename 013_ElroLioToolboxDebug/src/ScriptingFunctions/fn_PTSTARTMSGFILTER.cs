@@ -5,7 +5,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ElroLio.Driver.J2534;
 using ElroLio.Driver.J2534.Objects;
-using ElroLio.Toolbox.Drivers;
 using ElroLio.Toolbox.Debug.Objects;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions

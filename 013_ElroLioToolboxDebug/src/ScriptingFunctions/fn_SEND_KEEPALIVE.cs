@@ -3,7 +3,6 @@ using ElroLio.Driver.J2534.Defines;
 using ElroLio.Driver.J2534.Objects;
 using System.Threading;
 using ElroLio.Driver.J2534;
-using ElroLio.Toolbox.Drivers;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using ElroLio.Driver.J2534.Defines;
 using J2534DllWrapper;
-using ElroLio.Driver.J2534.Defines.J2534API.J2534_1;
+using CONFIG_PARAM_ID = ElroLio.Driver.J2534.Defines.J2534API.J2534_1.CONFIG_PARAM_ID;
 using ElroLio.Driver.J2534;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions

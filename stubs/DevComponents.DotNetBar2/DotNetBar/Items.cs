@@ -126,10 +126,6 @@ namespace DevComponents.DotNetBar
 
     public class ButtonItem : BaseItem
     {
-        public ButtonItem() { }
-        public ButtonItem(string name) { Name = name; }
-        public ButtonItem(string name, string text) { Name = name; Text = text; }
-
         public bool AutoCheckOnClick { get => CheckOnClick; set => CheckOnClick = value; }
         public bool AutoExpandOnClick { get; set; }
         public eButtonStyle ButtonStyle { get; set; }
@@ -308,7 +304,6 @@ namespace DevComponents.DotNetBar
         public bool Enabled { get; set; } = true;
         public event EventHandler Executed;
 
-        public void Execute() { Execute(this); }
         internal void Execute(object source) { if (Enabled) Executed?.Invoke(source, EventArgs.Empty); }
     }
 
@@ -334,6 +329,7 @@ namespace DevComponents.DotNetBar
         {
             Items = new SubItemsCollection(SyncItems);
             Strip.Dock = DockStyle.Top;
+            Strip.ShowItemToolTips = true;
             Controls.Add(Strip);
         }
 
@@ -372,7 +368,21 @@ namespace DevComponents.DotNetBar
         }
 
         void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { }
+        void ISupportInitialize.EndInit() { ApplyButtonStyles(); }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ApplyButtonStyles();
+        }
+
+        /// <summary>On a tool bar (not a menu bar) a button with an image shows only the image unless ButtonStyle says otherwise.</summary>
+        void ApplyButtonStyles()
+        {
+            foreach (BaseItem item in Items)
+                if (item is ButtonItem b && !MenuBar && b.Image != null && b.ButtonStyle == eButtonStyle.Default)
+                    b.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        }
 
         void SyncItems()
         {

@@ -1,20 +1,9 @@
 using System;
+using ElroLio.Driver.OBD2.Defines.OBD2;
 using ElroLio.Driver.OBD2.Managers;
 
 namespace ElroLio.Driver.OBD2.Manufacturers.DCX
 {
-    /// <summary>
-    /// Whether a VIN write should be tried again: new SaveState(0) starts a write loop (retry),
-    /// new SaveState(false) ends it.
-    /// </summary>
-    public struct SaveState
-    {
-        private readonly bool retry;
-        public SaveState(int Attempts) { retry = true; }
-        public SaveState(bool Retry) { retry = Retry; }
-        public bool Retry { get { return retry; } }
-    }
-
     /// <summary>
     /// Chrysler module jobs on the channel DCXAutoDetectProtocol opened. KW2000 (K-line) and 2190
     /// (11-bit CAN, engine module 7E0) use the local-identifier services (1A read identification,

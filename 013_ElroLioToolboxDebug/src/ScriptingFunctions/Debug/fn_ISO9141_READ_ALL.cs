@@ -1,12 +1,10 @@
 using System;
 using DevComponents.AdvTree;
-using ElroLio.Driver.OBD2.Defines.Constants;
 using ElroLio.Driver.J2534;
 using ElroLio.Driver.J2534.Defines;
 using ElroLio.Driver.J2534.Objects;
 using ElroLio.Toolbox.Debug.Managers;
 using ElroLio.Toolbox.Debug.Objects;
-using ElroLio.Toolbox.ExternalData.Managers;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions.Debug
 {

@@ -1,5 +1,4 @@
 using System;
-using ElroLio.Driver.OBD2.Defines.Constants;
 using DevComponents.AdvTree;
 using ElroLio.Driver.OBD2.Protocols;
 using ElroLio.Driver.OBD2.Utility;
