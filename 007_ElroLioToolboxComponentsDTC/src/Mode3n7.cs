@@ -10,17 +10,17 @@ using System.IO.Ports;
 using ElroLio.Driver.OBD2;
 using ElroLio.Driver.OBD2.Managers;
 using ElroLio.Driver.OBD2.Types;
-using ElroLio.Driver.OBD2.Defines.User;
+using static ElroLio.Driver.OBD2.Defines.User;
 using ElroLio.Driver.OBD2.Defines;
 using ElroLio.Driver.J2534;
-using ElroLio.Driver.J2534.Types;
 using ElroLio.Driver.OBD2.Utilities;
 using ElroLio.Shared;
 using ElroLio.Shared.Forms;
+using ElroLio.Toolbox.Components.BuiltIn.Controls.Base;
 
 namespace ElroLio.Toolbox.Components.DTC
 {
-    public partial class Mode3n7 : UserControl
+    public partial class Mode3n7 : PluginBase
     {
         /// <summary>
         /// Subscribes to device-list changes only if the main window already exists; otherwise both
@@ -34,6 +34,14 @@ namespace ElroLio.Toolbox.Components.DTC
             {
                 SystemInformationMgr.Instance.MainWindow.DeviceListChanged +=
                 new DeviceChanged(MainWindow_DeviceListChanged);
+            }
+
+            // A pane opened after a driver was chosen starts usable: the host creates it on click.
+            if (J2534DLL.Instance.IsLoaded)
+            {
+                lbl_SelectedDevice.Text = SystemInformationMgr.Instance.MainWindow != null ? SystemInformationMgr.Instance.MainWindow.SelectedDriverString : J2534DLL.Instance.CurrentlyLoadedDriver.ToString();
+                bn_ReadMsgs.Enabled = true;
+                btn_ClearMsgs.Enabled = true;
             }
 
         }
@@ -131,7 +139,7 @@ namespace ElroLio.Toolbox.Components.DTC
                     for (iLoopCnt = 0; iLoopCnt < dtcStatus.NumDTCFromSvc03; iLoopCnt++)
                     {
                         string strDTCDefinition = String.Empty;
-                        DTCCodeDefs = ODBC_Results.Instance.OBD2LookupDTC((int)DTCs[iLoopCnt].DTC, ref strDTCDefinition);
+                        DTCCodeDefs = ODBC_Results.Instance.OBD2LookupDTC(DTCs[iLoopCnt].DTC & 0xFFFF, ref strDTCDefinition);
                         tb_DTCLog.Text += String.Format("\r\nDTC Code = {0}, {1}", strDTCDefinition, DTCCodeDefs);
                     }
                     tb_DTCLog.Text += String.Format("\r\n");
@@ -142,7 +150,7 @@ namespace ElroLio.Toolbox.Components.DTC
                         string strDTCDefinition = String.Empty;
                         // Pending codes follow the active ones in the same array. With 3 active
                         // and 2 pending, the pending ones are at indices 3 and 4.
-                        DTCCodeDefs = ODBC_Results.Instance.OBD2LookupDTC((int)DTCs[iLoopCnt + dtcStatus.NumDTCFromSvc03].DTC, ref strDTCDefinition);
+                        DTCCodeDefs = ODBC_Results.Instance.OBD2LookupDTC(DTCs[iLoopCnt + dtcStatus.NumDTCFromSvc03].DTC & 0xFFFF, ref strDTCDefinition);
                         tb_DTCLog.Text += String.Format("\r\nDTC Code = {0}, {1}", strDTCDefinition, DTCCodeDefs);
                     }
                     tb_DTCLog.Text += String.Format("\r\n");

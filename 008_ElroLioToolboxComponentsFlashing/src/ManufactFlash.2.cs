@@ -10,11 +10,11 @@ using ElroLio.Shared;
 using ElroLio.Toolbox.Components.BuiltIn.Controls.Features;
 using ElroLio.Toolbox.Components.BuiltIn.Events;
 using ElroLio.Toolbox.Components.BuiltIn.Objects;
-using ElroLio.Toolbox.Components.Flashing.Forms;
+using ElroLio.Toolbox.Components.BuiltIn.Forms;
 using ElroLio.Toolbox.Components.Interfaces;
 using ElroLio.Toolbox.Core.Managers;
 using ElroLio.Toolbox.Core.Managers.Objects;
-using BelteNia.ExtLib;
+using BelteNia.ExtLib.Utilities;
 
 namespace ElroLio.Toolbox.Components.Flashing
 {
@@ -39,7 +39,8 @@ namespace ElroLio.Toolbox.Components.Flashing
         private bool m_spawnedAborted;
         private DateTime m_spawnedByTime;
         private bool m_DebugMode;
-        private XMLFlashing m_toolbox;
+        private XMLFunctionAdd m_toolbox;
+        private bool IgnoreUpdates { get; set; }
         #endregion
 
         /// <summary>
@@ -48,7 +49,7 @@ namespace ElroLio.Toolbox.Components.Flashing
         public ManufactFlash()
         {
             InitializeComponent();
-            DimManager.SetDim(this, false);
+            IgnoreUpdates = false;
         }
 
         public virtual void OnXMLStatusUpdated(XmlStatusUpdatingEventArgs e)
@@ -65,6 +66,19 @@ namespace ElroLio.Toolbox.Components.Flashing
         public void LoadXML()
         {
             BuildTools();
+        }
+
+        public void LoadXML(object item)
+        {
+            LoadXML();
+        }
+
+        /// <summary>
+        /// The settings catalogue's section this tab shows.
+        /// </summary>
+        protected virtual XMLFunctionAdd Section
+        {
+            get { return XMLMgr.Instance.LocalSettingsFile.Flashing; }
         }
 
         /// <summary>
@@ -111,18 +125,18 @@ namespace ElroLio.Toolbox.Components.Flashing
             //This only runs once at startup
             //We can also run it again to refresh the whole GUI
             //We can just call this function
-            if (ToolboxManager.LoadedManufacturers == null)
+            if (Section == null)
                 return;
 
             NullXPanelRoot();
-            m_toolbox = ToolboxManager.LoadedManufacturers;
+            m_toolbox = Section;
             ManXpandablePanel.SuspendLayout();
 
-            int iTotal = m_toolbox.Groupings.Count + m_toolbox.Manufacturers.Count;
-            SplashManager.UpdateSpash(this, new FlashingUpdateEventArgs("Loading Groups", 0, iTotal, 0, null, UpdateFocus.Primary));
-            for (int i = m_toolbox.Groupings.Count-1; i >= 0 ; i--)
+            int iTotal = m_toolbox.Groups.Count + m_toolbox.Manufacturers.Count;
+            OnXMLStatusUpdated(new XmlStatusUpdatingEventArgs("Loading Groups", 0, iTotal, 0, null, UpdateFocus.Primary));
+            for (int i = m_toolbox.Groups.Count-1; i >= 0 ; i--)
             {
-                Grouping group = (Grouping) m_toolbox.Groupings[i];
+                Grouping group = (Grouping) m_toolbox.Groups[i];
 
                 ExpandablePanel expand = BuildExpand(ref group);
 
@@ -131,43 +145,43 @@ namespace ElroLio.Toolbox.Components.Flashing
                 ManXpandablePanel.Controls.Add(expand);
                 expand.Expanded = true;
                 expand.Expanded = false;
-                if (Groupings.IsExpanded(group))
+                if (group.DefaultOpen)
                 {
                     expand.Expanded = true;
                 }
             }
 
-            int iGroupingsCount = m_toolbox.Groupings.Count;
+            int iGroupingsCount = m_toolbox.Groups.Count;
 
             SetHeights();
 
-            SplashManager.UpdateSpash(this, new FlashingUpdateEventArgs("Loading Plugins", null, null, m_toolbox.Groupings.Count, null, UpdateFocus.Primary));
+            OnXMLStatusUpdated(new XmlStatusUpdatingEventArgs("Loading Plugins", null, null, m_toolbox.Groups.Count, null, UpdateFocus.Primary));
             //Now we are populating the panels with items
             for (int i = 0; i < m_toolbox.Manufacturers.Count; i++)
             {
                 XMLManufacturer manufactuer = (XMLManufacturer)m_toolbox.Manufacturers[i];
 
-                ManufactSidebars[XMLManufacturers.Path(manufactuer)].SuspendLayout();
-                PanelEx_ManufactFeatures[XMLManufacturers.Path(manufactuer)].SuspendLayout();
+                manufactuer.GroupingRef.ExPanel.SuspendLayout();
+                manufactuer.GroupingRef.ExPanelSideBar.SuspendLayout();
 
                 SideBarPanelItem sideBar = BuildSideBar(manufactuer);
 
                 //Populate the UI of this Manufacturer
                 if (sideBar != null)
                 {
-                    PanelEx_ManufactFeatures[XMLManufacturers.Path(manufactuer)].Panels.Add(sideBar);
+                    manufactuer.GroupingRef.ExPanelSideBar.Panels.Add(sideBar);
 
-                    ManufactSidebars[XMLManufacturers.Path(manufactuer)].ResumeLayout(true);
-                    PanelEx_ManufactFeatures[XMLManufacturers.Path(manufactuer)].ResumeLayout(true);
+                    manufactuer.GroupingRef.ExPanel.ResumeLayout(true);
+                    manufactuer.GroupingRef.ExPanelSideBar.ResumeLayout(true);
                 }
                 else //Something is wrong with this manufacturer
                 {
-                    ManufactSidebars[XMLManufacturers.Path(manufactuer)].ResumeLayout(true);
-                    PanelEx_ManufactFeatures[XMLManufacturers.Path(manufactuer)].ResumeLayout(true);
-                    throw new ApplicationException(String.Format("Manufacturer {0} is corrupted.", XMLManufacturers.Name(manufactuer)));
+                    manufactuer.GroupingRef.ExPanel.ResumeLayout(true);
+                    manufactuer.GroupingRef.ExPanelSideBar.ResumeLayout(true);
+                    throw new ApplicationException(String.Format("Manufacturer {0} is corrupted.", manufactuer.Title));
                 }
             }
-            SplashManager.UpdateSpash(this, new FlashingUpdateEventArgs("Starting Up. . .", null, null, iGroupingsCount+m_toolbox.Manufacturers.Count + 1, null, UpdateFocus.Primary));
+            OnXMLStatusUpdated(new XmlStatusUpdatingEventArgs("Starting Up. . .", null, null, iGroupingsCount+m_toolbox.Manufacturers.Count + 1, null, UpdateFocus.Primary));
             ManXpandablePanel.ResumeLayout(true);
         }
 
@@ -181,8 +195,8 @@ namespace ElroLio.Toolbox.Components.Flashing
                                              : null;
                 if (thatStyle != null)
                 {
-                    iHeight += XMLItemStyles.TitleHeight(thatStyle);
-                    iExtra += XMLItemStyles.FrameHeight(thatStyle);
+                    iHeight += thatStyle.PanelSize;
+                    iExtra += thatStyle.PanelSizeOffset;
                 }
                 else
                     iHeight += expandablePanel.TitleHeight;
@@ -203,13 +217,13 @@ namespace ElroLio.Toolbox.Components.Flashing
             SideBar sideBar = new SideBar();
 
             //Unique Tag for each panel (With XML Info)
-            Groupings.SetExpandablePanel(group, expand);
-            Groupings.SetSideBar(group, sideBar);
-            XMLItemStyle style = XMLStyles.FindStyle(m_toolbox, Groupings.Style(group));
+            group.ExPanel = expand;
+            group.ExPanelSideBar = sideBar;
+            XMLItemStyle style = m_toolbox.FindStyle(group.StyleName);
 
             if (style == null)
             {
-                throw new ApplicationException(String.Format("Can not find linked style: {0}", Groupings.Style(group)));
+                throw new ApplicationException(String.Format("Can not find linked style: {0}", group.StyleName));
             }
 
             expand.Tag = style;
@@ -219,7 +233,7 @@ namespace ElroLio.Toolbox.Components.Flashing
             expand.Dock = DockStyle.Top;
             expand.Expanded = false;
             expand.ExpandedBounds = new Rectangle(0, 18, 176, 150);
-            expand.ExpandButtonVisible = XMLItemStyles.ExpandButton(style);
+            expand.ExpandButtonVisible = style.ExpandButton.Visible;
             expand.Style.Alignment = StringAlignment.Center;
             expand.Style.BackColor1.ColorSchemePart = eColorSchemePart.PanelBackground;
             expand.Style.BackColor1.Color = Color.FromArgb(194, 180, 112); //Inner Box
@@ -229,39 +243,39 @@ namespace ElroLio.Toolbox.Components.Flashing
             expand.Style.BackColor2.Alpha = 255;
             expand.CanvasColor = Color.FromArgb(194, 180, 112);
             expand.Style.Border = eBorderType.SingleLine;
-            expand.Style.BorderColor.ColorSchemePart = XMLItemStyles.BorderColor(style);
+            expand.Style.BorderColor.ColorSchemePart = style.BorderColor.ColorSchemePart;
             expand.Style.BorderColor.Color = Color.Black;
             expand.Style.BorderColor.Alpha = 255;
             expand.Style.ForeColor.ColorSchemePart = eColorSchemePart.ItemText;
-            expand.Style.GradientAngle = (int)XMLItemStyles.FrameGradientAngle(style);
-            expand.TitleHeight = XMLItemStyles.TitleHeight(style);
+            expand.Style.GradientAngle = (int)style.GradientAngle;
+            expand.TitleHeight = style.PanelSize;
             expand.TitleStyle.Alignment = StringAlignment.Center;
-            expand.TitleStyle.BackColor1.ColorSchemePart = XMLItemStyles.FirstTitleGradient(style);
-            expand.TitleStyle.BackColor1.Color = XMLItemStyles.FirstTitleGradient(style);
-            expand.TitleStyle.BackColor2.ColorSchemePart = XMLItemStyles.SecondTitleGradient(style);
-            expand.TitleStyle.BackColor2.Color = XMLItemStyles.SecondTitleGradient(style);
+            expand.TitleStyle.BackColor1.ColorSchemePart = style.Background1.ColorSchemePart;
+            expand.TitleStyle.BackColor1.Color = style.Background1.bgColor;
+            expand.TitleStyle.BackColor2.ColorSchemePart = style.Background2.ColorSchemePart;
+            expand.TitleStyle.BackColor2.Color = style.Background2.bgColor;
             expand.TitleStyle.Border = eBorderType.RaisedInner;
-            expand.TitleStyle.BorderColor.ColorSchemePart = XMLItemStyles.BorderColor(style);
-            expand.TitleStyle.BorderColor.Color = XMLItemStyles.BorderColor(style);
-            if (XMLItemStyles.TitleFontName(style) != String.Empty)
+            expand.TitleStyle.BorderColor.ColorSchemePart = style.BorderColor.ColorSchemePart;
+            expand.TitleStyle.BorderColor.Color = style.BorderColor.bgColor;
+            if (style.FontString != String.Empty)
             {
-                if (XMLItemStyles.TitleFontSize(style) != 0)
+                if (style.FontSize != 0)
                 {
-                    expand.TitleStyle.Font = new Font(XMLItemStyles.TitleFontName(style), XMLItemStyles.TitleFontSize(style));
+                    expand.TitleStyle.Font = new Font(style.FontString, style.FontSize);
                 }
             }
-            if (XMLItemStyles.ForeColor(style).IsEmpty)
+            if (style.FontColor.IsEmpty)
             {
                 expand.TitleStyle.ForeColor.Color = Color.Black;
             }
             else
             {
-                expand.TitleStyle.ForeColor.Color = XMLItemStyles.ForeColor(style);
+                expand.TitleStyle.ForeColor.Color = style.FontColor;
             }
 
 
-            expand.TitleStyle.GradientAngle = (int)XMLItemStyles.TitleGradientAngle(style);
-            expand.TitleText = Groupings.Name(group);
+            expand.TitleStyle.GradientAngle = (int)style.GradientAngle;
+            expand.TitleText = group.Title;
             expand.ExpandOnTitleClick = true;
             expand.ExpandedChanging += GroupPanel_ExpandedChanging;
             expand.ShowFocusRectangle = false;
@@ -299,7 +313,7 @@ namespace ElroLio.Toolbox.Components.Flashing
 
             if (DownloadFromSatellite(manufacturer, out valObj))
             {
-                XMLItemStyle thatStyle = XMLManufacturers.Style(manufacturer);
+                XMLItemStyle thatStyle = manufacturer.Style;
 
                 SideBarPanelItem sideBarPanelItem = new SideBarPanelItem();
 
@@ -308,47 +322,47 @@ namespace ElroLio.Toolbox.Components.Flashing
                 sideBarPanelItem.BackgroundStyle.BackColor1.Color = Color.FromArgb(246, 246, 246);
                 sideBarPanelItem.BackgroundStyle.BackColor2.Color = Color.FromArgb(250, 250, 250);
                 sideBarPanelItem.BackgroundStyle.Border = eBorderType.SingleLine;
-                sideBarPanelItem.BackgroundStyle.BorderColor.Color = XMLItemStyles.BorderColor(XMLManufacturers.Style(manufacturer));
+                sideBarPanelItem.BackgroundStyle.BorderColor.Color = manufacturer.Style.BorderColor.bgColor;
                 sideBarPanelItem.BackgroundStyle.ForeColor.Color = SystemColors.ControlText;
-                sideBarPanelItem.HeaderHotStyle.GradientAngle = (int)XMLItemStyles.FrameGradientAngle(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderHotStyle.BackColor1.Color = XMLItemStyles.SecondTitleGradient(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderHotStyle.BackColor2.Color = XMLItemStyles.FirstTitleGradient(XMLManufacturers.Style(manufacturer));
+                sideBarPanelItem.HeaderHotStyle.GradientAngle = (int)manufacturer.Style.GradientAngle;
+                sideBarPanelItem.HeaderHotStyle.BackColor1.Color = manufacturer.Style.Background2.bgColor;
+                sideBarPanelItem.HeaderHotStyle.BackColor2.Color = manufacturer.Style.Background1.bgColor;
                 sideBarPanelItem.HeaderHotStyle.ForeColor.Color = SystemColors.ControlText;
-                sideBarPanelItem.HeaderSideHotStyle.GradientAngle = (int)XMLItemStyles.FrameGradientAngle(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderSideHotStyle.BackColor1.Color = XMLItemStyles.SecondTitleGradient(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderSideHotStyle.BackColor2.Color = XMLItemStyles.FirstTitleGradient(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderSideStyle.BackColor1.Color = XMLItemStyles.FirstTitleGradient(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderSideStyle.BackColor2.Color = XMLItemStyles.SecondTitleGradient(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderSideStyle.GradientAngle = (int)XMLItemStyles.FrameGradientAngle(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderSideStyle.Border = (eBorderType)Enum.Parse(typeof(eBorderType), XMLItemStyles.FrameBorder(XMLManufacturers.Style(manufacturer)).ToString());
-                sideBarPanelItem.HeaderSideStyle.BorderColor.Color = XMLItemStyles.BorderColor(XMLManufacturers.Style(manufacturer));
+                sideBarPanelItem.HeaderSideHotStyle.GradientAngle = (int)manufacturer.Style.GradientAngle;
+                sideBarPanelItem.HeaderSideHotStyle.BackColor1.Color = manufacturer.Style.Background2.bgColor;
+                sideBarPanelItem.HeaderSideHotStyle.BackColor2.Color = manufacturer.Style.Background1.bgColor;
+                sideBarPanelItem.HeaderSideStyle.BackColor1.Color = manufacturer.Style.Background1.bgColor;
+                sideBarPanelItem.HeaderSideStyle.BackColor2.Color = manufacturer.Style.Background2.bgColor;
+                sideBarPanelItem.HeaderSideStyle.GradientAngle = (int)manufacturer.Style.GradientAngle;
+                sideBarPanelItem.HeaderSideStyle.Border = (eBorderType)Enum.Parse(typeof(eBorderType), manufacturer.Style.BorderType.ToString());
+                sideBarPanelItem.HeaderSideStyle.BorderColor.Color = manufacturer.Style.BorderColor.bgColor;
                 sideBarPanelItem.HeaderSideStyle.BorderSide = eBorderSide.Left | eBorderSide.Top | eBorderSide.Bottom;
-                sideBarPanelItem.HeaderStyle.BackColor1.Color = XMLItemStyles.FirstTitleGradient(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.HeaderStyle.BackColor2.Color = XMLItemStyles.SecondTitleGradient(XMLManufacturers.Style(manufacturer));
+                sideBarPanelItem.HeaderStyle.BackColor1.Color = manufacturer.Style.Background1.bgColor;
+                sideBarPanelItem.HeaderStyle.BackColor2.Color = manufacturer.Style.Background2.bgColor;
                 sideBarPanelItem.WordWrap = true;
-                sideBarPanelItem.HeaderStyle.Border = (eBorderType)Enum.Parse(typeof(eBorderType), XMLItemStyles.FrameBorder(XMLManufacturers.Style(manufacturer)).ToString());
-                sideBarPanelItem.HeaderStyle.BorderColor.Color = XMLItemStyles.BorderColor(XMLManufacturers.Style(manufacturer));
+                sideBarPanelItem.HeaderStyle.Border = (eBorderType)Enum.Parse(typeof(eBorderType), manufacturer.Style.BorderType.ToString());
+                sideBarPanelItem.HeaderStyle.BorderColor.Color = manufacturer.Style.BorderColor.bgColor;
                 sideBarPanelItem.HeaderStyle.BorderSide = eBorderSide.Right | eBorderSide.Top | eBorderSide.Bottom;
                 sideBarPanelItem.HeaderStyle.Font = new Font("Arial", 9F, FontStyle.Bold);
                 sideBarPanelItem.HeaderStyle.ForeColor.Color = SystemColors.ControlText;
-                sideBarPanelItem.HeaderStyle.GradientAngle = (int)XMLItemStyles.FrameGradientAngle(XMLManufacturers.Style(manufacturer));
-                sideBarPanelItem.Image = ValidatedObjectManager.GetValidateImage(valObj);
-                sideBarPanelItem.Text = XMLManufacturers.Name(manufacturer);
-                if (XMLItemStyles.TitleFontName(thatStyle) != String.Empty)
+                sideBarPanelItem.HeaderStyle.GradientAngle = (int)manufacturer.Style.GradientAngle;
+                sideBarPanelItem.Image = valObj.LoadedImage;
+                sideBarPanelItem.Text = manufacturer.Title;
+                if (thatStyle.FontString != String.Empty)
                 {
-                    if (XMLItemStyles.TitleFontSize(thatStyle) != 0)
+                    if (thatStyle.FontSize != 0)
                     {
-                        sideBarPanelItem.BackgroundStyle.Font = new Font(XMLItemStyles.TitleFontName(thatStyle), XMLItemStyles.TitleFontSize(thatStyle));
+                        sideBarPanelItem.BackgroundStyle.Font = new Font(thatStyle.FontString, thatStyle.FontSize);
                     }
 
                 }
-                if (XMLItemStyles.ForeColor(thatStyle).IsEmpty)
+                if (thatStyle.FontColor.IsEmpty)
                 {
                     sideBarPanelItem.BackgroundStyle.ForeColor.Color = Color.Black;
                 }
                 else
                 {
-                    sideBarPanelItem.BackgroundStyle.ForeColor.Color = XMLItemStyles.ForeColor(thatStyle);
+                    sideBarPanelItem.BackgroundStyle.ForeColor.Color = thatStyle.FontColor;
                 }
 
                 //The buttonItem that is added once it is "open"
@@ -366,57 +380,57 @@ namespace ElroLio.Toolbox.Components.Flashing
         {
             ArrayList newButtons = new ArrayList();
             //Go through the features that this vendor supports
-            foreach (XMLFeature feature in XMLManufacturers.Features(manufacturer))
+            foreach (XMLFeature feature in manufacturer.FeatureList)
             {
-                if (!XMLFeatures.Unsupported(feature))
+                if (!feature.Hidden)
                 {
                     //Set config for this button
                     ButtonItem btnFlashFeature = new ButtonItem();
                     btnFlashFeature.ButtonStyle = eButtonStyle.ImageAndText;
-                    switch (XMLFeatures.FeatureTypeID(feature))
+                    switch (feature.FeatureType)
                     {
                         case XMLConstants.FT_Types.Manuals:
                             continue;
                         case XMLConstants.FT_Types.Error:
                             continue;
                         case XMLConstants.FT_Types.Website:
-                            if (XMLFeatures.Icon(feature) == String.Empty)
+                            if (feature.Icon == String.Empty)
                             {
-                                if (XMLFeatures.Website_NeedsLoading(feature))
+                                if (feature.OpenExternally)
                                 {
-                                    btnFlashFeature.Image = CommonUtils.LoadImage_ExternalWebsiteIcon();
+                                    btnFlashFeature.Image = ElroLio.Toolbox.Resources.Properties.Resources.worldbl;
                                 }
                                 else
                                 {
-                                    btnFlashFeature.Image = CommonUtils.LoadImage_WebsiteIcon();
+                                    btnFlashFeature.Image = ElroLio.Toolbox.Resources.Properties.Resources.world;
                                 }
                             }
                             else
-                                btnFlashFeature.Image = valObjManuaf_LoadResource(XMLFeatures.Icon(feature));
+                                btnFlashFeature.Image = valObjManuaf_LoadResource(feature.Icon);
                             btnFlashFeature.Tag = feature;
-                            btnFlashFeature.Text = XMLFeatures.Name(feature);
+                            btnFlashFeature.Text = feature.Title;
                             btnFlashFeature.Click += AppWeb_Click;
                             break;
                         case XMLConstants.FT_Types.VideoList:
-                            if (XMLFeatures.Icon(feature) == String.Empty)
+                            if (feature.Icon == String.Empty)
                             {
-                                btnFlashFeature.Image = CommonUtils.LoadImage_VideoIcon();
+                                btnFlashFeature.Image = ElroLio.Toolbox.Resources.Properties.Resources.films;
                             }
                             else
-                                btnFlashFeature.Image = valObjManuaf_LoadResource(XMLFeatures.Icon(feature));
+                                btnFlashFeature.Image = valObjManuaf_LoadResource(feature.Icon);
                             btnFlashFeature.Tag = feature;
-                            btnFlashFeature.Text = XMLFeatures.Name(feature);
+                            btnFlashFeature.Text = feature.Title;
                             btnFlashFeature.Click += AppWeb_Click;
                             break;
                         case XMLConstants.FT_Types.Plugin:
-                            if (XMLFeatures.Icon(feature) == String.Empty)
+                            if (feature.Icon == String.Empty)
                             {
-                                btnFlashFeature.Image = CommonUtils.LoadImage_PluginIcon();
+                                btnFlashFeature.Image = ElroLio.Toolbox.Resources.Properties.Resources.cog;
                             }
                             else
-                                btnFlashFeature.Image = valObjManuaf_LoadResource(XMLFeatures.Icon(feature));
+                                btnFlashFeature.Image = valObjManuaf_LoadResource(feature.Icon);
                             btnFlashFeature.Tag = feature;
-                            btnFlashFeature.Text = XMLFeatures.Name(feature);
+                            btnFlashFeature.Text = feature.Title;
                             btnFlashFeature.Click += AppWeb_Click;
                             break;
                     }
@@ -435,7 +449,7 @@ namespace ElroLio.Toolbox.Components.Flashing
             XMLFeature thatFeature = (XMLFeature)((ButtonItem)sender).Tag;
             if (thatFeature == null)
             {
-                MsgMgr.Show(Form.ActiveForm, "ButtonItem Tag Registered Null; Please repair your installation of the Toolbox (E 0x01)", MsgMgr.WarningIcon.Error);
+                MsgMgr.Instance.WriteSystemMsg("ButtonItem Tag Registered Null; Please repair your installation of the Toolbox (E 0x01)", MsgMgr.WarningIcon.Error);
                 return;
             }
             bool Valid = false;
@@ -449,27 +463,27 @@ namespace ElroLio.Toolbox.Components.Flashing
             {
                 pnlObjectHome.Controls.Clear();
                 Control userControl = (Control)Display;
-                if (Plugin.Dock(Display) == DockStyle.None)
+                if (Display.PreferredDockStyle == DockStyle.None)
                 {
-                    userControl.Anchor = Plugin.DockConfig(Display);
+                    userControl.Anchor = Display.PreferredAnchorStyle;
                 }
                 else
                 {
-                    userControl.Dock = Plugin.Dock(Display);
+                    userControl.Dock = Display.PreferredDockStyle;
                 }
                 pnlObjectHome.Controls.Add(userControl);
-                CommonUtils.LoadPlugin(Display, null);
+                Display.Execute(null);
             }
             else
             {
-                CommonUtils.LoadPlugin(Display, null);
+                Display.Execute(null);
             }
             pnlObjectHome.ResumeLayout(true);
         }
 
         public void ClearObjectHomeScreen()
         {
-            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+            m_ActiveUserControl.Dispose();
             pnlObjectHome.Controls.Clear();
             foreach (Object control in ExpandablePanels)
             {
@@ -480,10 +494,10 @@ namespace ElroLio.Toolbox.Components.Flashing
 
         private bool SwitchPlugins()
         {
-            if (m_ActiveUserControl.PlugInType == IntConstants.PlugInType.VideoList)//Is a video list active
+            if (m_ActiveUserControl.GetPlugInType == IntConstants.PlugInType.VideoList)//Is a video list active
             {
                 VideoList videoControl = (VideoList)m_ActiveUserControl;
-                if (!videoControl.IsUpdating)
+                if (!videoControl.IsOkToRemove)
                 {
                     //They are going to lose all their data again
                     DialogResult result = MessageBox.Show(this, "Switching to a different feature will cancel the current download.\r\nAre you sure you want to do this?", "Cancel Download",
@@ -491,7 +505,7 @@ namespace ElroLio.Toolbox.Components.Flashing
                     if (result == DialogResult.No)
                         return true;
                 }
-                videoControl.Cancel();
+                videoControl.ForceRemoval();
             }
             return false;
         }
@@ -513,36 +527,36 @@ namespace ElroLio.Toolbox.Components.Flashing
             }
 
             //First make sure the we not busy
-            if (CommonUtils.Busy(m_ActiveUserControl))
+            if (m_ActiveUserControl.IsBusy)
             {
                 DialogResult result = MessageBox.Show("The current module is performing a requested action. Please wait for the process to be completed, then switch modules.", "Error: Currently Busy", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return m_ActiveUserControl;
             }
             //Keep in mind this does not load the correct
             //plugin to the system we only create it for now
-            switch (XMLFeatures.FeatureTypeID(feature))
+            switch (feature.FeatureType)
             {
                     #region Website
 
                 case XMLConstants.FT_Types.Website:
-                    bool externalWebsite = XMLFeatures.Website_NeedsLoading(feature);
+                    bool externalWebsite = feature.OpenExternally;
                     if (!externalWebsite) //False will = Internal Website
                     {
-                        if (m_ActiveUserControl.PlugInType != IntConstants.PlugInType.BuiltIn)//Built ins
+                        if (m_ActiveUserControl.GetPlugInType != IntConstants.PlugInType.BuiltIn)//Built ins
                         {
-                            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                            m_ActiveUserControl.Dispose();
                             m_ActiveUserControl = new InternalWebsite();
                             NewControl = true;
                         }
-                        else if (InternalWebsite.InternalWebsiteType(((IWebsite)m_ActiveUserControl)) == OEMConstants.WebSiteTypeConstants.External) //Config built in but its the wrong type of built in
+                        else if (((IWebsite)m_ActiveUserControl).GetTypeOfWebsiteControl == OEMConstants.WebSiteTypeConstants.External) //Config built in but its the wrong type of built in
                         {
-                            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                            m_ActiveUserControl.Dispose();
                             m_ActiveUserControl = new InternalWebsite();
                             NewControl = true;
                         }
-                        else if (InternalWebsite.InternalWebsiteType(((IWebsite)m_ActiveUserControl)) == OEMConstants.WebSiteTypeConstants.Plugin)//Its a built in but its blank
+                        else if (((IWebsite)m_ActiveUserControl).GetTypeOfWebsiteControl == OEMConstants.WebSiteTypeConstants.Plugin)//Its a built in but its blank
                         {
-                            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                            m_ActiveUserControl.Dispose();
                             m_ActiveUserControl = new InternalWebsite();
                             NewControl = true;
                         }
@@ -553,21 +567,21 @@ namespace ElroLio.Toolbox.Components.Flashing
                     else if (externalWebsite == bDefaultPlugin)
                     {
                         //Default Plugin
-                        if (m_ActiveUserControl.PlugInType != IntConstants.PlugInType.BuiltIn)//Built ins
+                        if (m_ActiveUserControl.GetPlugInType != IntConstants.PlugInType.BuiltIn)//Built ins
                         {
-                            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                            m_ActiveUserControl.Dispose();
                             m_ActiveUserControl = new ExternalWebsite();
                             NewControl = true;
                         }
-                        else if (InternalWebsite.InternalWebsiteType(((IWebsite)m_ActiveUserControl)) == OEMConstants.WebSiteTypeConstants.Internal) //Config built in but its the wrong type of built in
+                        else if (((IWebsite)m_ActiveUserControl).GetTypeOfWebsiteControl == OEMConstants.WebSiteTypeConstants.Internal) //Config built in but its the wrong type of built in
                         {
-                            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                            m_ActiveUserControl.Dispose();
                             m_ActiveUserControl = new ExternalWebsite();
                             NewControl = true;
                         }
-                        else if (InternalWebsite.InternalWebsiteType(((IWebsite)m_ActiveUserControl)) == OEMConstants.WebSiteTypeConstants.Plugin)
+                        else if (((IWebsite)m_ActiveUserControl).GetTypeOfWebsiteControl == OEMConstants.WebSiteTypeConstants.Plugin)
                         {
-                            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                            m_ActiveUserControl.Dispose();
                             m_ActiveUserControl = new ExternalWebsite();
                             NewControl = true;
                         }
@@ -582,9 +596,9 @@ namespace ElroLio.Toolbox.Components.Flashing
                 #region VideoList
 
                 case XMLConstants.FT_Types.VideoList:
-                    if (m_ActiveUserControl.PlugInType != IntConstants.PlugInType.VideoList)
+                    if (m_ActiveUserControl.GetPlugInType != IntConstants.PlugInType.VideoList)
                     {
-                        CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                        m_ActiveUserControl.Dispose();
                         m_ActiveUserControl = new VideoList();
                         NewControl = true;
                     }
@@ -600,28 +614,28 @@ namespace ElroLio.Toolbox.Components.Flashing
                     //we have no clue what controls are out there know or in the future.
                     //Keep in mind we are not destoying the form we are simply checking to see
                     //if its in the correct spot
-                    if (m_ActiveUserControl.PlugInType != IntConstants.PlugInType.ViaPlugIn ||
-                        (object)(XMLFeature)Plugin.Feature(m_ActiveUserControl) != (object)feature)
+                    if (m_ActiveUserControl.GetPlugInType != IntConstants.PlugInType.ViaPlugIn ||
+                        (object)(XMLFeature)m_ActiveUserControl.Tag != (object)feature)
                     {
-                        Assembly TheAssembly = valObjPlugin_LoadResource(XMLFeatures.Location(feature));
+                        Assembly TheAssembly = valObjPlugin_LoadResource(feature.ObjectContainer);
                         if (TheAssembly == null)
                         {
-                            CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
-                            m_ActiveUserControl = CommonUtils.BuiltInErrorPlugin("Failure in Opening Plugin");
+                            m_ActiveUserControl.Dispose();
+                            m_ActiveUserControl = new ErrorPlugin("Failure in Opening Plugin");
                             NewControl = true;
                             return m_ActiveUserControl;
                         }
 
-                        Type DllClass = TheAssembly.GetType(XMLFeatures.Namespace(feature));
-                        if (m_ActiveUserControl.PlugInType.GetType().ToString() == DllClass.ToString())
+                        Type DllClass = TheAssembly.GetType(feature.ObjectType);
+                        if (m_ActiveUserControl.GetPlugInType.GetType().ToString() == DllClass.ToString())
                         {
                             return m_ActiveUserControl;
                         }
 
-                        CommonUtils.ReleaseOldPlugin(m_ActiveUserControl);
+                        m_ActiveUserControl.Dispose();
                         m_ActiveUserControl = (IPlugin)Activator.CreateInstance(DllClass);
 
-                        Plugin.SetFeature(m_ActiveUserControl, feature);
+                        m_ActiveUserControl.Tag = feature;
                         NewControl = true;
                     }
                     UserControl PlugInControl;
@@ -646,62 +660,62 @@ namespace ElroLio.Toolbox.Components.Flashing
 
         private bool DownloadFromSatellite(XMLManufacturer manufacturer, out ValidatedObject ValidObject)
         {
-            ValidObject = ValidatedObject.Default;
+            ValidObject = new ValidatedObject();
 
-            m_AppDirectory = DirectoryUtils.ExecutablePath(ApplicationManager.GetType());
-            string strRemoteFile = XMLManufacturers.StyleSheetURL(manufacturer);//this needs to be unique
+            m_AppDirectory = SystemInformationMgr.Instance.GetApplicationLocation;
+            string strRemoteFile = manufacturer.RemotePackage;//this needs to be unique
             string strLocalFile = strRemoteFile.Substring(strRemoteFile.LastIndexOf("/") + 1);
             string strNewPath = Path.Combine("Modules", strLocalFile);
             bool needDownload = true;
-            LoadResourceForManuf(ref ValidObject, ref needDownload, strLocalFile, XMLManufacturers.StyleDLLName(manufacturer), strNewPath);
+            LoadResourceForManuf(ref ValidObject, ref needDownload, strLocalFile, manufacturer.LocalImage, strNewPath);
 
             if (needDownload)//Only download files we dont have
             {
-                if (!NetConnectManager.DontConnect(this))
+                if (!IgnoreUpdates)
                 {
-                    m_NetStatus = DownloadFile(XMLManufacturers.Name(manufacturer), strRemoteFile, strNewPath, ref ValidObject);
+                    m_NetStatus = DownloadFile(manufacturer.Title, strRemoteFile, strNewPath, ref ValidObject);
                     if (m_NetStatus == 0)
                     {
-                        LoadResourceForManuf(ref ValidObject, ref needDownload, strLocalFile, XMLManufacturers.StyleDLLName(manufacturer), strNewPath);
+                        LoadResourceForManuf(ref ValidObject, ref needDownload, strLocalFile, manufacturer.LocalImage, strNewPath);
                     }
                     else
                     {
-                        ValidatedObjectManager.ReleaseValidatedObjectLicense(ValidObject, false);
+                        ValidObject.IsValid = false;
                     }
                 }
             }
 
-            foreach (XMLFeature feature in XMLManufacturers.Features(manufacturer))
+            foreach (XMLFeature feature in manufacturer.FeatureList)
             {
-                if (XMLFeatures.FeatureTypeID(feature) == XMLConstants.FT_Types.Plugin)
+                if (feature.FeatureType == XMLConstants.FT_Types.Plugin)
                 {
                     needDownload = true;
-                    ValidatedObject ValObj = ValidatedObject.Default;
-                    strRemoteFile = XMLFeatures.Location(feature);//this needs to be unique
+                    ValidatedObject ValObj = new ValidatedObject();
+                    strRemoteFile = feature.ObjectContainer;//this needs to be unique
                     strNewPath = Path.Combine("Modules", strRemoteFile);
                     LoadResourceForPlugin(ref ValObj, ref needDownload, strRemoteFile, feature, strNewPath);
 
                     if (needDownload)//Only download files we dont have
                     {
-                        if (!NetConnectManager.DontConnect(this))
+                        if (!IgnoreUpdates)
                         {
-                            m_NetStatus = DownloadFile(XMLFeatures.Name(feature), XMLFeatures.DownladURL(feature), strNewPath, ref ValObj);
+                            m_NetStatus = DownloadFile(feature.Title, feature.URL, strNewPath, ref ValObj);
                             if (m_NetStatus == 0)
                             {
                                 LoadResourceForPlugin(ref ValObj, ref needDownload, strRemoteFile, feature, strNewPath);
                             }
                             else
                             {
-                                ValidatedObjectManager.ReleaseValidatedObjectLicense(ValObj, false);
+                                ValObj.IsValid = false;
                             }
                         }
                     }
 
-                    if (!ValidatedObjectManager.Valid(ValObj))
+                    if (!ValObj.IsValid)
                     {
-                        XMLFeatures.Unsupport(feature, XMLConstants.FT_Types.Error);
-                        MsgMgr.Show(Form.ActiveForm, ERROR_DOWNLOAD_SOLUTION, MsgMgr.WarningIcon.Error);
-                        MsgMgr.Show(Form.ActiveForm, String.Format(ERROR_DOWNLOAD_SATNAME, strRemoteFile), MsgMgr.WarningIcon.Error);
+                        feature.FeatureType = XMLConstants.FT_Types.Error;
+                        MsgMgr.Instance.WriteSystemMsg(ERROR_DOWNLOAD_SOLUTION, MsgMgr.WarningIcon.Error);
+                        MsgMgr.Instance.WriteSystemMsg(String.Format(ERROR_DOWNLOAD_SATNAME, strRemoteFile), MsgMgr.WarningIcon.Error);
                     }
                 }
             }
@@ -712,60 +726,60 @@ namespace ElroLio.Toolbox.Components.Flashing
         {
             if (File.Exists(strRemoteFile))
             {
-                Assembly TempAssembly = Assembly.LoadFrom(XMLFeatures.Location(feature));
-                Type DllClass = TempAssembly.GetType(XMLFeatures.Namespace(feature));
+                Assembly TempAssembly = Assembly.LoadFrom(feature.ObjectContainer);
+                Type DllClass = TempAssembly.GetType(feature.ObjectType);
 
-                ValueMgr.SetValidatedObjectPlugin(ValObj, Activator.CreateInstance(DllClass));
+                ValObj.LoadedObject = Activator.CreateInstance(DllClass);
 
-                if (ValidatedObjectManager.GetValidatePlugin(ValObj) != null)
+                if (ValObj.LoadedObject != null)
                 {
                     //We definitly loaded up properly from file
                     //No need for downloading
                     try
                     {
                         var TestPlugin =
-                            (IPlugin)ValidatedObjectManager.GetValidatePlugin(ValObj);
-                        CommonUtils.ReleaseOldPlugin(TestPlugin);
+                            (IPlugin)ValObj.LoadedObject;
+                        TestPlugin.Dispose();
                     }
                     catch (Exception)
                     {
-                        ValidatedObjectManager.ReleaseValidatedObjectLicense(ValObj, true);
+                        ValObj.IsValid = true;
                         needDownload = false;
-                        ValueMgr.SetValidatedObjectPlugin(ValObj, null);
+                        ValObj.LoadedObject = null;
                         return false;
                     }
-                    ValidatedObjectManager.ReleaseValidatedObjectLicense(ValObj, true);
+                    ValObj.IsValid = true;
                     needDownload = false;
-                    ValueMgr.SetValidatedObjectPlugin(ValObj, null);
+                    ValObj.LoadedObject = null;
                     return true;
                 }
             }
             else if (File.Exists(strNewPath))
             {
                 Assembly TempAssembly = Assembly.LoadFrom(strNewPath);
-                Type DllClass = TempAssembly.GetType(XMLFeatures.Namespace(feature));
-                ValueMgr.SetValidatedObjectPlugin(ValObj, Activator.CreateInstance(DllClass));
+                Type DllClass = TempAssembly.GetType(feature.ObjectType);
+                ValObj.LoadedObject = Activator.CreateInstance(DllClass);
 
-                if (ValidatedObjectManager.GetValidatePlugin(ValObj) != null)
+                if (ValObj.LoadedObject != null)
                 {
                     //We definitly loaded up properly from file
                     //No need for downloading
                     try
                     {
                         var TestPlugin =
-                            (IPlugin)ValidatedObjectManager.GetValidatePlugin(ValObj);
-                        CommonUtils.ReleaseOldPlugin(TestPlugin);
+                            (IPlugin)ValObj.LoadedObject;
+                        TestPlugin.Dispose();
                     }
                     catch (Exception)
                     {
-                        ValidatedObjectManager.ReleaseValidatedObjectLicense(ValObj, true);
+                        ValObj.IsValid = true;
                         needDownload = false;
-                        ValueMgr.SetValidatedObjectPlugin(ValObj, null);
+                        ValObj.LoadedObject = null;
                         return false;
                     }
-                    ValidatedObjectManager.ReleaseValidatedObjectLicense(ValObj, true);
+                    ValObj.IsValid = true;
                     needDownload = false;
-                    ValueMgr.SetValidatedObjectPlugin(ValObj, null);
+                    ValObj.LoadedObject = null;
                     return true;
                 }
 
@@ -790,17 +804,17 @@ namespace ElroLio.Toolbox.Components.Flashing
         }
         public int DownloadFile(string Title, string URL, string StrNewPath, ref ValidatedObject ValidObject)
         {
-            SplashManager.UpdateSpash(this,
-                                      new FlashingUpdateEventArgs(
+            OnXMLStatusUpdated(
+                                      new XmlStatusUpdatingEventArgs(
                                           String.Format("Updating Software: {0}", Title), null, null, null, null,
                                           UpdateFocus.Primary));
             m_spawnedAborted = false;
-            NetUtils webDownload = Downloader.WebDownloader;
-            webDownload.FileDownloadStatus += OnDownload_Feedback;
-            NetConfig.AddURL(webDownload, URL);
-            NetConfig.SetLocalFile(webDownload, StrNewPath);
+            NetUtils webDownload = new NetUtils();
+            webDownload.FileDownloadingEvnt += OnDownload_Feedback;
+            webDownload.URL = URL;
+            webDownload.DownloadFullPathAndFilename = StrNewPath;
             m_spawnedByTime = DateTime.Now;
-            NetConfig.StartDownload(webDownload);
+            webDownload.DownloadFile();
             while (!m_spawnedAborted)
             {
                 Thread.Sleep(50);
@@ -818,13 +832,13 @@ namespace ElroLio.Toolbox.Components.Flashing
                     }
                     else if (result == DialogResult.Abort)
                     {
-                        DimManager.SetDim(this, true);
-                        ValidatedObjectManager.ReleaseValidatedObjectLicense(ValidObject, false);
+                        IgnoreUpdates = true;
+                        ValidObject.IsValid = false;
                         return -1;
                     }
                     else
                     {
-                        ValidatedObjectManager.ReleaseValidatedObjectLicense(ValidObject, false);
+                        ValidObject.IsValid = false;
                         return -2;
                     }
                 }
@@ -863,12 +877,12 @@ namespace ElroLio.Toolbox.Components.Flashing
         {
             if (File.Exists(strLocalFile))
             {
-                ValueMgr.SetValidatedObjectImage(ValObj, valObjManuaf_LoadResource(strLocalFile, strDllName, ref ValObj));
-                if (ValidatedObjectManager.GetValidateImage(ValObj) != null)
+                ValObj.LoadedImage = valObjManuaf_LoadResource(strLocalFile, strDllName, ref ValObj);
+                if (ValObj.LoadedImage != null)
                 {
                     //We definitly loaded up properly from file
                     //No need for downloading
-                    ValidatedObjectManager.ReleaseValidatedObjectLicense(ValObj, true);
+                    ValObj.IsValid = true;
                     needDownload = false;
                     return;
                 }
@@ -877,12 +891,12 @@ namespace ElroLio.Toolbox.Components.Flashing
             {
                 if (File.Exists(strNewPath))
                 {
-                    ValueMgr.SetValidatedObjectImage(ValObj, valObjManuaf_LoadResource(strNewPath, strDllName, ref ValObj));
-                    if (ValidatedObjectManager.GetValidateImage(ValObj) != null)
+                    ValObj.LoadedImage = valObjManuaf_LoadResource(strNewPath, strDllName, ref ValObj);
+                    if (ValObj.LoadedImage != null)
                     {
                         //We definitly loaded up properly from file
                         //No need for downloading
-                        ValidatedObjectManager.ReleaseValidatedObjectLicense(ValObj, true);
+                        ValObj.IsValid = true;
                         needDownload = false;
                         return;
                     }
@@ -897,9 +911,9 @@ namespace ElroLio.Toolbox.Components.Flashing
 
         private Image valObjManuaf_LoadResource(string Filename, String strDllName, ref ValidatedObject ValidObject)
         {
-            ValueMgr.SetValidatedObjectAssembly(ValidObject, Assembly.LoadFrom(Filename));
-            String sNameSpace = ControlLocator.GetMainNamespace(Filename, false);
-            Stream filestream = ValueMgr.GetValidatedObjectAssembly(ValidObject).GetManifestResourceStream(sNameSpace + ".Resources." + strDllName);
+            ValidObject.AssemblyRef = Assembly.LoadFrom(Filename);
+            String sNameSpace = Utility.ReturnFileNameOnly(Filename, false);
+            Stream filestream = ValidObject.AssemblyRef.GetManifestResourceStream(sNameSpace + ".Resources." + strDllName);
             if (filestream == null) return null;
             Image MyImage = Image.FromStream(filestream);
             return MyImage;
@@ -933,9 +947,9 @@ namespace ElroLio.Toolbox.Components.Flashing
         {
             if (SwitchPlugins())
                 return;
-            ToolboxManager.CacheManufacturers(this);
+            ClearObjectHomeScreen();
             Updating updating = new Updating();
-            updating.SetFlashingControl(this);
+            updating.BaseForm = this;
             updating.ShowDialog();
         }
 
@@ -965,22 +979,22 @@ namespace ElroLio.Toolbox.Components.Flashing
         private void OnDownload_Feedback(object sender, ProgressEventArgs e)
         {
             string exeLoc;
-            if (!ProgressEventArgsManager.IsFileDownloading(e))
+            if (!e.Completed)
             {
-                SplashManager.UpdateSpash(this, new FlashingUpdateEventArgs(String.Empty, 0, 100, ProgressEventArgsManager.GetPercentComplete(e), null, UpdateFocus.Secondary));
+                OnXMLStatusUpdated(new XmlStatusUpdatingEventArgs(String.Empty, 0, 100, e.Percent, null, UpdateFocus.Secondary));
             }
-            else if (ProgressEventArgsManager.IsFileDownloading(e) == true)
+            else if (e.Completed == true)
             {
-                if (ProgressEventArgsManager.GetPercentComplete(e) != 100)
+                if (e.Percent != 100)
                 {
-                    SplashManager.UpdateSpash(this, new FlashingUpdateEventArgs(String.Empty, null, null, ProgressEventArgsManager.GetPercentComplete(e), true, UpdateFocus.Secondary));
-                    File.Delete(ProgressEventArgsManager.GetFileName(e));
+                    OnXMLStatusUpdated(new XmlStatusUpdatingEventArgs(String.Empty, null, null, e.Percent, true, UpdateFocus.Secondary));
+                    File.Delete(e.FileName);
                     m_NetStatus = -1; //Not Updating
                 }
                 else
                 {
-                    SplashManager.UpdateSpash(this, new FlashingUpdateEventArgs(String.Empty, 0, 100, 100, null, UpdateFocus.Secondary));
-                    exeLoc = ProgressEventArgsManager.GetFileName(e).Substring(0, ProgressEventArgsManager.GetFileName(e).Length - NetUtils.POSTFIX.Length);
+                    OnXMLStatusUpdated(new XmlStatusUpdatingEventArgs(String.Empty, 0, 100, 100, null, UpdateFocus.Secondary));
+                    exeLoc = e.FileName.Substring(0, e.FileName.Length - NetUtils.POSTFIX.Length);
                     if (File.Exists(exeLoc))
                     {
                         exeLoc += "_x";
@@ -990,12 +1004,12 @@ namespace ElroLio.Toolbox.Components.Flashing
                                 "Additional components were added to support the new updates. These components will be available the next time the Toolbox is run.",
                                 "Update Successful",
                                 MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
-                            File.Move(ProgressEventArgsManager.GetFileName(e), exeLoc);
+                            File.Move(e.FileName, exeLoc);
                         }
                     }
                     else
                     {
-                        File.Move(ProgressEventArgsManager.GetFileName(e), exeLoc);
+                        File.Move(e.FileName, exeLoc);
                     }
                     m_NetStatus = 0; //lets not download files if we already have
                 }

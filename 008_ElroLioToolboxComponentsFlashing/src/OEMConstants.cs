@@ -1,4 +1,4 @@
-namespace ElroLio.Toolbox.Components.Flashing {
+namespace ElroLio.Toolbox.Components.BuiltIn.Objects {
     public class OEMConstants {
         /// <summary>
         /// Error message for a button item registered with a null Tag.
@@ -7,7 +7,9 @@ namespace ElroLio.Toolbox.Components.Flashing {
         public enum WebSiteTypeConstants {
             Internal = 0,
             External = 1,
-            Invalid = 2
+            Invalid = 2,
+            // Kinds the hosts test for that no website control reports.
+            Local = Invalid, UpdateWindow = Invalid, Plugin = Invalid
         }
     }
 }

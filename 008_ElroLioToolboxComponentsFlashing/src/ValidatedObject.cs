@@ -1,6 +1,6 @@
 using ElroLio.Toolbox.Core.Managers;
 
-namespace ElroLio.Toolbox.Components.Flashing
+namespace ElroLio.Toolbox.Components.BuiltIn.Objects
 {
     /// <summary>
     /// IsValid is not derived from the other properties, which may stay null.

@@ -5,5 +5,5 @@ namespace ElroLio.Toolbox.j2534ToolBox {
     /// Carries one ReportData per call; pass this to Control.Invoke when calling from background
     /// work.
     /// </summary>
-    public delegate void InvokedUIADDObject(J2534Auth.ReportData RD);
+    public delegate void InvokedUIADDObject(J2534TBAuth_CLIENT.J2534Auth.ReportData RD);
 }

@@ -52,11 +52,14 @@ namespace ElroLio.Toolbox.j2534ToolBox
             : base(true)
         {
         
-            System.Threading.Thread.CurrentThread.SetApartmentState(System.Threading.ApartmentState.STA);
+            if (System.Threading.Thread.CurrentThread.GetApartmentState() != System.Threading.ApartmentState.STA)
+                System.Threading.Thread.CurrentThread.SetApartmentState(System.Threading.ApartmentState.STA);
             DpiCheck();
 
             // The worker starts before the form is built, so the database start and the driver
             // scan run while the splash and main window are being created.
+            // The worker reads the saved PassThru device, so the settings are loaded before it starts.
+            SettingsMgr.Instance.Load();
             Bg = new BackgroundWorker();
             Bg.DoWork += Bg_DoWork;
             Bg.RunWorkerAsync();
@@ -482,6 +485,8 @@ namespace ElroLio.Toolbox.j2534ToolBox
             Components.BuiltIn.Events.UpdateFocus CurFocus = Evt.Focus;
             switch (CurFocus)
             {
+                // Status text comes with the first focus, download progress with the second.
+                case Components.BuiltIn.Events.UpdateFocus.SecondaryFocus:
                 case Components.BuiltIn.Events.UpdateFocus.BuildingXML:
                     {
                         DevComponents.DotNetBar.Controls.ProgressBarX pBar = this.pb_Main;

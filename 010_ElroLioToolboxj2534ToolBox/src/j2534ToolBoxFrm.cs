@@ -26,7 +26,6 @@ using DevComponents.DotNetBar;
 
 using ElroLio.Toolbox.Core.Managers;
 using ElroLio.Toolbox.Core.Managers.Events;
-using ElroLio.Driver.J2534.Managers;
 using ElroLio.Driver.J2534.Objects;
 using ElroLio.Driver.J2534;
 using System.Windows.Forms;

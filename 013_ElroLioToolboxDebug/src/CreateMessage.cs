@@ -100,8 +100,8 @@ namespace ElroLio.Toolbox.Debug
             mIIDataSize.Value = (int)Msg.Message.DataSize;
             mIIXDataSize.Value = (int)Msg.Message.ExtraDataIndex;
             TimeSpan NE = new TimeSpan();
-            NE = NE.Add(Msg.Message.Timestamp);
-            m_TimeStampTrans.Text = string.Format("{0:D2}:{1:D2}:{3:D2}.{4:D4}", NE.Days, NE.Hours, NE.Minutes, NE.Seconds, NE.Milliseconds);
+            NE = NE.Add(TimeSpan.FromTicks(Msg.Message.Timestamp * 10L));
+            m_TimeStampTrans.Text = string.Format("{0:D2}:{1:D2}:{2:D2}:{3:D2}.{4:D4}", NE.Days, NE.Hours, NE.Minutes, NE.Seconds, NE.Milliseconds);
         }
         /// <summary>
         /// The message that was built by the editor.

@@ -15,6 +15,8 @@ namespace ElroLio.Toolbox.Debug
     using ElroLio.Toolbox.Core.ExternalData.Forms;
     using ElroLio.Toolbox.Debug.Objects;
     using ElroLio.Toolbox.Debug.ScriptingFunctions;
+    using ElroLio.Toolbox.Debug.ScriptingFunctions.Debug;
+    using ElroLio.Toolbox.Debug.Managers;
 
     public partial class ScriptingEngine : Form
     {
@@ -148,7 +150,7 @@ namespace ElroLio.Toolbox.Debug
                         n.ContextMenu = this.btn_PassThruMsgActions;
                         this.m_PassThruMsgsNode.Nodes.Add(n);
 
-                        int c = PaSS_THRU_MESSAGES.Instance.Count;
+                        int c = ScriptingSubSys.Instance.Count;
                     }
                     this.m_PassThruMsgsNode.Nodes.Sort(new NodeNameComparer());
                     break;
@@ -186,19 +188,19 @@ namespace ElroLio.Toolbox.Debug
 
                 switch (cmd_n.Cells[0].Text.Trim().ToUpper())
                 {
-                    case "PTOPEN": nde = new PassThroughOpen(); break;
-                    case "PTCLOSE": nde = new PassThroughClose(); break;
-                    case "FIVE_BAUD_INIT": nde = new FiveBaudInit(); break;
-                    case "PROTOCOL_AUTO_DETECT": nde = new ProtocolAutoDetect(); break;
-                    case "SEND_KEEPALIVE": nde = new SendKeepAlive(); break;
-                    case "PTWRITEMSGS": nde = new PassThroughWriteMessages(); break;
-                    case "PTREADMSGS": nde = new PassThroughReadMessages(); break;
-                    case "ISO9141_READ_ALL": nde = new ISO9141_ReadAll(); break;
-                    case "ISO9141_WRITE_ALL": nde = new ISO9141_WriteAll(); break;
-                    case "PTDISCONNECT": nde = new PassThroughDisconnect(); break;
-                    case "PTCONNECT": nde = new PassThroughConnect(); break;
-                    case "PTSTARTMSGFILTER": nde = new PassThroughStartMessageFilter(); break;
-                    case "SETCONFIG": nde = new SetConfiguration(); break;
+                    case "PTOPEN": nde = new fn_PTOPEN(); break;
+                    case "PTCLOSE": nde = new fn_PTCLOSE(); break;
+                    case "FIVE_BAUD_INIT": nde = new fn_FIVE_BAUD_INIT(); break;
+                    case "PROTOCOL_AUTO_DETECT": nde = new fn_PROTOCOL_AUTO_DETECT(); break;
+                    case "SEND_KEEPALIVE": nde = new fn_SEND_KEEPALIVE(); break;
+                    case "PTWRITEMSGS": nde = new fn_PTWRITEMSGS(); break;
+                    case "PTREADMSGS": nde = new fn_PTREADMSGS(); break;
+                    case "ISO9141_READ_ALL": nde = new fn_ISO9141_READ_ALL(); break;
+                    case "ISO9141_WRITE_ALL": nde = new fn_ISO9141_WRITE_ALL(); break;
+                    case "PTDISCONNECT": nde = new fn_PTDISCONNECT(); break;
+                    case "PTCONNECT": nde = new fn_PTCONNECT(); break;
+                    case "PTSTARTMSGFILTER": nde = new fn_PTSTARTMSGFILTER(); break;
+                    case "SETCONFIG": nde = new fn_SETCONFIG(); break;
                     default: throw new NotSupportedException();
                 }
 
@@ -375,6 +377,7 @@ namespace ElroLio.Toolbox.Debug
             foreach (Node nde in this.advScript.Nodes)
             {
                 bool BreakPoint = ((FunctionBase)nde.Tag).BrkPntSet;
+                ((FunctionBase)nde.Tag).Stop();
                 if (nde.Nodes.Count > 0)
                     this.StopAll(nde);
             }
@@ -389,6 +392,7 @@ namespace ElroLio.Toolbox.Debug
                     if (((INodeTag)nde.Tag).Tag == NodeTag.Function)
                     {
                         bool BreakPoint = ((FunctionBase)nde.Tag).BrkPntSet;
+                        ((FunctionBase)nde.Tag).Stop();
                         if (nde.Nodes.Count > 0)
                             this.StopAll(nde);
                     }
@@ -824,8 +828,8 @@ namespace ElroLio.Toolbox.Debug
             BgW = new BackgroundWorker();
             BgW.WorkerSupportsCancellation = true;
             BgW.DoWork += new DoWorkEventHandler(this.ContinueRun);
-            BgW.RunWorkerAsync();
             this.BgW.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BgW_RunWorkerCompleted);
+            BgW.RunWorkerAsync();
         }
 
         private void btn_Continue_Click(object sender, EventArgs e)
@@ -937,7 +941,7 @@ namespace ElroLio.Toolbox.Debug
         {
             this.CurrentPosition = -1;
             this.StopAll();
-            PaSS_THRU_MESSAGES.Instance.DeviceClose();
+            ScriptingSubSys.Instance.DeviceClose();
             this.ActionCompleted();
         }
 
@@ -984,7 +988,7 @@ namespace ElroLio.Toolbox.Debug
             if (dr == DialogResult.OK)
             {
 
-                PaSS_THRU_MESSAGES.Instance.Add(NMsg.Msg);
+                ScriptingSubSys.Instance.AddNewMessaqe(NMsg.Msg);
                 this.OnMessagesChanged(MsgAction.Added, NMsg.Msg.Name);
 
             }
@@ -1034,7 +1038,7 @@ namespace ElroLio.Toolbox.Debug
         /// </summary>
         private void ctmbtn_PTM_Delete_Click(object sender, EventArgs e)
         {
-            PaSS_THRU_MESSAGES.Instance.Remove(adv.SelectedNode.Text);
+            ScriptingSubSys.Instance.RemoveMessaqe(adv.SelectedNode.Text);
             this.OnMessagesChanged(MsgAction.Removed, adv.SelectedNode.Text);
         }
 
@@ -1045,7 +1049,7 @@ namespace ElroLio.Toolbox.Debug
 
         private void m_PerLineValidation_CheckedChanged(object sender, EventArgs e)
         {
-            PaSS_THRU_MESSAGES.Instance.SetPerLineValidation(this.m_PerLineValidation.Checked);
+            ScriptingSubSys.Instance.EnablePerLineValidation = this.m_PerLineValidation.Checked;
         }
         #endregion
         /// <summary>

@@ -86,7 +86,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
         //DownloadFileLoc = Directory/FileName.exe
         protected int UpdateMSI(string DownloadFileLoc, bool NoUI, bool DiableAutoReboot)
         {
-            int ExitCode;
+            int ExitCode = 0;
             // The installer path is resolved through the helper, using "WindowsDrivers" as its
             // second argument, before it is quoted into the msiexec command line.
             string MessageArguements = SuperBasicStreamReaderOrDefaultsToTryParse.GetPathorExe(DownloadFileLoc, "WindowsDrivers");
@@ -258,10 +258,11 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
 
 
 
-                // This rereads Installer.ExitCode rather than the ExitCode variable. A 3010 or
-                // 1641 from a single run is therefore reported as a failure here, and the code
-                // returned is the raw one.
-                if (Installer.ExitCode != 0)
+                // 3010 (restart pending) and 1641 are successes; other codes are the last run's.
+                if (BlkMgrExitCode == 3010 || BlkMgrExitCode == 1641)
+                {
+                }
+                else if (Installer.ExitCode != 0)
                 {
                     // A non-administrator gets the softer 1603 message, which says Toolbox will
                     // continue.

@@ -4,6 +4,8 @@ using ElroLio.Toolbox.Core.Managers;
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
 using ElroLio.Shared;
+using DbManager = ElroLio.Toolbox.Core.ExternalData.DbMgr;
+using UserInfoManager = ElroLio.Toolbox.Core.Managers.UserInformationMgr;
 
 
 namespace ElroLio.Toolbox.Core.ExternalData
@@ -94,7 +96,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
                 J2534TBAuth_CLIENT.TBServicesData ServicesData = new J2534TBAuth_CLIENT.TBServicesData();
                 // ret tells whether the service was reached; the returned array is only trusted
                 // when ret is true.
-                J2534TBAuth_CLIENT.J2534Auth.UserDeviceRight[] UserDeviceRightsList = ServicesData.GetUserRights( UserInfoManager.Instance.Username, out ret );
+                J2534TBAuth_CLIENT.J2534Auth.UserDeviceRight[] UserDeviceRightsList = ServicesData.GetUserRights( UserInfoManager.Instance.UserName, out ret );
 
 
                 //We connected to the service, this is to ensure that we dont DELETE anything if we couldnt otherwise connect
@@ -102,7 +104,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
                 {
 
                     //Clear all the user information from the database for this user before we write anything
-                    ClearUserRight( UserInfoManager.Instance.Username );
+                    ClearUserRight( UserInfoManager.Instance.UserName );
                     // Clearing comes first so the inserted list fully replaces the old rows
                     // instead of adding duplicates beside them.
                     SetUserRights( UserDeviceRightsList );
@@ -185,7 +187,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
 
                 UserDevices newitem = new UserDevices();
                 // This uses local time, not UTC.
-                newitem.LastModified = System.DateTime.Now;
+                newitem.DateOfLastUpdate = System.DateTime.Now;
                 newitem.DeviceID = a_DeviceID;
                 newitem.LastPermissionSet = a_LastPermissionSet;
                 newitem.Username = a_Username;
@@ -226,8 +228,8 @@ namespace ElroLio.Toolbox.Core.ExternalData
                     udList[x].DeviceID = UDRList[x].DeviceID;
                     // The service permission value is widened to long for storage.
                     udList[x].LastPermissionSet = (long)UDRList[x].DevicePermissions;
-                    udList[x].Username = UserInfoManager.Instance.Username;
-                    udList[x].LastModified = CurrentTime;
+                    udList[x].Username = UserInfoManager.Instance.UserName;
+                    udList[x].DateOfLastUpdate = CurrentTime;
 
                 }
 

@@ -70,7 +70,7 @@ public static class QueryPID
 
             private bool SetupUnits()
             {
-                DbLinq.Data.Linq.Table<OBD2Scaling> Data = DbMgr.Instance.GetData();
+                Table<OBD2Scaling> Data = DbMgr.Instance.GetData();
 
 
                 // Takes the first row whose ID matches; when none match, the object stays
@@ -182,7 +182,7 @@ public static class QueryPID
 
 
             // Both candidate paths are logged only when debug mode is on.
-            if (ElroLio.Toolbox.Core.Managers.SettingsMgr.Instance.GetDebugState())
+            if (ElroLio.Toolbox.Core.Managers.XMLMgr.Instance.LocalSettingsFile.IsDebug)
             {
                 ElroLio.Toolbox.Core.Managers.MsgMgr.Instance.Message("Checking Existance: " + FinalCheck + " || " + System.IO.File.Exists(FinalCheck));
                 ElroLio.Toolbox.Core.Managers.MsgMgr.Instance.Message("Checking Existance: " + Final + " || " + System.IO.File.Exists(Final));

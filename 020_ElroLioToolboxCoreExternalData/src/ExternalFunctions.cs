@@ -12,6 +12,7 @@ using J2534TBAuth_CLIENT;
 using Microsoft.Win32;
 using DevComponents.DotNetBar;
 using ElroLio.Shared;
+using UserInfoManager = ElroLio.Toolbox.Core.Managers.UserInformationMgr;
 
 namespace ElroLio.Toolbox.Core.ExternalData
  {
@@ -109,7 +110,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
             }
 
             // An inactivated device gets the offline permission set without being opened.
-            if( UserInfoManager.Instance.Status == ElroLio.Toolbox.Core.Managers.UserInformationMgr.State.INACTIVATED )
+            if( UserInfoManager.Instance.LoginState == ElroLio.Toolbox.Core.Managers.UserInformationMgr.State.INACTIVATED )
             {
 
                 UserInfoManager.Instance.DevicePermissions = UserInfoManager.Instance.OFFLINE_PERMISSION_SET;
@@ -133,8 +134,8 @@ namespace ElroLio.Toolbox.Core.ExternalData
 
             // Online with an EPCM device, only the activation info is reset; the device is not
             // queried here. Permissions are then set by the status switch below.
-            if( UserInfoManager.Instance.Status != ElroLio.Toolbox.Core.Managers.UserInformationMgr.State.OFFLINE &&
-                vendorProduct.ActivationType == ActivationType.EPCM )
+            if( UserInfoManager.Instance.LoginState != ElroLio.Toolbox.Core.Managers.UserInformationMgr.State.OFFLINE &&
+                vendorProduct.Activation == ActivationType.EPCM )
             {
 
                 ActivatedInfoManager.ResetActivationInfo();
@@ -145,11 +146,11 @@ namespace ElroLio.Toolbox.Core.ExternalData
 
                 // Diagnostics-and-programming devices get the offline set that includes DTCs. They
                 // are recorded for their product code and returned before any driver call.
-                if( vendorProduct.ActivationType == ActivationType.DiagnosticsAndProgramming)
+                if( vendorProduct.Activation == ActivationType.DiagnosticsAndProgramming)
                 {
                     
                     DeviceActivationInfoManager.Instance.AddNewInformation( 
-                        vendorProduct.ProductCode, 
+                        vendorProduct.UpdateCode, 
                         (long)UserInfoManager.Instance.OFFLINE_ACTIVATED_DTCS_INCLUDED );
                     UserInfoManager.Instance.DevicePermissions = UserInfoManager.Instance.OFFLINE_ACTIVATED_DTCS_INCLUDED;
                     return true;
@@ -253,7 +254,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
                 // Permissions is an out value. After a failure, -1 marks that the server could not
                 // be reached.
                 bool RetVal = AuthService.syncGetDevicePermissions(
-                                             vendorProduct.ProductID,
+                                             vendorProduct.UpdateCode,
                                              fullSN, out Permissions);
 
                 //If we fail, display warning
@@ -302,7 +303,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
 
             // On success, the value the service returned is not stored. The final permissions come
             // only from the user status.
-            switch( UserInfoManager.Instance.Status )
+            switch( UserInfoManager.Instance.LoginState )
             {
 
                 case ElroLio.Toolbox.Core.Managers.UserInformationMgr.State.ONLINE:
@@ -314,7 +315,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
                 case ElroLio.Toolbox.Core.Managers.UserInformationMgr.State.OFFLINE:
                     // These two product IDs get the offline set without DTCs; every other product
                     // gets the one with DTCs.
-                    if ((vendorProduct.ProductID == 4121) || (vendorProduct.ProductID == 4141))
+                    if ((vendorProduct.UpdateCode == 4121) || (vendorProduct.UpdateCode == 4141))
                     {
 
                         UserInfoManager.Instance.DevicePermissions = UserInfoManager.Instance.OFFLINE_ACTIVATED_DTCS_NOT_INCLUDED; break;
@@ -489,7 +490,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
                 {
                     // Without erase data, only the NONE status is changed; any other status is
                     // left as it was.
-                    if( UserInfoManager.Instance.Status == UserInformationMgr.State.NONE )
+                    if( UserInfoManager.Instance.LoginState == UserInformationMgr.State.NONE )
                         UserInfoManager.Instance.ChangeStatus( UserInformationMgr.State.INACTIVATED );
 
                 }
@@ -497,7 +498,7 @@ namespace ElroLio.Toolbox.Core.ExternalData
             } 
             else
             {
-                if( UserInfoManager.Instance.Status == UserInformationMgr.State.NONE )
+                if( UserInfoManager.Instance.LoginState == UserInformationMgr.State.NONE )
                     UserInfoManager.Instance.ChangeStatus( UserInformationMgr.State.INACTIVATED );
 
             }

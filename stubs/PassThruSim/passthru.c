@@ -63,7 +63,7 @@ static void push(chan_t *c, uint32_t rx, const uint8_t *d, uint32_t n, uint32_t 
     if (c->qn == QCAP) { c->qh = (c->qh + 1) % QCAP; c->qn--; }
     PASSTHRU_MSG *m = &c->q[(c->qh + c->qn++) % QCAP];
     clock_gettime(CLOCK_MONOTONIC, &t);
-    memset(m, 0, 24);
+    memset(m, 0, sizeof *m);
     m->ProtocolID = c->proto; m->RxStatus = rx; m->DataSize = n; m->ExtraDataIndex = extra;
     m->Timestamp = (uint32_t)((t.tv_sec - t0.tv_sec) * 1000000 + (t.tv_nsec - t0.tv_nsec) / 1000);
     memcpy(m->Data, d, n);

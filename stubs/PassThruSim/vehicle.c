@@ -51,6 +51,9 @@ void veh_reset(void) {
     for (uint32_t l = 0x80; l <= 0x8F; l++) sprintf((char *)add(LID | l, 8)->d, "SIMID-%02X", l);
     sprintf((char *)add(LID | 0x10, 11)->d, "SIM-DATA-10");
     sprintf((char *)add(LID | 0xFE, 11)->d, "SIM-DATA-FE");
+    /* Chrysler service reminder (odometer) in units of 8.192 miles: local identifier A0, data identifier F1A0. */
+    add(LID | 0xA0, 2)->d[0] = 0x04; rec(LID | 0xA0)->d[1] = 0x00;
+    add(0xF1A0, 2)->d[0] = 0x04; rec(0xF1A0)->d[1] = 0x00;
     for (unsigned i = 0; i < sizeof texts / sizeof texts[0]; i++) {
         rec_t *r = rec(texts[i].id);
         if (!r) r = add(texts[i].id, 0);
@@ -197,6 +200,10 @@ int veh_request(int bus, const uint8_t *q, int len, uint8_t resp[][4100], int *r
         rlen[0] = n; return 1;
     case 0x10: unlocked = len > 1 && q[1] == 0x01 ? 0 : unlocked; r[0] = 0x50; r[1] = len > 1 ? q[1] : 0; rlen[0] = 2; return 1;
     case 0x11: unlocked = seedsub = 0; r[0] = 0x51; r[1] = len > 1 ? q[1] : 0; rlen[0] = 2; return 1;
+    case 0x31:                                            /* routine control: start the crank angle relearn (0100) */
+        if (len != 4) { rlen[0] = neg(r, sid, 0x13); return 1; }
+        if (q[1] != 0x01 || q[2] != 0x01 || q[3] != 0x00) { rlen[0] = neg(r, sid, 0x31); return 1; }
+        memcpy(r, "\x71\x01\x01\x00", 4); rlen[0] = 4; return 1;
     case 0x20: r[0] = 0x60; rlen[0] = 1; return 1;
     case 0x3E: if (len > 1 && (q[1] & 0x80)) return 0;
         r[0] = 0x7E; r[1] = 0; rlen[0] = len > 1 ? 2 : 1; return 1;

@@ -6,6 +6,9 @@ using System.Text;
 using ElroLio.Driver.J2534;
 using ElroLio.Driver.OBD2;
 using ElroLio.Driver.OBD2.Managers;
+using ElroLio.Driver.OBD2.Defines;
+using ElroLio.Driver.OBD2.Defines.OBD2;
+using ElroLio.Driver.OBD2.Manufacturers.DCX;
 using ElroLio.Driver.OBD2.Protocols;
 using ElroLio.Driver.OBD2.Types;
 using Xunit;
@@ -142,6 +145,28 @@ namespace ElroLio.Tests
             OBD2_MSG[] r = OBD2_FUNCTIONS.Instance.GetProtocolObject().ReadUntilEndCommand().GetAllValidResponses(0x23);
             byte[] expected = Enumerable.Range(0x1234, 4).Select(a => (byte)(a * 31 + 7)).ToArray();
             Assert.Equal(expected, r.Single().e2.Skip(1).ToArray());
+        }
+
+        // Chrysler 29-bit module: the VIN write is refused until the seed/key exchange has unlocked it.
+        [Fact]
+        public void ChryslerVinWriteNeedsTheSeedKeyExchange()
+        {
+            Environment.SetEnvironmentVariable("PASSTHRUSIM_BUSES", "CAN29");
+            uint dev = 0, ch = 0;
+            byte ecu = 0;
+            DCX_defs.DCX_OBD_PROTOCOL proto = DCX_defs.DCX_OBD_PROTOCOL.INVALID_OBD;
+            Assert.Equal(0u, OBD2_C.Instance.DCXAutoDetectProtocol(ref dev, ref ch, ref ecu, ref proto));
+            Assert.Equal(DCX_defs.DCX_OBD_PROTOCOL.DCX_CAN_EFF, proto);
+            var dcx = new DCX_Utils();
+            byte[] newVin = Encoding.ASCII.GetBytes("1C3CCBAB5CN100002");
+            SaveState state = new SaveState(0);
+            Assert.Equal(0x33u, dcx.write_VIN_2610(dev, ch, newVin, ref state));   // security access denied
+            Assert.False(state.Retry);
+            Assert.Equal(0u, dcx.do_seed_key_exchange_2610(dev, ch, 0));
+            Assert.Equal(0u, dcx.write_VIN_2610(dev, ch, newVin, ref state));
+            byte[] vin = new byte[32];
+            Assert.Equal(0u, dcx.read_VIN_2610(dev, ch, vin));
+            Assert.Equal("1C3CCBAB5CN100002", Encoding.ASCII.GetString(vin, 0, 17));
         }
 
         // A physical 22 F1 90 typed as in the direct-command dialog; the reader keeps reading until nothing is left.

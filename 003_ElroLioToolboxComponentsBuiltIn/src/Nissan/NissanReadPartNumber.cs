@@ -309,7 +309,7 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Nissan
                 TxMsg.Data[2] = 7;
                 TxMsg.Data[3] = ControlModule;
                 TxMsg.Data[4] = 0x21;
-                TxMsg.Data[5] = 0x10;
+                TxMsg.Data[5] = 0x83;
                 TxMsg.TxFlags = 0x00000040;
                 TxMsg.ProtocolID = protocolID;
                 TxMsg.DataSize = 6;

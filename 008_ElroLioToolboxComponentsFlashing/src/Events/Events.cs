@@ -1,7 +1,6 @@
 using System;
-using ElroLio.Toolbox.Components.Flashing;
 
-namespace ElroLio.Toolbox.Components.Flashing.Events
+namespace ElroLio.Toolbox.Components.BuiltIn.Events
 {
     public class XmlStatusUpdatingEventArgs : EventArgs
     {
@@ -43,5 +42,9 @@ namespace ElroLio.Toolbox.Components.Flashing.Events
     {
         Main = 0,
         Sub = 1,
+
+        // Other names the senders use: the status line, or the progress of a download.
+        BuildingXML = Main, All = Main, Primary = Main, PrimaryFocus = Main, Importance = Main, Status = Main,
+        Secondary = Sub, SecondaryFocus = Sub, Current = Sub, Neutral = Sub, Progress = Sub
     }
 }

@@ -1,10 +1,10 @@
 using ElroLio.Toolbox.Core.Managers;
 
-namespace ElroLio.Toolbox.Components.Flashing.Features {
+namespace ElroLio.Toolbox.Components.BuiltIn.Objects {
     /// <summary>
-    /// Internal, so only types in this assembly can implement or use it.
+    /// Implemented by the website features; the hosts cast to it.
     /// </summary>
-    internal interface IWebsite {
+    public interface IWebsite {
         void ExecuteWebsite();
         void SetWebsite(string Url);
         OEMConstants.WebSiteTypeConstants GetTypeOfWebsiteControl { get; }

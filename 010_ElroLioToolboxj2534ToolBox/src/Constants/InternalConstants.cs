@@ -5,26 +5,26 @@ namespace ElroLio.Toolbox.j2534ToolBox.Constants {
     /// </summary>
     public class InternalConstants {
         /// <summary>
-        /// All the Selectable Documents
+        /// All the Selectable Documents; each value is the document's tab position in the main window.
         /// </summary>
         public enum DocumentType
         {
             /// <summary>
             /// General
             /// </summary>
-            General,
+            General = 0,
             /// <summary>
             /// Flashing Menu
             /// </summary>
-            Flashing,
+            Flashing = 3,
             /// <summary>
             /// DTC Menu
             /// </summary>
-            DTC,
+            DTC = 2,
             /// <summary>
             /// Support Files Menu
             /// </summary>
-            Support
+            Support = 4
         }
     }
 }

@@ -6,7 +6,6 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
 
-    using ElroLio.Debug;
 
     /// <summary>
     /// Has no user interface. It only reports Disconnect as its Type.

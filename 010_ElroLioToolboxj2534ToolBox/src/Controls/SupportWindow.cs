@@ -110,6 +110,14 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
         {
             Reload();
         }
+        /// <summary>
+        /// The catalogue section is this tab's own, so the item is not needed.
+        /// </summary>
+        public void LoadXML(object item)
+        {
+            LoadXML();
+        }
+
         public void LoadXML()
         {
             SetupControl();

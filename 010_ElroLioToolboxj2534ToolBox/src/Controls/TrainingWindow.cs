@@ -23,7 +23,6 @@ using ElroLio.Toolbox.Debug;
 using ElroLio.Toolbox.Core.Managers.Events;
 using ElroLio.Toolbox.Components.BuiltIn.Events;
 using ElroLio.Toolbox.Components.BuiltIn.Objects;
-using ElroLio.Toolbox.Components.BuiltIn.Forms.CustomPositioning;
 using ElroLio.Toolbox.Components.BuiltIn.Forms;
 using ElroLio.Toolbox.Components.BuiltIn.Controls.Features;
 
@@ -175,6 +174,14 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
         #endregion
 
         #region Public Methods
+
+        /// <summary>
+        /// The catalogue section is this tab's own, so the item is not needed.
+        /// </summary>
+        public void LoadXML(object item)
+        {
+            LoadXML();
+        }
 
         public void LoadXML()
         {
@@ -545,7 +552,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                         {
                             if (feat.Icon == string.Empty)
                             {
-                                NewButton.Image = Resources.films;
+                                NewButton.Image = Toolbox.Resources.Properties.Resources.films;
                             }
                             else
                             {
@@ -561,7 +568,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                         {
                             if (feat.Icon == string.Empty)
                             {
-                                NewButton.Image = Resources.cog;
+                                NewButton.Image = Toolbox.Resources.Properties.Resources.cog;
                             }
                             else
                             {
@@ -579,11 +586,11 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                             {
                                 if (feat.OpenExternally)
                                 {
-                                    NewButton.Image = Resources.worldbl;
+                                    NewButton.Image = Toolbox.Resources.Properties.Resources.worldbl;
                                 }
                                 else
                                 {
-                                    NewButton.Image = Resources.world;
+                                    NewButton.Image = Toolbox.Resources.Properties.Resources.world;
                                 }
                             }
                             else

@@ -2,7 +2,6 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
 {
     using DevComponents.DotNetBar.Controls;
     using DevComponents.Editors;
-    using ElroLio.Toolbox.Core.ExternalData.J2534.I.Debugging;
     using ElroLio.Toolbox.j2534ToolBox;
     using System;
     using System.Runtime.CompilerServices;

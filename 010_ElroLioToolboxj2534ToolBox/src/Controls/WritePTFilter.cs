@@ -11,10 +11,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
     using DevComponents.Editors;
 
     using ElroLio.Toolbox.Core;
-    using ElroLio.Toolbox.Core.DataLogging;
     using ElroLio.Toolbox.Core.Managers;
-    using ElroLio.Toolbox.Core.Data;
-    using ElroLio.Debug;
 
     /// <summary>
     /// Debug panel for entering a pass-through filter; Type always reports SetFilter.

@@ -1,6 +1,5 @@
 namespace ElroLio.Toolbox.j2534ToolBox.CustomObjects
 {
-    using ElroLio.Toolbox.Core.ExternalData.J2534.I.Debugging;
 
     internal sealed class DiagnosticsConst
     {

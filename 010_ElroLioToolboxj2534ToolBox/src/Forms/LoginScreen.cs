@@ -36,7 +36,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
             _Populated = LoginPagesTable.Invalid;
             SwitchForm(LoginPagesTable.AutoLogin);
             
-            Icon = Resources.toolbox3;
+            Icon = Properties.Resources.toolbox3;
             Assembly CallingAssembly = Assembly.GetExecutingAssembly();
             if (CallingAssembly != null && CallingAssembly.GetName() != null)
                 lbl_V.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString(4);
@@ -203,6 +203,11 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
         public void SetMessage(string Message)
         {
             SetMessage(Message, true, false);
+        }
+
+        public void SetMessage(string Message, bool isError)
+        {
+            SetMessage(Message, isError, false);
         }
 
         public void SetMessage(string Message, bool isError, bool useWait)

@@ -137,7 +137,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
                     lbl_SNImage.Image = Properties.Resources.EaseURIIM;
                     break;
                 case DTSpec.UpdateCode.UC_FlashProPad:
-                    lbl_SNImage.Image = Properties.Resources.IxdalinFlasherProM;
+                    lbl_SNImage.Image = Properties.Resources.BoschFlasherProM;
                     break;
                 case DTSpec.UpdateCode.UC_CVD_Plus:
                     lbl_SNImage.Image = Properties.Resources.CarDAQPlusM;
@@ -171,7 +171,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
                 case DTSpec.UpdateCode.UC_PPIII_002:
                 case DTSpec.UpdateCode.UC_PPIII_005:
                 case DTSpec.UpdateCode.UC_PPIII_006:
-                    lbl_SNImage.Image = Properties.Resources.IxdalinFlasherLTM;
+                    lbl_SNImage.Image = Properties.Resources.BoschFlasherLTM;
                     break;
                 default:
                     switch(_vp.ProductType)
@@ -358,7 +358,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
             }
 
             int iSerialNum_FrmUSB;
-            foreach (CDevice _cdevice in GetUsbObjects.RegistrationFunctions.GetUSBDevices(VpID))
+            foreach (CDevice _cdevice in CustomObjects.RegistrationFunctions.GetUSBDevices(VpID))
             {
                 // The serial is taken from the last backslash-separated segment of the PnP device
                 // ID, six characters starting at index 9. For a segment "ABCDEFGHI123456" that
@@ -671,7 +671,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
 
             // A new CKey and Seed are generated for every registration request.
             DTSecObject _loginKeys = DTSpec.GenerateVCode();
-            J2534Auth.SysObject _obj = new J2534Auth.SysObject() { CKey = _loginKeys.CKey, Seed = _loginKeys.Seed };
+            J2534TBAuth_CLIENT.J2534Auth.SysObject _obj = new J2534TBAuth_CLIENT.J2534Auth.SysObject() { CKey = _loginKeys.CKey, Seed = _loginKeys.Seed };
 
             auth.RegisterDevice(UserInformationMgr.Instance.UserName, DevInfo.SerialNumber, DevInfo.DeviceType, out Results, _obj);
             // Only "OK" counts as success. Any other result string is shown to the user as-is in

@@ -66,8 +66,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
         }
 
         /// <summary>
-        /// Neither device name property is read or written by Load or Save, so both keep their
-        /// values only for the current run.
+        /// The chosen PassThru device, kept across runs by Load and Save.
         /// </summary>
         public string? PassThruDeviceCmbBoxName { get; set; }
 
@@ -106,6 +105,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
             AlwaysOnTop = Properties.Settings.Default.AlwaysOnTop;
             DebugCheck_Font = Properties.Settings.Default.DebugCheckFontString;
             DebugCheck_DisableSyntaxHighlighting = Properties.Settings.Default.DebugCheckDisableSyntaxHighlighting;
+            PassThruDeviceCmbBoxName = Properties.Settings.Default.PassThruDeviceCmbBoxName;
+            PassThruDeviceName = Properties.Settings.Default.PassThruDeviceName;
         }
 
         /// <summary>
@@ -123,6 +124,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
             Properties.Settings.Default.AlwaysOnTop = AlwaysOnTop;
             Properties.Settings.Default.DebugCheckDisableSyntaxHighlighting = DebugCheck_DisableSyntaxHighlighting;
             Properties.Settings.Default.DebugCheckFontString = DebugCheck_Font;
+            Properties.Settings.Default.PassThruDeviceCmbBoxName = PassThruDeviceCmbBoxName;
+            Properties.Settings.Default.PassThruDeviceName = PassThruDeviceName;
         }
 
 

@@ -27,7 +27,7 @@ namespace ElroLio.Toolbox.Debug.Managers
         private static ScriptingSubSys m_ScriptingSubSys;
         private static ScriptingEngine m_ScriptingEngine;
         private static ArrayList Messages;
-        private static ArrayList ConfigSettings;
+        internal static ArrayList ConfigSettings;
 
         private static Mutex m_ActionMutex = new Mutex();
 
@@ -130,13 +130,24 @@ namespace ElroLio.Toolbox.Debug.Managers
         /// </summary>
         public void RemoveMessaqe(string MessageName)
         {
-            for (int i = 0; i < Messages.Count; i++)
+            for (int i = Messages.Count - 1; i >= 0; i--)
             {
                 if (((MPTM)Messages[i]).ToString() == MessageName)
                 {
                     Messages.Remove((MPTM)Messages[i]);
                 }
             }
+        }
+
+        public int Count { get { return Messages.Count; } }
+
+        /// <summary>Closes the device the script opened (the Stop button).</summary>
+        public int DeviceClose()
+        {
+            if (this.DeviceID == uint.MaxValue || J2534DLL.Instance.PTCLOSE == null) return 0;
+            int r = J2534DLL.Instance.PTCLOSE(this.DeviceID);
+            this.DeviceID = this.ChannelID = uint.MaxValue;
+            return r;
         }
 
         public void AddNewMessaqe(MPTM Obj)

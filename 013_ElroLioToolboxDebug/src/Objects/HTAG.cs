@@ -19,6 +19,7 @@ namespace ElroLio.Toolbox.Debug.Objects
         {
             get { return NodeTag.DataIdentifier; }
         }
+        public NodeTag Tag { get { return TypeOfNode; } }
         public Boolean IsEmpty { get; set; }
         public string DecViewStr { get; set; }
         public string HexViewStr { get; set; }
@@ -39,6 +40,8 @@ namespace ElroLio.Toolbox.Debug.Objects
         {
             get { return NodeTag.MessageIdentifier; }
         }
+        public NodeTag Tag { get { return TypeOfNode; } }
         public Boolean IsEmpty { get; set; }
+        public void append(bool Empty) { IsEmpty = Empty; }
     }
 }

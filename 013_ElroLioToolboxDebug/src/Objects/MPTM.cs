@@ -34,6 +34,9 @@ namespace ElroLio.Toolbox.Debug.Objects
         }
 
         public string Name { get; set; }
+        public string MsgName { get { return Name; } }
+        public void SetMsgName(string Value) { Name = Value; }
+        public string UniqueID { get; set; }
 
         public override string ToString()
         {

@@ -9,6 +9,7 @@ namespace ElroLio.Toolbox.Debug.Objects
     interface INodeTag
     {
         NodeTag TypeOfNode { get; }
+        NodeTag Tag { get; }
     }
 
     /// <summary>

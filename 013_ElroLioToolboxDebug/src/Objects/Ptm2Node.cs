@@ -52,7 +52,7 @@ namespace ElroLio.Toolbox.Debug.Objects
             TimeSpan ts = new TimeSpan();
 
             OBD2_MSG_ARRAY iMsg = new OBD2_MSG_ARRAY();
-            iMsg.ConvertToOBD2(m_iPTM);
+            iMsg.AddMsg(m_iPTM);
             ElementStyle blnkStyle = new ElementStyle();
             Node[] nodeRoot;
             Node nodeInfo;
@@ -229,7 +229,7 @@ namespace ElroLio.Toolbox.Debug.Objects
 
             // The combined row is built from the OBD2 conversion of the whole input rather than
             // from the per-message strings, so it is not split at ExtraDataIndex.
-            cellData.Text = CommonLib.OBD2_Helper.byteArrayToString(iMsg.getData(iMsg.count), true);
+            cellData.Text = CommonLib.OBD2_Helper.byteArrayToString(iMsg.GetDataFromMsg(), true);
             nodeChild0.Cells.Add(cellData);
 
             nodeInfo.Nodes.Add(nodeChild0);
@@ -303,10 +303,10 @@ namespace ElroLio.Toolbox.Debug.Objects
 
                 cellTime = new Cell();
                 cellTime.Editable = false;
-                // Timestamp is added as ticks onto a zero span. Days, hours, minutes and seconds
+                // Timestamp (microseconds) is added onto a zero span. Days, hours, minutes and seconds
                 // get two digits and milliseconds four, so 3723.5 s shows as 00:01:02:03.0500.
                 ts = new TimeSpan(0);
-                ts = ts.Add(Msg.Timestamp);
+                ts = ts.Add(TimeSpan.FromTicks(Msg.Timestamp * 10L));
 
                 cellTime.Text = String.Format("{0:D2}:{1:D2}:{2:D2}:{3:D2}.{4:D4}", ts.Days,
                                                                         ts.Hours,

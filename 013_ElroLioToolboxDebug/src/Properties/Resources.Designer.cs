@@ -12,7 +12,7 @@ namespace ElroLio.Toolbox.Debug.Properties {
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal sealed class Resources {
+    internal sealed partial class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

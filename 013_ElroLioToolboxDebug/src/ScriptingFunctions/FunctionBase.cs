@@ -99,12 +99,12 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         }
 
         /// <summary>
-        /// The fallback here is a firmware version string, so a skipped parameter that was left
-        /// empty comes back as that text and not as an empty value.
+        /// No fallback: a skipped parameter that was left empty comes back empty, so the caller's
+        /// default applies.
         /// </summary>
         protected bool GetParameterValue(string Name, out string Value)
         {
-            return GetParameterValue(Name, out Value, FirmwareVersionText.FirmwareVersion);
+            return GetParameterValue(Name, out Value, null);
         }
 
         /// <summary>
@@ -166,8 +166,8 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         }
 
         /// <summary>
-        /// An empty script line passes at once. A ScriptingException is handed back through outEx,
-        /// and the method then returns false.
+        /// An empty script line passes at once. An exception from parsing is handed back through
+        /// outEx as a ScriptingException, and the method then returns false.
         /// </summary>
         public virtual bool Validate(string nText, out ScriptingException outEx)
         {
@@ -205,12 +205,10 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 Validated = Parse(nText);
                 return ValidateCheck();
             }
-            catch (ScriptingException e)
+            catch (Exception e)
             {
-                // Validated is set back to true even on failure; the error is reported only
-                // through outEx and the false return.
-                Validated = true;
-                outEx = e;
+                Validated = false;
+                outEx = e as ScriptingException ?? new ScriptingException(e.Message, e);
             }
 
             return false;
@@ -292,7 +290,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                         sParams[i] = string.Empty;
                         break;
                     default:
-                        sParams[i].Trim();
+                        sParams[i] = sParams[i].Trim();
                         break;
                 }
             }

@@ -1,5 +1,4 @@
 using System;
-using ElroLio.Driver.J2534.Defines.Constants;
 using ElroLio.Toolbox.Debug.Objects;
 
 namespace ElroLio.Toolbox.Debug.ScriptingFunctions

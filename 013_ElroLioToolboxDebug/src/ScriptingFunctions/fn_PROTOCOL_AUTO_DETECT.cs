@@ -65,7 +65,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 
                 // Detected protocol and sub-protocol are written back to the status so later
                 // commands use them.
-                RemoveStatus(FunctionStatusProperties.PROP_CHANNELID, Protocol);
+                RemoveStatus(FunctionStatusProperties.PROP_PROTOCOLID, Protocol);
                 RemoveStatus(FunctionStatusProperties.PROP_SUBPROTOCOL, SubProtocol);
 
                 if (result == 0)

@@ -130,7 +130,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 }
                 else
                 {
-                    result = ExecuteFunction(Globals.gLib._PTDISCONNECT, ChannelID);
+                    result = ExecuteFunction(Globals.gLib.PTDISCONNECT, ChannelID);
                 }
 
                 /// Remove the status by setting it to something greater than an unsigned int.

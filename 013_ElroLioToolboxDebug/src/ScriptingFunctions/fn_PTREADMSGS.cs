@@ -158,6 +158,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 // Buffer is sized from the requested count; the DLL then updates NumMsgs to the
                 // number actually read.
                 PASSTHRU_MSG[] Pmsg = new PASSTHRU_MSG[NumMsgs];
+                for (int i = 0; i < Pmsg.Length; i++) Pmsg[i] = new PASSTHRU_MSG(4128);
 
                 result = ExecuteReadMsgs(Globals.gLib.PTREADMSGS, Channels.GetFirstChannel(Globals.ProtocolID), Pmsg, ref NumMsgs, Timeout);
                 

@@ -184,15 +184,17 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
             // adapter.
             bool currRes = App.GlobalMutex.WaitOne();
             __OneMsgWaiting = true;
-
-            // execute
-            uint rslt = ElroLio.Toolbox.Drivers.Driver.WriteMessage(App.GlobalKeepAlivePt4);
-
-            // release global.
-            App.GlobalMutex.ReleaseMutex();
-            // Cleared only after the mutex is released; if WriteMessage throws, the flag stays set
-            // and every later tick is skipped.
-            __OneMsgWaiting = false;
+            try
+            {
+                // execute
+                uint rslt = Drivers.Driver.WriteMessage(App.GlobalKeepAlivePt4);
+            }
+            finally
+            {
+                // release global.
+                App.GlobalMutex.ReleaseMutex();
+                __OneMsgWaiting = false;
+            }
         }
         public override string ToolTip()
         {

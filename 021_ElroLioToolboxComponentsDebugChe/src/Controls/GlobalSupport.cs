@@ -62,7 +62,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck.Controls
         SystemInformationMgr.Instance.MainWindow.DeviceListChanged += new DeviceChanged(MainWindow_DeviceListChanged);
     }
 
-    private void MainWindow_DeviceListChanged(object Sender, DeviceChangedEventArgs DCEvent)
+    protected void MainWindow_DeviceListChanged(object Sender, DeviceChangedEventArgs DCEvent)
     {
       // The message text is matched against product names by substring to resolve the device, so
       // it has to contain the product name.

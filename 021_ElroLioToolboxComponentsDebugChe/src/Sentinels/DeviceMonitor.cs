@@ -50,11 +50,11 @@ namespace Sentinels
         public DeviceMonitor()
         {
             //-- A Toolbox Directory is known, so it is monitored for changes.
-            if (DeviceManager.GetToolboxLocation(SystemInfo.GetCurrent()) != null)
+            if (InstallPathProvider.GetToolboxLocation(SystemInfo.GetCurrent()) != null)
             {
                 // The Toolbox location is looked up again here instead of reusing the result of
                 // the null check, so both calls must give the same path.
-                DeviceEvents.MonitorFolder(DeviceManager.GetToolboxLocation(SystemInfo.GetCurrent()), new DeviceChanged(OnToolboxChange));
+                DeviceEvents.MonitorFolder(InstallPathProvider.GetToolboxLocation(SystemInfo.GetCurrent()), new DeviceChanged(OnToolboxChange));
             }
 
             //-- A last used device is known, so it is reported as a change.

@@ -21,7 +21,6 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
 
     using ElroLio.Driver.J2534.Objects;
 
-    using ElroLio.Driver.J2534.Objects.RP2010DLL;
     using ElroLio.Toolbox.j2534ToolBox.CustomObjects;
     using ElroLio.Toolbox.j2534ToolBox.Forms;
 
@@ -30,7 +29,6 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
 
     using ElroLio.Shared;
     using ElroLio.Driver.J2534.Functions;
-    using ElroLio.Driver.J2534.Functions.GetUsbObjects;
 
     using BelteNia.ExtLib.Utilities;
 

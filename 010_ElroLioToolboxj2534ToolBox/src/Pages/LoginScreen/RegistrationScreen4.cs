@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ElroLio;
 using ElroLio.Toolbox;
-using ElroLio.Toolbox.Core.Managers.Base;
 using J2534TBAuth_CLIENT;
 using ElroLio.Toolbox.Core.Managers;
-using ElroLio.Toolbox.j2534ToolBox.Core.Managers;
 
 namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
 {

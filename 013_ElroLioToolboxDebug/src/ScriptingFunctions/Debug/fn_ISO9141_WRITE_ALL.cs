@@ -1,7 +1,6 @@
 using System;
 using DevComponents.AdvTree;
 using ElroLio.Driver.OBD2.Protocols;
-using ElroLio.Driver.OBD2.Utility;
 using ElroLio.Driver.J2534;
 using ElroLio.Driver.J2534.Defines;
 using ElroLio.Toolbox.Debug.Managers;
@@ -211,11 +210,9 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions.Debug
                     return 3;
                 }
                 ProtocolCommandObject command = new ProtocolCommandObject();
-                command.SetAddress(Addar);
-                command.SetSource(ScData[0]);
-                command.SetData(DataTo);
-                // Passes 0 as the baud rate to the command object.
-                command.SetBaudrate(0);
+                command.ayAddress = Addar;
+                command.Command = ScData[0];
+                command.Data = DataTo;
                 m_Result = (int) ProtocolsManager.Write(iso9141, command);
                 return m_Result;
             }

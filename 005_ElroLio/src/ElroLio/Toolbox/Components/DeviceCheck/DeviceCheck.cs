@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using App;
-using ElroLio.Shared.DTSpec;
+using static ElroLio.Shared.DTSpec;
 using ElroLio.Toolbox.Components.BuiltIn.Controls.Base;
 using ElroLio.Toolbox.Components.DeviceCheck.Base;
 using ElroLio.Toolbox.Components.Interfaces;

@@ -3,8 +3,6 @@ using ElroLio.Toolbox.Components.Diagnostics.Services;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using MessageBox = System.Windows.Forms.MessageBox;
-using ElroLio.Compatibility;
-using ElroLio.Toolbox.Core.Common.Enums;
 using ElroLio.Driver.OBD2;
 
 namespace ElroLio.Toolbox.Components.Diagnostics

@@ -102,7 +102,17 @@ namespace ElroLio.Toolbox.Components.Updater
                         // Install MSI
                         Process p = new Process();
                         p.StartInfo.FileName = newfile;
-                        p.Start();
+                        try
+                        {
+                            p.Start();
+                        }
+                        catch (System.ComponentModel.Win32Exception)
+                        {
+                            // No program here opens an .msi (Mono on Linux): say so and leave Close visible.
+                            this.rlbl_UpdatingStatus.Text = String.Format(sb_Status, "Install could not start.");
+                            this.Size = new System.Drawing.Size(584, 174);
+                            return;
+                        }
                         Thread.Sleep(1000);
 
                         Application.Exit();

@@ -2,10 +2,7 @@ using System.Windows.Forms;
 using ElroLio.Toolbox.Core.Managers;
 using ElroLio.Toolbox.Components.Diagnostics.Properties;
 using ElroLio.Toolbox.Components.Diagnostics.Reports;
-using ElroLio.Toolbox.Resources.Toolbox;
-using ElroLio.Driver.J2534.OBD2;
 using ElroLio.Shared.Extensions;
-using ElroLio.Driver.J2534.General.Exceptions;
 
 namespace ElroLio.Toolbox.Components.Diagnostics.Services
 {

@@ -227,7 +227,7 @@ namespace ElroLio.Toolbox.Components.Updater.Generic
                             {
                                 if (!String.IsNullOrEmpty(args.OriginalFileName))
                                 {
-                                    newfile = args.FileName.Substring(0, args.FileName.LastIndexOf('\\') + 1) + args.OriginalFileName;
+                                    newfile = Path.Combine(Path.GetDirectoryName(args.FileName), args.OriginalFileName);
                                 }
                                 else
                                     newfile = args.FileName.Substring(0, args.FileName.Length - NetUtils.POSTFIX.Length);

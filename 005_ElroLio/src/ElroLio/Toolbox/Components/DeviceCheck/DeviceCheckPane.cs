@@ -1,0 +1,95 @@
+using System.Windows.Forms;
+using ElroLio.Driver.J2534;
+using ElroLio.Shared;
+using ElroLio.Toolbox.Components.DeviceCheck.Base;
+using ElroLio.Toolbox.Core.Managers;
+
+namespace ElroLio.Toolbox.Components.DeviceCheck
+{
+    public partial class DeviceCheck
+    {
+        /// <summary>
+        /// Hosts the device pane of the selected device's product family, or shows the
+        /// "Unsupported Device Selected" panel when the family has no pane.
+        /// </summary>
+        private void Init()
+        {
+            if (ctrl != null)
+            {
+                Controls.Remove(ctrl);
+                ctrl.Dispose();
+                ctrl = null;
+            }
+
+            ctrl = CreatePane(DTSpec.DetermineFamilyByProductName(J2534DLL.Instance.IsLoaded ? J2534DLL.Instance.CurrentlyLoadedDriver.Name : null));
+
+            PnlHomeHelp.Visible = ctrl == null;
+            if (ctrl != null)
+            {
+                ctrl.Dock = DockStyle.Fill;
+                Controls.Add(ctrl);
+            }
+        }
+
+        /// <summary>
+        /// The device pane (an IDeviceCheckPlugin) for a product family; null when none is built.
+        /// The CarDAQ families' pane (CarDAQ, CarDAQ_PLUS, CarDAQ_M, CarDAQ_PLUS2_Family) is folder
+        /// 004's CDAQCheck, which is created here once it joins the build.
+        /// </summary>
+        private static Control CreatePane(DTSpec.ProductType Family)
+        {
+            return null;
+        }
+    }
+
+    internal static class DialogPresenter
+    {
+        internal static bool BusyCheck(IDeviceCheckPlugin Pane)
+        {
+            return Pane != null && Pane.IsOpen;
+        }
+    }
+
+    internal static class ImageScaler
+    {
+        internal static string GetIsBusyLocaleText(IDeviceCheckPlugin Pane)
+        {
+            return Pane.LockedWarning;
+        }
+    }
+
+    internal static class ListViewModel
+    {
+        internal static bool OverrideBusyCheck(IDeviceCheckPlugin Pane)
+        {
+            return Pane.Unlock();
+        }
+    }
+
+    /// <summary>
+    /// The main window's form, the owner of the device lock question.
+    /// </summary>
+    internal static class FeatureFlags
+    {
+        internal static Ij2534ToolBoxFrm GetCurrent()
+        {
+            return SystemInformationMgr.Instance.MainWindow;
+        }
+    }
+
+    internal static class UserPreferences
+    {
+        internal static Form GetMainParent(Ij2534ToolBoxFrm MainWindow)
+        {
+            return MainWindow == null ? null : MainWindow.FrmRefPtr;
+        }
+    }
+
+    internal static class DragDropHandler
+    {
+        internal static Form GetAnyParentForm(Form Frm)
+        {
+            return Frm == null ? Form.ActiveForm : Frm;
+        }
+    }
+}

@@ -1,0 +1,1 @@
+namespace ElroLio.Toolbox.Core.ExternalData.Forms { public class ErrorQuery : System.Windows.Forms.Form { public void DisplayError(int c) { } } }

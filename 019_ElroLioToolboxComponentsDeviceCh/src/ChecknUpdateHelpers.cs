@@ -1,0 +1,78 @@
+namespace ElroLio.Toolbox.Components.DeviceCheck.Base
+{
+    using System;
+    using System.IO;
+    using System.Security.Principal;
+    using System.Windows.Forms;
+    using ElroLio.Toolbox.Core.Managers;
+    using DevComponents.DotNetBar;
+
+    /// <summary>
+    /// Resolves an installer given as a full path, or as a file name inside a folder beside the program.
+    /// </summary>
+    internal static class SuperBasicStreamReaderOrDefaultsToTryParse
+    {
+        internal static string GetPathorExe(string File, string SubDirectory)
+        {
+            if (Path.IsPathRooted(File))
+                return File;
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SubDirectory, File);
+        }
+    }
+
+    /// <summary>
+    /// Task dialog over the given owner.
+    /// </summary>
+    internal static class CentralFormCloseClasss
+    {
+        internal static eTaskDialogResult DsiplayMessageEx(IWin32Window Owner, string Title, string Header, string Text, eTaskDialogIcon Icon, eTaskDialogButton Buttons)
+        {
+            return TaskDialog.Show(Owner, new TaskDialogInfo(Title, Icon, Header, Text, Buttons));
+        }
+    }
+
+    /// <summary>
+    /// Warning with an OK button over the given owner.
+    /// </summary>
+    internal static class StreamReaderAndWriterClass
+    {
+        internal static void DisplayMessageEX(Form Owner, string Title, string Text)
+        {
+            CentralFormCloseClasss.DsiplayMessageEx(Owner, Title, Title, Text, eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
+        }
+    }
+
+    /// <summary>
+    /// The program's main window, the owner of the installer messages.
+    /// </summary>
+    internal class StartEx
+    {
+        internal Form Form
+        {
+            get { return SystemInformationMgr.Instance.MainWindow == null ? null : SystemInformationMgr.Instance.MainWindow.FrmRefPtr; }
+        }
+    }
+
+    internal static class ToolboxHelper
+    {
+        /// <summary>
+        /// Login name of the user running the program.
+        /// </summary>
+        internal static string GetLoginID()
+        {
+            return WindowsIdentity.GetCurrent().Name;
+        }
+    }
+
+    internal static class SetupSetDbgString
+    {
+        /// <summary>
+        /// True when the given login is the current user and runs with administrator rights.
+        /// </summary>
+        internal static bool IsAdministrator(string LoginID)
+        {
+            WindowsIdentity Id = WindowsIdentity.GetCurrent();
+            return Id.Name == LoginID && new WindowsPrincipal(Id).IsInRole(WindowsBuiltInRole.Administrator);
+        }
+    }
+}

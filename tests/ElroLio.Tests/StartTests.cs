@@ -1,0 +1,160 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ElroLio.Driver.J2534;
+using ElroLio.Shared.Device;
+using ElroLio.Toolbox.Core.Managers;
+using ElroLio.Toolbox.j2534ToolBox;
+using ElroLio.Toolbox.j2534ToolBox.Managers;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+namespace ElroLio.Tests
+{
+    // Folder 010: the program's start. The program runs once for the whole class, through its own Main on its own
+    // STA thread (under Xvfb); the tests drive its windows in order: login screen, auto-login, Offline, the device
+    // list, Log Off, Exit.
+    [Collection("PassThruSim")]
+    [TestCaseOrderer("ElroLio.Tests.StartTests+ByName", "ElroLio.Tests")]
+    public class StartTests
+    {
+        public class ByName : ITestCaseOrderer
+        {
+            public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> cases) where T : ITestCase
+            {
+                return cases.OrderBy(c => c.TestMethod.Method.Name);
+            }
+        }
+
+        const string Sim = "ElroLio Simulated PassThru";
+        static Thread ui;
+
+        static void Start()
+        {
+            if (ui != null) return;
+            // No USB devices: the WMI stand-in reads an empty tree.
+            string noUsb = Path.Combine(Path.GetTempPath(), "elrolio-no-usb");
+            Directory.CreateDirectory(noUsb);
+            Environment.SetEnvironmentVariable("WMI_USB_DEVICES", noUsb);
+            ui = new Thread(() => typeof(Splash).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] })) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
+
+        static T Wait<T>(Func<T> found, int seconds = 60) where T : class
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))
+            {
+                T t = null;
+                try { t = found(); } catch (InvalidOperationException) { }
+                if (t != null) return t;
+            }
+            throw new TimeoutException();
+        }
+
+        static T Ui<T>(Control c, Func<T> f) { return (T)c.Invoke(f); }
+        static object Field(object o, string name) { return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o); }
+        static j2534ToolBoxFrm Main => WindowMgr.Instance.MainApplicationRef;
+
+        static Form LoginScreenShown()
+        {
+            Start();
+            return Wait(() => { var l = WindowMgr.Instance.LoginScreenRef; return l != null && Ui(l, () => l.Visible) ? l : null; });
+        }
+
+        static Control LoginPage(Form login, string control)
+        {
+            return Ui(login, () => login.Controls.Find(control, true).FirstOrDefault());
+        }
+
+        static void ShowMainWindowOffline()
+        {
+            Form login = LoginScreenShown();
+            Control offline = LoginPage(login, "btn_OfflineLogin");
+            login.BeginInvoke((Action)(() => ((Button)offline).PerformClick()));
+            Wait(() => Main != null && Ui(Main, () => Main.Visible) ? Main : null);
+        }
+
+        [Fact]
+        public void A_ProgramStartsToTheLoginScreen()
+        {
+            Form login = LoginScreenShown();
+            Assert.Equal(WindowMgr.ApplicationWindows.LoginWindow, WindowMgr.Instance.CurrentApplicationWindow);
+            Assert.IsType<ElroLio.Toolbox.j2534ToolBox.Pages.Login>(Ui(login, () => ((Control)Field(login, "pagePanel")).Controls[0]));
+            Assert.False(Ui(Main, () => Main.Visible));
+            Assert.DoesNotContain(Ui(login, () => Application.OpenForms.Cast<Form>().ToList()), f => f is Splash && f.Visible);
+        }
+
+        [Fact]
+        public void B_AutoLoginChecksTheDevice_OfflineOpensTheMainWindow()
+        {
+            Form login = LoginScreenShown();
+            var drivers = (ComboBox)LoginPage(login, "cmb_AutoLogin");
+            var autoLogin = (Button)LoginPage(login, "btn_LoginScr_Register");
+            Ui(login, () => drivers.SelectedItem = drivers.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim));
+            login.BeginInvoke((Action)(() => autoLogin.PerformClick()));
+            Form answer = Wait(() => Ui(login, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Auto-Login Failed")));
+            Assert.Contains("Device Login Failed", Ui(answer, () => AllText(answer)));
+            TaskDialog.Close(eTaskDialogResult.Ok);
+            Assert.True(Ui(login, () => login.Visible));
+
+            ShowMainWindowOffline();
+            Assert.Equal(UserInformationMgr.State.OFFLINE, UserInformationMgr.Instance.LoginState);
+            BitArray allowed = UserInformationMgr.Instance.Permissions;
+            foreach (var tab in new Dictionary<string, eDriverPermissions> { { "tb_Flashing", eDriverPermissions.AllowFlashOperations },
+                { "tb_DTC", eDriverPermissions.AllowDiagnostics }, { "tb_Support", eDriverPermissions.AllowSupport },
+                { "tb_Sales", eDriverPermissions.AllowSales }, { "tb_Training", eDriverPermissions.AllowTraining } })
+                Assert.Equal(allowed[(int)tab.Value], Ui(Main, () => ((TabItem)Field(Main, tab.Key)).Visible));
+            Assert.True(Ui(Main, () => ((TabItem)Field(Main, "tb_General")).Visible));
+        }
+
+        static string AllText(Control c)
+        {
+            return c.Text + "\n" + string.Join("\n", c.Controls.Cast<Control>().Select(AllText));
+        }
+
+        [Fact]
+        public void C_ChosenDeviceIsLoadedAndRememberedAtTheNextStart()
+        {
+            ShowMainWindowOffline();
+            Ui(Main, () => { SettingsMgr.Instance.General.PassThruDeviceCmbBoxName = null; SettingsMgr.Instance.SaveSettings(); return 0; });
+            Ui(Main, () => { ((ButtonItem)Field(Main, "btn_RefreshDriverList")).PerformClick(); return 0; });
+            Assert.False(J2534DLL.Instance.IsLoaded);
+
+            ComboBoxItem devices = Main.cmbb_DriverSelection;
+            Ui(Main, () => devices.SelectedItem = devices.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim));
+            Assert.Equal(Sim, J2534DLL.Instance.CurrentlyLoadedDriver.Name);
+
+            // The next start reads the stored settings afresh (a new settings object, as the program builds at start).
+            Type settings = typeof(Splash).Assembly.GetType("ElroLio.Toolbox.j2534ToolBox.Properties.Settings");
+            object stored = Activator.CreateInstance(settings, true);
+            Assert.Equal(Sim, settings.GetProperty("PassThruDeviceCmbBoxName").GetValue(stored));
+        }
+
+        [Fact]
+        public void D_FileLogOffReturnsToTheLoginScreen()
+        {
+            ShowMainWindowOffline();
+            Ui(Main, () => { ((ButtonItem)Field(Main, "btn_File_LogOff")).PerformClick(); return 0; });
+            Form login = LoginScreenShown();
+            Assert.False(Ui(Main, () => Main.Visible));
+            Assert.Equal(WindowMgr.ApplicationWindows.LoginWindow, WindowMgr.Instance.CurrentApplicationWindow);
+        }
+
+        [Fact]
+        public void E_FileExitClosesTheProgram()
+        {
+            ShowMainWindowOffline();
+            Main.BeginInvoke((Action)(() => ((ButtonItem)Field(Main, "btn_Exit")).PerformClick()));
+            Assert.True(ui.Join(TimeSpan.FromSeconds(60)));
+            Assert.True(Main.IsDisposed);
+        }
+    }
+}
