@@ -136,7 +136,7 @@ namespace ElroLio.Driver.OBD2
 
             CableHelpers.ActiveCable.ulTxFlags = Flags;
 
-            CableHelpers.ActiveCable.SetTxMessage((short)Data.Length, (short)Address, Command,
+            CableHelpers.ActiveCable.SetTxMessage((short)Data.Length, Address, Command,
                 buffer[0], buffer[1], buffer[2], buffer[3], buffer[4], buffer[5], buffer[6]);
 
             // Sends one message and waits up to 250 milliseconds; the raw status comes back cast
@@ -192,7 +192,7 @@ namespace ElroLio.Driver.OBD2
 
             CableHelpers.ActiveCable.SetTxMessage(
                 (short)(Is14229 ? (int)(MemoryAddress.LongLength) + (int)(SizeRequested.LongLength) + 1 : (int)(MemoryAddress.LongLength) + (int)(SizeRequested.LongLength)),
-                (short)Address, Command,
+                Address, Command,
                 buffer[0], buffer[1], buffer[2], buffer[3], buffer[4], buffer[5], buffer[6]);
 
             int writeResult = CableHelpers.ActiveApi.PTWRITEMSGS(_ulChannelID, _PTMMsg, ref cmsg, 250);
@@ -208,7 +208,7 @@ namespace ElroLio.Driver.OBD2
         {
             uint cmsg = 1;
             int ioctlResult = CableHelpers.ActiveApi.PTIOCTL(_ulChannelID, (uint)J2534.Defines.J2534API.J2534_1.IoctlID.CLEAR_RX_BUFFER, IntPtr.Zero, IntPtr.Zero);
-            CableHelpers.ActiveCable.SetTxMessage(2, (short)Address, 34, (byte)(Pid >> 8), (byte)Pid, 0, 0, 0, 0, 0);
+            CableHelpers.ActiveCable.SetTxMessage(2, Address, 34, (byte)(Pid >> 8), (byte)Pid, 0, 0, 0, 0, 0);
             return (uint)CableHelpers.ActiveApi.PTWRITEMSGS(_ulChannelID, _PTMMsg, ref cmsg, 250);
         }
 

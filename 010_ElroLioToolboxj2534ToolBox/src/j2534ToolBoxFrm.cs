@@ -312,7 +312,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
             }
             else
             {
-                MainWindow_DeviceListChanged(null, new DeviceChangedEventArgs(J2534DLL.Instance.CurrentlyLoadedDriver.Name));
+                OnDeviceChanged(new DeviceChangedEventArgs(J2534DLL.Instance.CurrentlyLoadedDriver.Name));
                 PulseTimer.Enabled = false;
             }
 

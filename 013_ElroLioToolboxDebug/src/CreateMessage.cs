@@ -78,11 +78,11 @@ namespace ElroLio.Toolbox.Debug
             // follow in enum order, and "Auto Detect" is last. SetupMPTM writes SelectedIndex back
             // the same way, so the round trip depends on that item order.
             mCmbI.SelectedIndex = (int)Msg.Message.ProtocolID;
-            // The text is formatted in the current editor mode. In hex it is written without a
-            // "0x" prefix, yet ValidateDataSize(string) reads unprefixed text as decimal.
-            mTbRxStatus.Text = swBtn_EditorMode.Value ? Msg.Message.RxStatus.ToString() : Msg.Message.RxStatus.ToString("X");
-            mTbTxStatus.Text = swBtn_EditorMode.Value ? Msg.Message.TxFlags.ToString() : Msg.Message.TxFlags.ToString("X");
-            mTbTimeStampStatus.Text = swBtn_EditorMode.Value ? Msg.Message.Timestamp.ToString() : Msg.Message.Timestamp.ToString("X");
+            // The text is formatted in the current editor mode; in hex with the "0x" prefix that
+            // ValidateDataSize(string) reads as hex.
+            mTbRxStatus.Text = swBtn_EditorMode.Value ? Msg.Message.RxStatus.ToString() : "0x" + Msg.Message.RxStatus.ToString("X");
+            mTbTxStatus.Text = swBtn_EditorMode.Value ? Msg.Message.TxFlags.ToString() : "0x" + Msg.Message.TxFlags.ToString("X");
+            mTbTimeStampStatus.Text = swBtn_EditorMode.Value ? Msg.Message.Timestamp.ToString() : "0x" + Msg.Message.Timestamp.ToString("X");
             mTbName.Text = Msg.MsgName;
             // Byte (i * 8) + j goes to row i, column j. For example, row 3, column 2 holds
             // Data[26].

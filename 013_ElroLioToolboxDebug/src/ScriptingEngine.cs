@@ -369,7 +369,8 @@ namespace ElroLio.Toolbox.Debug
         }
 
         /// <summary>
-        /// Resets the count and walks every row. It changes no row state beyond that reset.
+        /// Resets the count and stops what each row's command left running (the keep-alive timer).
+        /// It changes no row state beyond that.
         /// </summary>
         public void StopAll()
         {

@@ -70,12 +70,13 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                 FileWatcherDesktop.Filter = bSetup.debugFilter;
                 FileWatcherDesktop.EnableRaisingEvents = true;
 
-                // This will grab the information from the browse section for log files.
-                showNodesWithFiles();
+                // Temp and desktop first, while the log watcher has no path yet; showNodesWithFiles
+                // then sets the log watcher up and lists the log directory once.
                 RefreshTree( false );
+                showNodesWithFiles();
 
                 // Subscribe to the Monitoring Selection, this is set by the LEFT column.
-                bSetup.MonitoringDeviceChanged += new ElroLio.Toolbox.Components.DebugCheck.Controls.MonitoringDeveiceSelection( subMonitorDevChanged );
+                bSetup.MonitoringDeviceListChanged += new ElroLio.Toolbox.Components.DebugCheck.Controls.MonitoringDeveiceSelection( subMonitorDevChanged );
 
                 // Create a new instance of the timer, this is the auto-refersh when selecting a file.
                 RefreshTimer = new Timer();
@@ -300,7 +301,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                     Application.DoEvents();
                     // Track if the window is painting so that we can call this when we are finished, reduces flickering
                     // and should decrease the amount of time it actually takes to display the log file contents.
-                    bool repainting = LockWindowUpdate( textBoxEx1.Handle );
+                    bool repainting = lockLogWindow( textBoxEx1.Handle );
 
                     textBoxEx1.SuspendLayout();
 
@@ -328,14 +329,14 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                 {
                     pnl_PlzWait.Visible = false;
                     textBoxEx1.ResumeLayout();
-                    LockWindowUpdate( IntPtr.Zero );
+                    lockLogWindow( IntPtr.Zero );
                 }
                 
 
                 // Move to the bottom of the file. (Sends a message to the text box and the VScrollbar to go to the Bottom)
                 if( autoScrollBottomMenuItem.Checked )
                     if( refresh )
-                        SendMessage( textBoxEx1.Handle, 277, new UIntPtr( 7u ), IntPtr.Zero );
+                        scrollLogToBottom();
 
                 return s;
             }
@@ -419,9 +420,8 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                 default: return;
             }
 
-            // This keeps everything after the last backslash. With no backslash, LastIndexOf gives
-            // -1 and the whole path is kept.
-            pathArr = path.Substring( path.LastIndexOf( @"\" ) + 1 );
+            // The file name: everything after the last directory separator.
+            pathArr = Path.GetFileName( path );
 
             // We need to add it to the front.
             newNode = new DevComponents.AdvTree.Node();
@@ -702,12 +702,12 @@ namespace ElroLio.Toolbox.Components.DebugCheck
         /// <param name="e"></param>
         private void subMonitorDevChanged( object sender, ElroLio.Toolbox.Components.DebugCheck.Controls.Events.MonitoringDeviceSelectedEventArgs e )
         {
-            // The status panel and button text follow only the result of _VerifySettings. The
+            // The status panel and button text follow only the result of GetSelectedDebugStatus. The
             // sender and event arguments are not read.
             bool enable = true;
 
             // Retrieve the current debug status from the settings.
-            bool boolean = bSetup._VerifySettings();
+            bool boolean = bSetup.GetSelectedDebugStatus();
 
             // First we need to verify the debug status.
             if (!boolean)
@@ -741,7 +741,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
         /// </summary>
         private void showNodesWithFiles() {
             // With no log path, the watcher stops raising events but keeps whatever Path it had.
-            if( bSetup.logPath == string.Empty )
+            if( bSetup.GetLogDirectory == string.Empty )
             {
                 FileWatcherLog.EnableRaisingEvents = false;
             }
@@ -749,12 +749,12 @@ namespace ElroLio.Toolbox.Components.DebugCheck
             {
                 // The directory is created first because the watcher's Path setter throws for a
                 // folder that does not exist.
-                if( !Directory.Exists( bSetup.logPath ) )
-                    Directory.CreateDirectory( bSetup.logPath );
+                if( !Directory.Exists( bSetup.GetLogDirectory ) )
+                    Directory.CreateDirectory( bSetup.GetLogDirectory );
 
                 try
                 {
-                    FileWatcherLog.Path = bSetup.logPath;
+                    FileWatcherLog.Path = bSetup.GetLogDirectory;
                     FileWatcherLog.Filter = bSetup.debugFilter;
                     FileWatcherLog.EnableRaisingEvents = true;
                 }
@@ -811,7 +811,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                 {
                     // The result of disabling is not checked. The message below is shown after
                     // every disable.
-                    bool a = bSetup.EnableDebug(false);
+                    bool a = bSetup.SetDebugMode(false);
 
                     // Disable always succeedes, so we will also just tell them that debug should be disabled.
                     UserMessageManager.ShowException(ExceptionMessageLevels.WarningInformation,
@@ -819,7 +819,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                 }
                 else if (tf == failed)
                 {
-                    bool a = bSetup.EnableDebug(true);
+                    bool a = bSetup.SetDebugMode(true);
                     // A failed enable unchecks the button again so it matches the real state.
                     if( a == false ) BN_Enable.Checked = false;
 
@@ -1048,9 +1048,8 @@ namespace ElroLio.Toolbox.Components.DebugCheck
             if( TreeViewFiles.SelectedNode == null ) return;
             if( TreeViewFiles.SelectedNode.TagString == null ) return;
 
-            // The folder is the tag up to the last backslash; for example, C:\Temp\a.txt opens
-            // C:\Temp.
-            Process.Start( TreeViewFiles.SelectedNode.TagString.Substring( 0, TreeViewFiles.SelectedNode.TagString.LastIndexOf( '\\' ) ) );
+            // The folder of the file; for example, C:\Temp\a.txt opens C:\Temp.
+            Process.Start( Path.GetDirectoryName( TreeViewFiles.SelectedNode.TagString ) );
         }
         #region Utilizing Mouse Locations and DLL Imports in User32.dll, as well as copying/exec files
         
@@ -1071,6 +1070,36 @@ namespace ElroLio.Toolbox.Components.DebugCheck
         /// <param name="hWndLock">The window to lock, IntPtr.Zero unlocks.</param>
         [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
         public static extern bool LockWindowUpdate(IntPtr hWndLock);
+
+        /// <summary>
+        /// Pauses (the box's handle) or resumes (IntPtr.Zero) the painting of the log box. Where user32.dll
+        /// does not exist (Mono) the box is hidden for that time instead.
+        /// </summary>
+        private bool lockLogWindow(IntPtr hWndLock)
+        {
+            try { return LockWindowUpdate(hWndLock); }
+            catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+            {
+                textBoxEx1.Visible = hWndLock == IntPtr.Zero;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Scrolls the log box to its end (WM_VSCROLL = 277, SB_BOTTOM = 7); through the box itself where
+        /// user32.dll is not Windows' own (Mono).
+        /// </summary>
+        private void scrollLogToBottom()
+        {
+            // Mono's user32 takes SendMessage but does nothing with WM_VSCROLL.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                SendMessage(textBoxEx1.Handle, 277, new UIntPtr(7u), IntPtr.Zero);
+            else
+            {
+                textBoxEx1.SelectionStart = textBoxEx1.TextLength;
+                textBoxEx1.ScrollToCaret();
+            }
+        }
 
         /// <summary>
         /// This method checks the users mouse position when they have highlighted a segment of text.  Simply,this will determine
@@ -1157,6 +1186,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                 }
             }
             ErrMgr.ComponentExeHandler(this, disposing);
+            base.Dispose(disposing);
         }
 
         private System.ComponentModel.IContainer components;

@@ -59,27 +59,33 @@ namespace ElroLio.Tests
             throw new TimeoutException();
         }
 
-        static T Ui<T>(Control c, Func<T> f) { return (T)c.Invoke(f); }
+        // Runs on the program's UI thread, through whichever of its windows has a handle.
+        static T Ui<T>(Func<T> f)
+        {
+            Control c = new Control[] { WindowMgr.Instance.LoginScreenRef, Main }.First(w => w != null && w.IsHandleCreated && !w.IsDisposed);
+            return (T)c.Invoke(f);
+        }
         static object Field(object o, string name) { return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o); }
         static j2534ToolBoxFrm Main => WindowMgr.Instance.MainApplicationRef;
 
         static Form LoginScreenShown()
         {
             Start();
-            return Wait(() => { var l = WindowMgr.Instance.LoginScreenRef; return l != null && Ui(l, () => l.Visible) ? l : null; });
+            return Wait(() => { var l = WindowMgr.Instance.LoginScreenRef; return l != null && Ui(() => l.Visible) ? l : null; });
         }
 
         static Control LoginPage(Form login, string control)
         {
-            return Ui(login, () => login.Controls.Find(control, true).FirstOrDefault());
+            return Ui(() => login.Controls.Find(control, true).FirstOrDefault());
         }
 
         static void ShowMainWindowOffline()
         {
+            if (Main != null && Main.IsHandleCreated && Ui(() => Main.Visible)) return;
             Form login = LoginScreenShown();
             Control offline = LoginPage(login, "btn_OfflineLogin");
             login.BeginInvoke((Action)(() => ((Button)offline).PerformClick()));
-            Wait(() => Main != null && Ui(Main, () => Main.Visible) ? Main : null);
+            Wait(() => Main != null && Ui(() => Main.Visible) ? Main : null);
         }
 
         [Fact]
@@ -87,9 +93,9 @@ namespace ElroLio.Tests
         {
             Form login = LoginScreenShown();
             Assert.Equal(WindowMgr.ApplicationWindows.LoginWindow, WindowMgr.Instance.CurrentApplicationWindow);
-            Assert.IsType<ElroLio.Toolbox.j2534ToolBox.Pages.Login>(Ui(login, () => ((Control)Field(login, "pagePanel")).Controls[0]));
-            Assert.False(Ui(Main, () => Main.Visible));
-            Assert.DoesNotContain(Ui(login, () => Application.OpenForms.Cast<Form>().ToList()), f => f is Splash && f.Visible);
+            Assert.IsType<ElroLio.Toolbox.j2534ToolBox.Pages.Login>(Ui(() => ((Control)Field(login, "pagePanel")).Controls[0]));
+            Assert.False(Ui(() => Main.Visible));
+            Assert.DoesNotContain(Ui(() => Application.OpenForms.Cast<Form>().ToList()), f => f is Splash && f.Visible);
         }
 
         [Fact]
@@ -98,12 +104,12 @@ namespace ElroLio.Tests
             Form login = LoginScreenShown();
             var drivers = (ComboBox)LoginPage(login, "cmb_AutoLogin");
             var autoLogin = (Button)LoginPage(login, "btn_LoginScr_Register");
-            Ui(login, () => drivers.SelectedItem = drivers.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim));
+            Ui(() => drivers.SelectedItem = drivers.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim));
             login.BeginInvoke((Action)(() => autoLogin.PerformClick()));
-            Form answer = Wait(() => Ui(login, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Auto-Login Failed")));
-            Assert.Contains("Device Login Failed", Ui(answer, () => AllText(answer)));
+            Form answer = Wait(() => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Auto-Login Failed")));
+            Assert.Contains("Device Login Failed", Ui(() => AllText(answer)));
             TaskDialog.Close(eTaskDialogResult.Ok);
-            Assert.True(Ui(login, () => login.Visible));
+            Assert.True(Ui(() => login.Visible));
 
             ShowMainWindowOffline();
             Assert.Equal(UserInformationMgr.State.OFFLINE, UserInformationMgr.Instance.LoginState);
@@ -111,8 +117,8 @@ namespace ElroLio.Tests
             foreach (var tab in new Dictionary<string, eDriverPermissions> { { "tb_Flashing", eDriverPermissions.AllowFlashOperations },
                 { "tb_DTC", eDriverPermissions.AllowDiagnostics }, { "tb_Support", eDriverPermissions.AllowSupport },
                 { "tb_Sales", eDriverPermissions.AllowSales }, { "tb_Training", eDriverPermissions.AllowTraining } })
-                Assert.Equal(allowed[(int)tab.Value], Ui(Main, () => ((TabItem)Field(Main, tab.Key)).Visible));
-            Assert.True(Ui(Main, () => ((TabItem)Field(Main, "tb_General")).Visible));
+                Assert.Equal(allowed[(int)tab.Value], Ui(() => ((TabItem)Field(Main, tab.Key)).Visible));
+            Assert.True(Ui(() => ((TabItem)Field(Main, "tb_General")).Visible));
         }
 
         static string AllText(Control c)
@@ -124,13 +130,16 @@ namespace ElroLio.Tests
         public void C_ChosenDeviceIsLoadedAndRememberedAtTheNextStart()
         {
             ShowMainWindowOffline();
-            Ui(Main, () => { SettingsMgr.Instance.General.PassThruDeviceCmbBoxName = null; SettingsMgr.Instance.SaveSettings(); return 0; });
-            Ui(Main, () => { ((ButtonItem)Field(Main, "btn_RefreshDriverList")).PerformClick(); return 0; });
+            Ui(() => { SettingsMgr.Instance.General.PassThruDeviceCmbBoxName = null; SettingsMgr.Instance.SaveSettings(); return 0; });
+            Ui(() => { ((ButtonItem)Field(Main, "btn_RefreshDriverList")).PerformClick(); return 0; });
             Assert.False(J2534DLL.Instance.IsLoaded);
 
+            // Offline, the device change asks the sign-in stand-in for the device's permissions; it refuses.
             ComboBoxItem devices = Main.cmbb_DriverSelection;
-            Ui(Main, () => devices.SelectedItem = devices.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim));
-            Assert.Equal(Sim, J2534DLL.Instance.CurrentlyLoadedDriver.Name);
+            Main.BeginInvoke((Action)(() => devices.SelectedItem = devices.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim)));
+            Wait(() => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Auto-Login Failed")));
+            TaskDialog.Close(eTaskDialogResult.Ok);
+            Assert.Equal(Sim, Wait(() => J2534DLL.Instance.CurrentlyLoadedDriver).Name);
 
             // The next start reads the stored settings afresh (a new settings object, as the program builds at start).
             Type settings = typeof(Splash).Assembly.GetType("ElroLio.Toolbox.j2534ToolBox.Properties.Settings");
@@ -142,9 +151,9 @@ namespace ElroLio.Tests
         public void D_FileLogOffReturnsToTheLoginScreen()
         {
             ShowMainWindowOffline();
-            Ui(Main, () => { ((ButtonItem)Field(Main, "btn_File_LogOff")).PerformClick(); return 0; });
+            Ui(() => { ((ButtonItem)Field(Main, "btn_File_LogOff")).PerformClick(); return 0; });
             Form login = LoginScreenShown();
-            Assert.False(Ui(Main, () => Main.Visible));
+            Assert.False(Ui(() => Main.Visible));
             Assert.Equal(WindowMgr.ApplicationWindows.LoginWindow, WindowMgr.Instance.CurrentApplicationWindow);
         }
 

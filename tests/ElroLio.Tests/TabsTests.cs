@@ -9,8 +9,16 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using ElroLio.Driver.J2534;
 using ElroLio.Driver.OBD2.Managers;
-using ElroLio.Shared.Forms;
+using BelteNia.ExtLib.Utilities;
+using DevComponents.DotNetBar;
+using ElroLio.Toolbox.Components.BuiltIn.Controls.Features;
+using ElroLio.Toolbox.Components.BuiltIn.Events;
+using ElroLio.Toolbox.Components.CarDAQCheck;
 using ElroLio.Toolbox.Components.DTC;
+using ElroLio.Toolbox.Components.Diagnostics;
+using ElroLio.Toolbox.Components.Flashing;
+using ElroLio.Toolbox.Core.Managers;
+using ElroLio.Toolbox.Core.Managers.Objects;
 using ElroLio.Toolbox.Components.Updater;
 using ElroLio.Toolbox.Components.Updater.Generic;
 using Xunit;
@@ -18,7 +26,9 @@ using Xunit;
 namespace ElroLio.Tests
 {
     // Folders 004, 006, 007, 008, 014: the Flashing and Diagnostics tabs, the DTC reader, the device check pane and
-    // the updater, each driven as the main window drives it.
+    // the updater, each driven as the main window drives it. Windows are made on one thread at a time (the
+    // PassThruSim collection runs its classes one after another).
+    [Collection("PassThruSim")]
     public class TabsTests
     {
         // A web server on 127.0.0.1 answering every request for a path with the same body (and optional headers).
@@ -103,6 +113,72 @@ namespace ElroLio.Tests
         }
 
         private static string Status(Form f) { return All(f).OfType<ReflectionLabel>().Single().Text; }
+
+        // Loads the shipped catalogue into a tab shown in a window, as the main window's ApplyXMLSettings does. The
+        // program runs from its folder, where the catalogue's plug-in containers are found.
+        private static ManufactFlash ShowTab(Form host, ManufactFlash tab, List<string> status)
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            Assert.True(XMLMgr.Instance.Load("Settings.dll", XMLSource.Toolbox_Settings_File));
+            host.Size = new System.Drawing.Size(900, 600);
+            tab.Dock = DockStyle.Fill;
+            host.Controls.Add(tab);
+            host.Show();
+            tab.XMLStatusUpdated += (s, e) => { if (e.Focus == UpdateFocus.Main) status.Add(e.Status); };
+            tab.LoadXML();
+            return tab;
+        }
+
+        // The tab's grouping panel (one per catalogue Grouping) holds a side bar with one panel per manufacturer and
+        // one button per feature; clicks the named feature and returns what the tab shows for it.
+        private static Control OpenFeature(ManufactFlash tab, XMLFunctionAdd section, string group, string manufacturer, string[] features, string click)
+        {
+            Grouping g = section.Groups.Cast<Grouping>().Single();
+            Assert.Equal(group, g.Title);
+            Assert.Contains(g.ExPanel, All(tab));
+            List<SideBarPanelItem> mans = g.ExPanelSideBar.Panels.Cast<SideBarPanelItem>().ToList();
+            Assert.Equal(section.Manufacturers.Cast<XMLManufacturer>().Select(m => m.Title), mans.Select(m => m.Text));
+            List<ButtonItem> buttons = mans.Single(m => m.Text == manufacturer).SubItems.Cast<ButtonItem>().ToList();
+            Assert.Equal(features, buttons.Select(b => b.Text).ToArray());
+            Assert.All(buttons, b => Assert.NotNull(b.Image));
+
+            buttons.Single(b => b.Text == click).PerformClick();
+            Control home = tab.Controls.Find("pnlObjectHome", true).Single();
+            return home.Controls.Cast<Control>().Single();
+        }
+
+        // The Flashing tab builds the catalogue's Flashing section and opens a Plugin feature, loaded from the
+        // container the catalogue names, in its home panel.
+        [Fact]
+        public void FlashingTabBuildsTheCatalogueAndOpensAPlugin()
+        {
+            List<string> status = new List<string>();
+            using (Form host = new Form())
+            using (ManufactFlash tab = ShowTab(host, new ManufactFlash(), status))
+            {
+                Control shown = OpenFeature(tab, XMLMgr.Instance.LocalSettingsFile.Flashing, "Manufacturers", "GM",
+                    new[] { "GDS2 VIM Selector" }, "GDS2 VIM Selector");
+                Assert.Equal("ElroLio.Toolbox.Components.BuiltIn.GM.GDS2VimSelector", shown.GetType().FullName);
+                Assert.Equal(DockStyle.Fill, shown.Dock);
+                Assert.Equal("Loading Groups", status.First());
+                Assert.Equal("Starting Up. . .", status.Last());
+            }
+        }
+
+        // The Diagnostics tab builds the catalogue's Diagnostics section and opens its DTC reader plug-in.
+        [Fact]
+        public void DiagnosticsTabOpensTheDtcReaderPlugin()
+        {
+            List<string> status = new List<string>();
+            using (Form host = new Form())
+            using (ManufactFlash tab = ShowTab(host, new DTC(), status))
+            {
+                Control shown = OpenFeature(tab, XMLMgr.Instance.LocalSettingsFile.Diagnostics, "Diagnostics", "Generic OBD2",
+                    new[] { "OBD2 Reference", "Read / Clear DTCs" }, "Read / Clear DTCs");
+                Assert.IsType<Mode3n7>(shown);
+                Assert.Equal("Read / Clear DTCs", ((XMLFeature)shown.Tag).Title);
+            }
+        }
 
         // Update fetches the catalogue's MSI URL into <program folder>/j2534toolbox.msi with progress, then starts it
         // (nothing here opens an .msi, which the dialog says); a failed download says so and shows Close.
@@ -195,7 +271,8 @@ namespace ElroLio.Tests
 
         private static T Find<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true).Single(); }
 
-        // Presses a pane's button as the user does; the "turn the ignition on" prompt is answered with OK.
+        // Presses a pane's button as the user does; a prompt it shows ("turn the ignition on", message boxes) is answered
+        // with OK.
         private static int Press(Control pane, string button)
         {
             int prompts = 0;
@@ -203,7 +280,7 @@ namespace ElroLio.Tests
             {
                 ok.Tick += (s, e) =>
                 {
-                    foreach (MessageWindow m in Application.OpenForms.OfType<MessageWindow>().ToList())
+                    foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         prompts++;
                         m.DialogResult = DialogResult.OK;
@@ -244,6 +321,47 @@ namespace ElroLio.Tests
                 Assert.Equal(0, Press(pane, "bn_ReadMsgs"));
                 Assert.StartsWith("Device Driver is not Loaded", log.Text);
                 Assert.False(Find<Button>(pane, "bn_ReadMsgs").Enabled);
+            }
+        }
+
+        // CDAQCheck: the scan finds no device on this machine's network or USB; the simulated device, picked as a
+        // USB device, shows its firmware and library versions and its network configuration (saved, then read back
+        // from the device). The host releases the open device through Unlock.
+        [Fact]
+        public void CDAQCheckReadsTheDevicesVersionAndConfiguration()
+        {
+            using (Form host = new Form())
+            using (CDAQCheck pane = new CDAQCheck { Dock = DockStyle.Fill })
+            {
+                host.Size = new System.Drawing.Size(900, 700);
+                host.Controls.Add(pane);
+                host.Show();
+                ComboBox devices = Find<ComboBox>(pane, "cmb_SelectedDriver");
+                Press(pane, "btn_Scan");
+                Assert.Empty(devices.Items);
+
+                devices.Items.Add(new Ping_Callback { DeviceName = "PassThru Sim", Kind = DeviceType.USB, UsbName = Utility.AsciiStringToByte("*USB1"), FW_Version = Utility.AsciiStringToByte("1.10.2") });
+                devices.SelectedIndex = 0;
+                Assert.StartsWith("1.00 Serial#: 100001", Find<Control>(pane, "lbl_FirmwareVersionText").Text);
+                Assert.Equal("1.00.0", Find<Control>(pane, "lbl_LibraryVersionText").Text);
+                Assert.True(pane.IsOpen);
+
+                ComboBox mode = Find<ComboBox>(pane, "cmb_NetworkMode");
+                TextBox ip = Find<TextBox>(pane, "tb_FixedIP");
+                mode.SelectedIndex = 3;
+                ip.Text = "192.168.1.100";
+                Assert.Equal(1, Press(pane, "btn_SaveSettings"));   // "cycle the power" notice
+                mode.SelectedIndex = 0;
+                ip.Text = string.Empty;
+                Press(pane, "btn_Query");
+                Assert.Equal(3, mode.SelectedIndex);
+                Assert.Equal("192.168.001.100", ip.Text);
+
+                Assert.True(pane.Unlock());
+                Assert.False(pane.IsOpen);
+                uint dev = 0;
+                Assert.Equal(0, J2534DLL.Instance.PTOPEN("*USB1", ref dev));   // the pane closed the device
+                J2534DLL.Instance.PTCLOSE(dev);
             }
         }
     }

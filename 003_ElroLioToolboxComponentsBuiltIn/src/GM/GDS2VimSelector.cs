@@ -99,10 +99,10 @@ namespace ElroLio.Toolbox.Components.BuiltIn.GM
             for (int i = 0; i < VendorProductTable.Length; i++)
             {
                 // A driver matches when its registry subkey contains the table entry's header
-                // text. Each table entry is added at most once, in table order, however many
-                // drivers match it.
+                // text (registry key names compare without case). Each table entry is added at
+                // most once, in table order, however many drivers match it.
                 foreach (LanteNoDriver Driver in J2534DLL.Instance.DriverList)
-                    if (Driver.SubKey.Contains(VendorProductTable[i].RegistryHeader))
+                    if (Driver.SubKey.IndexOf(VendorProductTable[i].RegistryHeader, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         Product .Add(VendorProductTable[i]);
                         break;

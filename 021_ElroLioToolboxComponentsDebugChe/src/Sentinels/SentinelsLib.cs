@@ -116,3 +116,8 @@ namespace Sentinels
         }
     }
 }
+
+// AutoFix imports the built-in components' library namespace; its helpers it uses are the ones above.
+namespace ElroLio.Toolbox.Components.BuiltIn.Lib
+{
+}

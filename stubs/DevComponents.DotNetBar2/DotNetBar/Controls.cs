@@ -333,6 +333,8 @@ namespace DevComponents.DotNetBar
     public class ItemControl : FlowLayoutPanel
     {
         readonly System.Collections.Generic.Dictionary<BaseItem, Control> made = new System.Collections.Generic.Dictionary<BaseItem, Control>();
+        // The controls shown for items; other child controls (added through Controls) stay.
+        readonly System.Collections.Generic.List<Control> shown = new System.Collections.Generic.List<Control>();
         int spacing = 1;
 
         public ItemControl()
@@ -349,7 +351,8 @@ namespace DevComponents.DotNetBar
         internal void Rebuild()
         {
             SuspendLayout();
-            Controls.Clear();
+            foreach (Control old in shown) Controls.Remove(old);
+            shown.Clear();
             foreach (BaseItem item in Items)
             {
                 item.HostControl = this;
@@ -358,6 +361,7 @@ namespace DevComponents.DotNetBar
                 c.Margin = new Padding(spacing);
                 c.Visible = item.Available;
                 Controls.Add(c);
+                shown.Add(c);
             }
             ResumeLayout(true);
         }

@@ -111,6 +111,8 @@ namespace DevComponents.DotNetBar.Controls
     {
         eProgressBarItemColor colorTable;
 
+        public ProgressBarX() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool FocusCuesEnabled { get; set; }
         public new eDotNetBarStyle Style { get; set; }

@@ -16,6 +16,7 @@ using BelteNia.ExtLib.Web;
 using BelteNia.ExtLib.Utilities;
 using BelteNia.ExtLib.Converters;
 using DevComponents.AdvTree;
+using ElroLio.Toolbox.Components.DeviceCheck.Base;
 using ElroLio.Toolbox.Components.CarDAQCheck.Usb;
 
 namespace ElroLio.Toolbox.Components.CarDAQCheck
@@ -23,7 +24,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
 	/// <summary>
 	/// Summary description for Car_Daq_Check_Component.
 	/// </summary>
-	public partial class CDAQCheck : System.Windows.Forms.UserControl
+	public partial class CDAQCheck : ChecknUpdateBase
 	{
         # region Enums and Structures for ETHERNET
 
@@ -104,15 +105,16 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
         }
 
         #region Public Functions
-        public bool IsOpen
+        public override bool IsOpen
         {
             get { return m_busy; }
         }
 
-        public void Unlock()
+        public override bool Unlock()
         {
             IsOpenCheck();
             m_busy = false;
+            return true;
         }
 
         public void ShowBusy()
@@ -349,7 +351,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                 DisableActionButtons();
                 return;
             }
-            if (Item.Kind == DeviceType.ETHERNET)
+            if (Item.Kind == DeviceType.Ethernet)
             {
                 lbl_IP_Address.Text = Item.Ip.ToString();
                 lbl_Revision.Text = string.Format("{0}.{1}.{2}",
@@ -447,7 +449,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
             }
 
             string sTemp;
-            if (Item.Kind == DeviceType.ETHERNET)
+            if (Item.Kind == DeviceType.Ethernet)
             {
                 rtn = J2534DLL.Instance.PTOPEN(Item.Ip.ToString(), ref this.DeviceID);
             }
@@ -490,12 +492,12 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                                 "Unknown Information",MessageBoxButtons.YesNo, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2);
             }
 
-            if (sFW.Contains("01.09.1") && sFW.Contains("01.09.2"))
+            if (sFW.Contains("01.09.1") || sFW.Contains("01.09.2"))
             {
                 MessageBox.Show("The PassThru Device's Firmware must be upgraded to continue.", "Update Required", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2);
                 Err = true;
             }
-            if (sDLL.Contains("01.09.1") && sDLL.Contains("01.09.2"))
+            if (sDLL.Contains("01.09.1") || sDLL.Contains("01.09.2"))
             {
                 MessageBox.Show("The PassThru Device's Driver must be updated to continue.", "Update Required", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2);
                 Err = true;
@@ -520,6 +522,10 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                     Marshal.FreeHGlobal(pConfig);
                     return false;
                 }
+                // The device answers into the unmanaged copy; read the values back from it.
+                for (int i = 0; i < x; i++)
+                    sp[i] = (SCONFIG)Marshal.PtrToStructure(new IntPtr(sl.ConfigPtr.ToInt64() + i * Marshal.SizeOf(typeof(SCONFIG))), typeof(SCONFIG));
+                Marshal.FreeHGlobal(sl.ConfigPtr);
                 x--;
 
                 for (; x >= 0; x--)
@@ -569,7 +575,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
         {
             if (this.tb_FixedIP.InvokeRequired == true)
             {
-                this.tb_FixedIP.Invoke(this.m_DEL_FixedIPAddress, new object[] { FixedIP });
+                this.tb_FixedIP.Invoke(this.m_DEL_FixedIP, new object[] { FixedIP });
                 return;
             }
 
@@ -893,13 +899,13 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
             switch (MsgStatus)
             {
                 case MessageStatus.Information:
-                    myCell.Images.Image = Resources.exclamation;
+                    myCell.Images.Image = Properties.Resources.exclamation;
                     break;
                 case MessageStatus.Error:
-                    myCell.Images.Image = Resources.cancel;
+                    myCell.Images.Image = Properties.Resources.cancel;
                     break;
                 case MessageStatus.Success:
-                    myCell.Images.Image = Resources.accept;
+                    myCell.Images.Image = Properties.Resources.accept;
                     break;
             }
             myNode.Cells.Add(myCell);
@@ -951,7 +957,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                 return;
             }
 
-            if (rawPC.Kind == DeviceType.ETHERNET)
+            if (rawPC.Kind == DeviceType.Ethernet)
             {
                 byte[] InBand = rawPC.Ip.GetAddressBytes();
                 System.Array.Copy(InBand, szIPAddr, InBand.Length);
@@ -999,7 +1005,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                     return;
                 }
             }
-            else if (rawPC.Kind == DeviceType.ETHERNET)
+            else if (rawPC.Kind == DeviceType.Ethernet)
             {
                 IsOpenCheck();
                 DownloadEthernet(rawPC, Dlg.FileName);
@@ -1185,7 +1191,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                                 pc.UsbString = l_pdev.ToString();
                                 pc.UsbName = BelteNia.ExtLib.Utilities.Utility.AsciiStringToByte("*USB" + x_Index.ToString());
                                 pc.UsbNumber = x_Index;
-                                pc.UsbProductID = l_pdev.descriptor.iProduct;
+                                pc.UsbProductID = l_pdev.descriptor.idProduct;
 
                                 ayDevicesOnNetwork.Add(pc);
                             }
@@ -1279,7 +1285,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                                 pc.UsbString = l_pdev.ToString();
                                 pc.UsbName = BelteNia.ExtLib.Utilities.Utility.AsciiStringToByte("*USB" + x_Index.ToString());
                                 pc.UsbNumber = x_Index;
-                                pc.UsbProductID = l_pdev.descriptor.iProduct;
+                                pc.UsbProductID = l_pdev.descriptor.idProduct;
 
                                 ayDevicesOnNetwork.Add(pc);
                             }
@@ -1306,7 +1312,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                     if (System.Environment.OSVersion.Version >= new Version(0x5, 0x1, 0xA28, 0x0))
                     {
                         if (System.Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE",
-                                                System.EnvironmentVariableTarget.Machine).ToString().Contains("64") == false)
+                                                System.EnvironmentVariableTarget.Machine)?.Contains("64") == false)
                         {
                             Is64BitOS = false;
                         }

@@ -32,13 +32,20 @@ namespace ElroLio.Toolbox.Components.DeviceCheck
         }
 
         /// <summary>
-        /// The device pane (an IDeviceCheckPlugin) for a product family; null when none is built.
-        /// The CarDAQ families' pane (CarDAQ, CarDAQ_PLUS, CarDAQ_M, CarDAQ_PLUS2_Family) is folder
-        /// 004's CDAQCheck, which is created here once it joins the build.
+        /// The device pane (an IDeviceCheckPlugin) for a product family; null when the family has none.
         /// </summary>
         private static Control CreatePane(DTSpec.ProductType Family)
         {
-            return null;
+            switch (Family)
+            {
+                case DTSpec.ProductType.CarDAQ:
+                case DTSpec.ProductType.CarDAQ_PLUS:
+                case DTSpec.ProductType.CarDAQ_M:
+                case DTSpec.ProductType.CarDAQ_PLUS2_Family:
+                    return new CarDAQCheck.CDAQCheck();
+                default:
+                    return null;
+            }
         }
     }
 

@@ -68,7 +68,7 @@ namespace ElroLio.Driver.Support
             public uint ulTxFlags { get { return TxFlags; } set { TxFlags = value; } }
             public uint ulProtoID { get { return ulProtocolID; } set { ulProtocolID = value; } }
 
-            public void SetTxMessage(short NumDataBytes, short Address, byte Command, byte DB0, byte DB1, byte DB2, byte DB3, byte DB4, byte DB5, byte DB6)
+            public void SetTxMessage(short NumDataBytes, int Address, byte Command, byte DB0, byte DB1, byte DB2, byte DB3, byte DB4, byte DB5, byte DB6)
             {
                 FormatModeMessage(NumDataBytes, Address, Command, DB0, DB1, DB2, DB3, DB4, DB5, DB6);
             }

@@ -1,0 +1,12 @@
+using DevComponents.AdvTree;
+
+namespace Collections
+{
+    /// <summary>
+    /// The cell a ring buffer points at until it is given the cell of its row.
+    /// </summary>
+    internal static class Holder009
+    {
+        public static Cell Instance009 = new Cell();
+    }
+}
