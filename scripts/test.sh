@@ -3,7 +3,7 @@
 set -uo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
-timeout -k 10 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/xunit/xunit.console.exe bin/ElroLio.Tests.dll -noshadow -xml bin/test-results.xml "$@"
+timeout -k 10 600 xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/xunit/xunit.console.exe bin/ElroLio.Tests.dll -noshadow -xml bin/test-results.xml "$@"
 rc=$?
 python3 - <<'PY'
 import xml.etree.ElementTree as ET

@@ -23,8 +23,8 @@ namespace ElroLio.Toolbox.Components.DTC
     public partial class Mode3n7 : PluginBase
     {
         /// <summary>
-        /// Subscribes to device-list changes only if the main window already exists; otherwise both
-        /// buttons keep the disabled state set in the designer.
+        /// Subscribes to device-list changes only if the main window already exists. Both buttons
+        /// start enabled when a driver is already loaded, else disabled as set in the designer.
         /// </summary>
         public Mode3n7()
         {

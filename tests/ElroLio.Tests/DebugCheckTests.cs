@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
@@ -42,6 +43,9 @@ namespace ElroLio.Tests
         }
 
         private static string Lines(string text) { return text.Replace("\r", string.Empty); }
+
+        [DllImport("libc")]
+        private static extern int rmdir(string path);
 
         // Loaded as the Support tab loads a Plugin feature (assembly and type from the catalogue), the page lists the
         // desktop's text logs by name, shows the chosen one (auto-refresh) and puts a new log at the top.
@@ -102,8 +106,9 @@ namespace ElroLio.Tests
             Environment.SetEnvironmentVariable("DTDLLDEBUG", null);
             string cwd = Environment.CurrentDirectory, work = NewFolder("dcheck_debug"), desk = NewFolder("dcheck_desktop");
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desk);
-            // The family log folders are Windows paths (C:\...), relative ones here.
+            // The family log folders are Windows paths (C:\ElroLio\Logs ...); here they lie under the working folder.
             Environment.CurrentDirectory = work;
+            Directory.CreateDirectory(Path.Combine(work, "C:", "ElroLio", "Logs"));
             Ij2534ToolBoxFrm before = SystemInformationMgr.Instance.MainWindow;
             try
             {
@@ -121,7 +126,8 @@ namespace ElroLio.Tests
 
                     button.PerformClick();
                     Assert.False(button.Checked);
-                    Assert.Equal("Debug Disabled", Find<PanelEx>(page, "DebugPanel").Text);
+                    PanelEx status = Find<PanelEx>(page, "DebugPanel");
+                    Assert.Equal("Debug Disabled", status.Text);
                     Assert.Null(Environment.GetEnvironmentVariable("DTDLLDEBUG"));
                     Assert.Empty(Directory.GetFiles(work, "Debug*", SearchOption.AllDirectories));
 
@@ -132,19 +138,22 @@ namespace ElroLio.Tests
                         confirm.Start();
                         button.PerformClick();
                         Assert.Equal("ENABLED", Environment.GetEnvironmentVariable("DTDLLDEBUG"));
+                        Assert.Equal("Debug Enabled", status.Text);
                         button.PerformClick();
                         Assert.Null(Environment.GetEnvironmentVariable("DTDLLDEBUG"));
+                        Assert.Equal("Debug Disabled", status.Text);
                     }
                     host.Close();
                 }
             }
-            catch (Exception ex) { Console.WriteLine("BODY " + ex); throw; }
             finally
             {
-                foreach (string e in Directory.GetFileSystemEntries(work, "*", SearchOption.AllDirectories)) Console.WriteLine("E " + e);
                 Environment.CurrentDirectory = cwd;
                 Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
                 Environment.SetEnvironmentVariable("DTDLLDEBUG", null);
+                // The page made C:\ElroLio\Logs as one folder name, which Mono's Directory.Delete maps to C:/ElroLio/Logs.
+                Directory.Delete(Path.Combine(work, "C:"), true);
+                rmdir(Path.Combine(work, @"C:\ElroLio\Logs"));
                 Directory.Delete(work, true);
                 Directory.Delete(desk, true);
             }
@@ -158,7 +167,8 @@ namespace ElroLio.Tests
         {
             string win = NewFolder("autofix_windir");
             string toolbox = AppDomain.CurrentDomain.BaseDirectory;
-            string x86 = Path.Combine(toolbox, AutoFix.LibLoc86), x64 = Path.Combine(toolbox, AutoFix.LibLoc64);
+            string x86 = Path.Combine(toolbox, AutoFix.LibLoc86), x64 = Path.Combine(toolbox, AutoFix.LibLoc64), lib = Path.Combine(toolbox, "Lib");
+            bool hadLib = Directory.Exists(lib);
             Environment.SetEnvironmentVariable("WinDir", win + Path.DirectorySeparatorChar);
             try
             {
@@ -198,6 +208,8 @@ namespace ElroLio.Tests
                 Environment.SetEnvironmentVariable("WinDir", null);
                 Directory.Delete(x86, true);
                 Directory.Delete(x64, true);
+                if (!hadLib && Directory.Exists(lib))
+                    Directory.Delete(lib, true);
                 Directory.Delete(win, true);
             }
         }

@@ -25,9 +25,12 @@ namespace ElroLio.Tests
     {
         private const uint ResetVehicle = 0x7F530001;   // vendor ioctl of the simulated device
         private const string Vin = "1E4SM58NXAB100001";
+        private readonly SynchronizationContext m_OldContext = SynchronizationContext.Current;
 
+        // The panels' BackgroundWorkers report back through the UI thread's context, as under Application.Run.
         public PluginTests()
         {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Environment.SetEnvironmentVariable("PASSTHRUSIM_BUSES", null);
             J2534DLL.Instance.ScanForDrivers();
             J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "libpassthrusim.so"));
@@ -42,6 +45,7 @@ namespace ElroLio.Tests
             OBD2_C.Instance.OBD2Disconnect();
             Environment.SetEnvironmentVariable("PASSTHRUSIM_BUSES", null);
             J2534DLL.Instance.UnLoadDriver();
+            SynchronizationContext.SetSynchronizationContext(m_OldContext);
         }
 
         private static XMLFeature Feature(XMLFunctionAdd section, string manufacturer, string title)
@@ -89,6 +93,7 @@ namespace ElroLio.Tests
         // pumps the UI queue until done holds. Returns the prompts' texts.
         private static List<string> Press(Control pane, string button, Func<List<string>, bool> done)
         {
+            m_BusyAtPrompt = false;
             List<string> prompts = new List<string>();
             HashSet<Form> seen = new HashSet<Form>();
             using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 })
@@ -100,12 +105,15 @@ namespace ElroLio.Tests
                     foreach (MessageWindow m in Application.OpenForms.OfType<MessageWindow>().ToList())
                     {
                         if (seen.Add(m))
+                        {
                             prompts.Add(m.Controls.OfType<Label>().First().Text);
+                            m_BusyAtPrompt |= ((IPlugin)pane).IsBusy;
+                        }
                         m.DialogResult = DialogResult.OK;
                     }
                 };
                 ok.Start();
-                Find<Button>(pane, button).PerformClick();
+                (button == string.Empty ? pane.Controls.OfType<Button>().Single() : Find<Button>(pane, button)).PerformClick();
                 DateTime end = DateTime.Now.AddSeconds(60);
                 while (!done(prompts) && DateTime.Now < end)
                 {
@@ -116,6 +124,9 @@ namespace ElroLio.Tests
             }
             return prompts;
         }
+
+        // Whether the host saw the plug-in busy (through IPlugin) while a prompt was open.
+        private static bool m_BusyAtPrompt;
 
         private static bool KeyOff(List<string> prompts) { return prompts.Any(t => t.Contains("off position")); }
 
@@ -128,6 +139,8 @@ namespace ElroLio.Tests
                 Control pane = (Control)p;
                 List<string> prompts = Press(pane, "btn_DoAction", KeyOff);
                 Assert.StartsWith("Please turn the Ignition Key to the ON", prompts[0]);
+                Assert.True(m_BusyAtPrompt);
+                Assert.False(p.IsBusy);
                 Assert.Equal("05150000AA", Find<TextBox>(pane, "tb_PartNumber").Text);
                 Assert.Equal(Vin, Find<TextBox>(pane, "tb_VehicleIdentification").Text);
                 Assert.True(Find<Button>(pane, "btn_DoAction").Enabled);
@@ -241,7 +254,15 @@ namespace ElroLio.Tests
                 Press(pane, "btn_DoAction", KeyOff);
                 Assert.Equal(Vin, Find<TextBox>(pane, "tb_VehicleIdentification").Text);
                 Assert.Equal("23710", Find<TextBox>(pane, "tb_PartNumber").Text);
+                Assert.True(m_BusyAtPrompt);
                 Assert.Equal("ISO15765", Find<TextBox>(pane, "tb_Protocol").Text);
+
+                // On K-line (KWP2000 with fast init) the identification scan 1A 80..8F lists each value with its id.
+                Environment.SetEnvironmentVariable("PASSTHRUSIM_BUSES", "ISO14230");
+                Press(pane, "btn_DoAction", KeyOff);
+                Assert.Equal(Vin, Find<TextBox>(pane, "tb_VehicleIdentification").Text);
+                Assert.Contains("23710 (0x83)", Find<TextBox>(pane, "tb_PartNumber").Text);
+                Assert.Equal("ISO14230", Find<TextBox>(pane, "tb_Protocol").Text);
             }
         }
 
@@ -315,8 +336,9 @@ namespace ElroLio.Tests
             }
         }
 
-        // Website features as SupportWindow makes them: External=False opens inside the tab, External=True hands the
-        // address to the system's browser (here a stand-in xdg-open on PATH that records it).
+        // Website features as SupportWindow makes them: External=False opens inside the tab (Mono's WebBrowser has no
+        // page engine here, so only the pane is checked); External=True shows the address and hands it to the
+        // system's browser; this machine has none, so the main window's status line tells so (debug wording).
         [Fact]
         public void WebsiteFeaturesOpenTheirAddress()
         {
@@ -326,34 +348,52 @@ namespace ElroLio.Tests
             Assert.False(inside.OpenExternally);
             Assert.True(outside.OpenExternally);
 
-            // Mono's WebBrowser has no page engine here, so the page is not checked; the pane opens without error.
             var internalSite = new ElroLio.Toolbox.Components.BuiltIn.Controls.Features.InternalWebsite { Tag = inside };
             using (Form host = Host(internalSite))
                 Assert.Equal(ElroLio.Toolbox.Components.BuiltIn.Objects.OEMConstants.WebSiteTypeConstants.Internal, internalSite.GetTypeOfWebsiteControl);
 
-            string bin = Path.Combine(Path.GetTempPath(), "browser_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(bin);
-            string opened = Path.Combine(bin, "opened");
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            try
+            Ij2534ToolBoxFrm previous = SystemInformationMgr.Instance.MainWindow;
+            using (DebugMainWindow main = new DebugMainWindow())
             {
-                var externalSite = new ElroLio.Toolbox.Components.BuiltIn.Controls.Features.ExternalWebsite { Tag = outside };
-                using (Form host = Host(externalSite))
+                SystemInformationMgr.Instance.setSystemInformation(main);
+                try
                 {
-                    DateTime end = DateTime.Now.AddSeconds(10);
-                    while (!File.Exists(opened) && DateTime.Now < end) Thread.Sleep(20);
-                    Assert.Equal(outside.URL, File.ReadAllText(opened).Trim());
-                    Assert.Contains(outside.URL, Find<Control>(externalSite, "UrlLabel").Text);
+                    var externalSite = new ElroLio.Toolbox.Components.BuiltIn.Controls.Features.ExternalWebsite { Tag = outside };
+                    using (Form host = Host(externalSite))
+                    {
+                        Assert.Equal(ElroLio.Toolbox.Components.BuiltIn.Objects.OEMConstants.WebSiteTypeConstants.External, externalSite.GetTypeOfWebsiteControl);
+                        Assert.Contains(outside.URL, Find<Control>(externalSite, "UrlLabel").Text);
+                        Assert.StartsWith("Browser could not be opened; Error Returned:", main.UIWarningBox.Text);
+                    }
+                }
+                finally
+                {
+                    SystemInformationMgr.Instance.setSystemInformation(previous);
                 }
             }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(bin, true);
-            }
+        }
+
+        private sealed class DebugMainWindow : Ij2534ToolBoxFrm, IDisposable
+        {
+            private readonly Form m_Form = new Form();
+            private readonly DevComponents.DotNetBar.Controls.WarningBox m_Box = new DevComponents.DotNetBar.Controls.WarningBox();
+            public event VehicleChanged SelectedVehicleChanged { add { } remove { } }
+            public event DeviceChanged DeviceListChanged { add { } remove { } }
+            public void LoadDriver() { }
+            public string SelectedDriverString { get { return string.Empty; } }
+            public Form FrmRefPtr { get { return m_Form; } }
+            public DevComponents.DotNetBar.Controls.WarningBox UIWarningBox { get { return m_Box; } }
+            public bool AppDebug { get { return true; } }
+            public bool IsVerus { get { return false; } }
+            public void SelectTab(SystemInformationMgr.MainFormTabIDs ID) { }
+            public void SetMainForm(int MfP) { }
+            public int GetCurrentMainFormSubWnd() { return 0; }
+            public int GetMainFormLoginWindowID { get { return 0; } }
+            public void RaiseFromMinimized() { }
+            public SwitchSettings CommandLineSwitches { get; set; }
+            public DVersion GetVersion() { return new DVersion("0"); }
+            public bool RefreshPermissions() { return false; }
+            public void Dispose() { m_Box.Dispose(); m_Form.Dispose(); }
         }
 
         // The video list shows one entry per video of the feature (collapsed, not downloading), or its error line
@@ -375,6 +415,58 @@ namespace ElroLio.Tests
                 list.Tag = null;
                 list.Execute(null);
                 Assert.True(Find<Control>(list, "lbl_ErrorNoVideo").Visible);
+            }
+        }
+
+        // Play downloads the video into the Videos folder beside the program (from a server on this machine), expands
+        // the entry and hands the file to the video player; this machine has none, which the entry says.
+        [Fact]
+        public void VideoPlayDownloadsTheVideo()
+        {
+            byte[] movie = new byte[30000];
+            new Random(7).NextBytes(movie);
+            int port;
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (System.Net.HttpListener server = new System.Net.HttpListener())
+            {
+                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                server.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (server.IsListening)
+                        {
+                            System.Net.HttpListenerContext c = server.GetContext();
+                            c.Response.ContentLength64 = movie.Length;
+                            c.Response.OutputStream.Write(movie, 0, movie.Length);
+                            c.Response.Close();
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+
+                XMLFeature feature = new XMLFeature();
+                feature.VideoList.Add(new XMLVideo { Name = "Getting Started", Version = "1.0", Key = "h9-test", Value = "http://127.0.0.1:" + port + "/videos/getting-started.mp4" });
+                var list = new ElroLio.Toolbox.Components.BuiltIn.Controls.Features.VideoList { Tag = feature };
+                using (Form host = Host(list))
+                {
+                    var video = list.Controls.Find("mItmPanel", true).Single().Controls.OfType<ElroLio.Toolbox.Components.BuiltIn.Controls.Forms.Video>().Single();
+                    try
+                    {
+                        Press(video, "", x => video.Controls.OfType<Label>().Any(l => l.Text == "The video player could not be opened."));
+                        Assert.Equal(movie, File.ReadAllBytes(video.VideoFile));
+                        Assert.True(video.Expanded);
+                        Assert.False(video.IsDownloading);
+                    }
+                    finally
+                    {
+                        File.Delete(video.VideoFile);
+                    }
+                }
             }
         }
 
@@ -416,28 +508,34 @@ namespace ElroLio.Tests
                 Assert.True(p.TryOverrideIsBusyWindow());
             }
 
-            const string key = J2534DLL.PassThruSupportKey + @"\CarDAQ-Plus";
-            try
+            // The simulated device's library installed under a CarDAQ product name.
+            J2534DLL.Instance.LoadDriver(new LanteNoDriver("CarDAQ-Plus", "CarDAQ-Plus", J2534DLL.Instance.CurrentlyLoadedDriver.FunctionLibrary));
+            p = Load(Feature(support, "Toolbox Support", "Device Check"));
+            using (Form host = Host(p))
             {
-                using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(key))
+                Control pane = (Control)p;
+                Assert.False(Find<Control>(pane, "PnlHomeHelp").Visible);
+                var cardaq = pane.Controls.OfType<ElroLio.Toolbox.Components.CarDAQCheck.CDAQCheck>().Single();
+
+                // While the pane holds the device the plug-in is busy; leaving asks, and Yes releases the lock.
+                Assert.False(p.IsBusy);
+                cardaq.ShowBusy();
+                Assert.True(p.IsBusy);
+                string asked = null;
+                using (System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 })
                 {
-                    k.SetValue("Name", "CarDAQ-Plus");
-                    k.SetValue("FunctionLibrary", J2534DLL.Instance.CurrentlyLoadedDriver.FunctionLibrary);
+                    yes.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == "Device Locked");
+                        if (dialog == null) return;
+                        asked = dialog.Text;
+                        TaskDialog.Close(eTaskDialogResult.Yes);
+                    };
+                    yes.Start();
+                    Assert.True(p.TryOverrideIsBusyWindow());
                 }
-                J2534DLL.Instance.ScanForDrivers();
-                J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => d.Name == "CarDAQ-Plus"));
-                p = Load(Feature(support, "Toolbox Support", "Device Check"));
-                using (Form host = Host(p))
-                {
-                    Control pane = (Control)p;
-                    Assert.False(Find<Control>(pane, "PnlHomeHelp").Visible);
-                    Assert.Single(pane.Controls.OfType<ElroLio.Toolbox.Components.CarDAQCheck.CDAQCheck>());
-                }
-            }
-            finally
-            {
-                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(key, false);
-                J2534DLL.Instance.ScanForDrivers();
+                Assert.Equal("Device Locked", asked);
+                Assert.False(p.IsBusy);
             }
 
             IPlugin vehicleCheck = Load(Feature(support, "Toolbox Support", "Vehicle Check"));

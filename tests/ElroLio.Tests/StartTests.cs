@@ -59,12 +59,32 @@ namespace ElroLio.Tests
             throw new TimeoutException();
         }
 
-        // Runs on the program's UI thread, through whichever of its windows has a handle.
-        static T Ui<T>(Func<T> f)
+        // The program's UI thread is reached through whichever of its windows has a handle.
+        static Control Window()
         {
-            Control c = new Control[] { WindowMgr.Instance.LoginScreenRef, Main }.First(w => w != null && w.IsHandleCreated && !w.IsDisposed);
-            return (T)c.Invoke(f);
+            return new Control[] { WindowMgr.Instance.LoginScreenRef, Main }.First(w => w != null && w.IsHandleCreated && !w.IsDisposed);
         }
+
+        static T Ui<T>(Func<T> f) { return (T)Window().Invoke(f); }
+        // Runs a click on the UI thread and, until it returns, reads and closes the dialog titled `dialog` that it
+        // may open; returns the dialog's text (null if none opened).
+        static string Click(Action click, string dialog = "Auto-Login Failed")
+        {
+            IAsyncResult done = Window().BeginInvoke(click);
+            string text = null;
+            while (!done.IsCompleted)
+            {
+                Form open = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == dialog && f.Visible));
+                if (open != null)
+                {
+                    text = Ui(() => AllText(open));
+                    TaskDialog.Close(eTaskDialogResult.Ok);
+                }
+                Thread.Sleep(100);
+            }
+            return text;
+        }
+
         static object Field(object o, string name) { return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o); }
         static j2534ToolBoxFrm Main => WindowMgr.Instance.MainApplicationRef;
 
@@ -84,8 +104,9 @@ namespace ElroLio.Tests
             if (Main != null && Main.IsHandleCreated && Ui(() => Main.Visible)) return;
             Form login = LoginScreenShown();
             Control offline = LoginPage(login, "btn_OfflineLogin");
-            login.BeginInvoke((Action)(() => ((Button)offline).PerformClick()));
-            Wait(() => Main != null && Ui(() => Main.Visible) ? Main : null);
+            // A remembered device has its permissions asked of the sign-in stand-in, which refuses.
+            Click(() => ((Button)offline).PerformClick());
+            Assert.True(Ui(() => Main.Visible));
         }
 
         [Fact]
@@ -105,10 +126,9 @@ namespace ElroLio.Tests
             var drivers = (ComboBox)LoginPage(login, "cmb_AutoLogin");
             var autoLogin = (Button)LoginPage(login, "btn_LoginScr_Register");
             Ui(() => drivers.SelectedItem = drivers.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim));
-            login.BeginInvoke((Action)(() => autoLogin.PerformClick()));
-            Form answer = Wait(() => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Auto-Login Failed")));
-            Assert.Contains("Device Login Failed", Ui(() => AllText(answer)));
-            TaskDialog.Close(eTaskDialogResult.Ok);
+            string answer = Click(() => autoLogin.PerformClick());
+            Assert.Contains("Device Login Failed", answer);
+            Assert.Contains("plugged in", answer);
             Assert.True(Ui(() => login.Visible));
 
             ShowMainWindowOffline();
@@ -136,10 +156,8 @@ namespace ElroLio.Tests
 
             // Offline, the device change asks the sign-in stand-in for the device's permissions; it refuses.
             ComboBoxItem devices = Main.cmbb_DriverSelection;
-            Main.BeginInvoke((Action)(() => devices.SelectedItem = devices.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim)));
-            Wait(() => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Auto-Login Failed")));
-            TaskDialog.Close(eTaskDialogResult.Ok);
-            Assert.Equal(Sim, Wait(() => J2534DLL.Instance.CurrentlyLoadedDriver).Name);
+            Click(() => devices.SelectedItem = devices.Items.Cast<LanteNoDriver>().Single(d => d.Name == Sim));
+            Assert.Equal(Sim, J2534DLL.Instance.CurrentlyLoadedDriver.Name);
 
             // The next start reads the stored settings afresh (a new settings object, as the program builds at start).
             Type settings = typeof(Splash).Assembly.GetType("ElroLio.Toolbox.j2534ToolBox.Properties.Settings");

@@ -29,8 +29,15 @@ namespace ElroLio.Tests
     // the updater, each driven as the main window drives it. Windows are made on one thread at a time (the
     // PassThruSim collection runs its classes one after another).
     [Collection("PassThruSim")]
-    public class TabsTests
+    public class TabsTests : IDisposable
     {
+        private readonly string m_WorkingDirectory = Directory.GetCurrentDirectory();
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(m_WorkingDirectory);
+        }
+
         // A web server on 127.0.0.1 answering every request for a path with the same body (and optional headers).
         private sealed class LocalServer : IDisposable
         {

@@ -13,7 +13,7 @@ using BelteNia.ExtLib.Utilities;
 
 namespace ElroLio.Toolbox.Components.BuiltIn.Chrysler
 {
-    public partial class ChryslerReadPartNumber : Controls.Base.PluginBase
+    public partial class ChryslerReadPartNumber : Controls.Base.PluginBase, IPlugin
     {
         private InvokedBusySymbol invokedBusySymbol;
         private InvokedFormConstants invokedFormConstants;

@@ -24,7 +24,7 @@ using BelteNia.ExtLib.Marshalling;
 
 namespace ElroLio.Toolbox.Components.BuiltIn.Nissan
 {
-    public partial class NissanReadPartNumber : PluginBase
+    public partial class NissanReadPartNumber : PluginBase, IPlugin
     {
 
         #region Delegate Declarations

@@ -87,7 +87,8 @@ namespace ElroLio.Toolbox.Components.DebugCheck.Controls
           // Check for DTDLLDEBUG environment variable
           try
           {
-            var Result = Environment.GetEnvironmentVariable("DTDLLDEBUG", EnvironmentVariableTarget.Machine);
+            // Mono has no machine-wide store (SetDebugMode's Machine write is lost there); the process copy holds it.
+            var Result = Environment.GetEnvironmentVariable("DTDLLDEBUG", Environment.OSVersion.Platform == PlatformID.Win32NT ? EnvironmentVariableTarget.Machine : EnvironmentVariableTarget.Process);
             // A missing variable means debug is off. Only the exact value "ENABLED" counts as on,
             // and the comparison is case-sensitive.
             if (Result == null) return false;

@@ -113,6 +113,9 @@ namespace DevComponents.DotNetBar.Controls
 
         public ProgressBarX() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
 
+        /// <summary>A value outside Minimum..Maximum is shown at the nearer end (callers step one past the end).</summary>
+        public new int Value { get => base.Value; set => base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool FocusCuesEnabled { get; set; }
         public new eDotNetBarStyle Style { get; set; }

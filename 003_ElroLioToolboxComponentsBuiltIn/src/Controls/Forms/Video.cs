@@ -146,9 +146,16 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Forms
 
         private void Play()
         {
-            lbl_Status.Text = "Playing in the video player.";
             StopVideo();
-            m_Player = Process.Start(new ProcessStartInfo(VideoFile) { UseShellExecute = true });
+            try
+            {
+                m_Player = Process.Start(new ProcessStartInfo(VideoFile) { UseShellExecute = true });
+                lbl_Status.Text = "Playing in the video player.";
+            }
+            catch (Exception)
+            {
+                lbl_Status.Text = "The video player could not be opened.";
+            }
         }
 
         private VideoList FindOwner()

@@ -77,6 +77,8 @@ namespace ElroLio.Driver.J2534
         public string SubKey { get; private set; }
         public string Name { get; private set; }
         public string FunctionLibrary { get; private set; }
+        /// <summary>The driver's maker, as registered (value "Vendor").</summary>
+        public string Vendor { get; set; }
         public string FileVersion { get { return FileVersionInfo.GetVersionInfo(FunctionLibrary).FileVersion; } }
 
         public override string ToString() { return Name; }
@@ -128,7 +130,7 @@ namespace ElroLio.Driver.J2534
         /// <summary>Position of the loaded driver in DriverList; -1 when none is loaded.</summary>
         public int DriverIDSelected
         {
-            get { return (DriverList == null || CurrentlyLoadedDriver == null) ? -1 : Array.IndexOf(DriverList, CurrentlyLoadedDriver); }
+            get { return (DriverList == null || CurrentlyLoadedDriver == null) ? -1 : Array.FindIndex(DriverList, d => d.SubKey == CurrentlyLoadedDriver.SubKey); }
         }
 
         public void ScanForDrivers()
@@ -143,7 +145,7 @@ namespace ElroLio.Driver.J2534
                         using (RegistryKey k = root.OpenSubKey(sub))
                         {
                             if (k != null)
-                                found.Add(new LanteNoDriver(sub, (string)k.GetValue("Name", sub), (string)k.GetValue("FunctionLibrary", string.Empty)));
+                                found.Add(new LanteNoDriver(sub, (string)k.GetValue("Name", sub), (string)k.GetValue("FunctionLibrary", string.Empty)) { Vendor = (string)k.GetValue("Vendor", string.Empty) });
                         }
                     }
                 }

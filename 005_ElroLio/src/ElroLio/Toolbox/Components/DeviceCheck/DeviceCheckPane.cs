@@ -32,6 +32,16 @@ namespace ElroLio.Toolbox.Components.DeviceCheck
         }
 
         /// <summary>
+        /// Busy while the hosted device pane holds a device lock, so that the hosts ask
+        /// TryOverrideIsBusyWindow before they replace this plug-in.
+        /// </summary>
+        public override bool IsBusy
+        {
+            get { return base.IsBusy || DialogPresenter.BusyCheck(ctrl as IDeviceCheckPlugin); }
+            set { base.IsBusy = value; }
+        }
+
+        /// <summary>
         /// The device pane (an IDeviceCheckPlugin) for a product family; null when the family has none.
         /// </summary>
         private static Control CreatePane(DTSpec.ProductType Family)
