@@ -127,7 +127,7 @@ namespace ElroLio.Toolbox.j2534ToolBox {
                                 E.ApplicationPath = E.ApplicationName;
                                 E.Found = true;
                             }
-                            else if (E.ApplicationPath.ExistsOnPath()) {
+                            else if (E.ApplicationName.ExistsOnPath()) {
                                 E.ApplicationPath = E.ApplicationName;
                                 E.Found = true;
                             }

@@ -27,6 +27,9 @@ namespace ElroLio.Tests
         public void Dispose()
         {
             J2534DLL.Instance.UnLoadDriver();
+            // Back to the program's own database, so later tests don't write into the deleted one.
+            DbMgr.DatabasePath = null;
+            DbMgr.StartDatabase();
             Directory.Delete(m_Folder, true);
         }
 

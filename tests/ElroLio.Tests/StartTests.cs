@@ -43,7 +43,21 @@ namespace ElroLio.Tests
             string noUsb = Path.Combine(Path.GetTempPath(), "elrolio-no-usb");
             Directory.CreateDirectory(noUsb);
             Environment.SetEnvironmentVariable("WMI_USB_DEVICES", noUsb);
-            ui = new Thread(() => typeof(Splash).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] })) { IsBackground = true };
+            // The program runs from its folder. Mono posts every WinForms synchronization-context callback (e.g. the
+            // completion of a BackgroundWorker download) to one control of the first thread that used WinForms in
+            // the process, which here may be another test's; the program's thread takes that place while it runs.
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            FieldInfo posts = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            ui = new Thread(() =>
+            {
+                object before = posts?.GetValue(null);
+                Control mine = new Control();
+                mine.CreateControl();
+                posts?.SetValue(null, mine);
+                try { typeof(Splash).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }); }
+                finally { posts?.SetValue(null, before); Directory.SetCurrentDirectory(cwd); }
+            }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
         }

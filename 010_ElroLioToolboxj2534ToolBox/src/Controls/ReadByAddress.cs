@@ -41,8 +41,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls {
             {
                 Int32 i = 0;
                 Byte[] arr;
-                // Byte order follows BitConverter, which is little-endian on Windows, so the
-                // trimming below keeps the low-order bytes. For example, 300 gives 2C 01.
+                // BitConverter is little-endian, so the trimming below keeps the low-order bytes;
+                // they are then sent high byte first, as ISO 14229 memorySize. 300 gives 01 2C.
                 Byte[] bytes = BitConverter.GetBytes(iBytes.Value);
 
                 // Uses the fewest bytes that hold the value, never fewer than one. A value of 0
@@ -58,14 +58,17 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls {
 
                 arr = new Byte[i];
                 Array.Copy(bytes, arr, arr.Length);
+                Array.Reverse(arr);
                 return arr;
             }
             set
             {
                 Byte[] bytes = new Byte[4];
-                // Shorter arrays are zero-padded and only the first four bytes are read, low byte
+                // Shorter arrays are zero-padded and only the first four bytes are read, high byte
                 // first, matching the getter. Null throws.
-                Array.Copy(value, bytes, Math.Min(value.Length, bytes.Length));
+                Byte[] be = (Byte[])value.Clone();
+                Array.Reverse(be);
+                Array.Copy(be, bytes, Math.Min(be.Length, bytes.Length));
                 iBytes.Value = BitConverter.ToInt32(bytes, 0);
             }
         }

@@ -117,9 +117,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                 // The byte cast wraps below zero, so 05 gives FD.
                 fa = (byte)(fa - 8);
 
-                // "X" adds no leading zero, so 0A gives 2. E8 gives E0, turning 00-00-07-E8 into
-                // 00-00-07-E0.
-                flow = flow + fa.ToString("X");               
+                // Two hex digits: E8 gives E0, turning 00-00-07-E8 into 00-00-07-E0.
+                flow = flow + fa.ToString("X2");               
             }
 
             this.FlowAddr.Text = flow;

@@ -61,9 +61,9 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
 
 
         /// <summary>
-        /// Private event, so only code inside this class can subscribe; OnSettingsSaved raises it.
+        /// Raised by OnSettingsSaved after each save.
         /// </summary>
-        private event dSettingssSaved? SettingsSaved;
+        public event dSettingssSaved? SettingsSaved;
 
         public delegate void dSettingssSaved(object sender, EventArgs e);
 
