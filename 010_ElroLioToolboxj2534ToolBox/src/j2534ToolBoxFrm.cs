@@ -312,7 +312,10 @@ namespace ElroLio.Toolbox.j2534ToolBox
             }
             else
             {
-                OnDeviceChanged(new DeviceChangedEventArgs(J2534DLL.Instance.CurrentlyLoadedDriver.Name));
+                // The splash may not have loaded the remembered driver (it can read the settings before they load).
+                if (!J2534DLL.Instance.IsLoaded)
+                    LoadDriver();
+                OnDeviceChanged(new DeviceChangedEventArgs(((LanteNoDriver)cmbb_DriverSelection.SelectedItem).Name));
                 PulseTimer.Enabled = false;
             }
 

@@ -79,19 +79,21 @@ namespace ElroLio.Tests
             return new Control[] { WindowMgr.Instance.LoginScreenRef, Main }.First(w => w != null && w.IsHandleCreated && !w.IsDisposed);
         }
 
-        static T Ui<T>(Func<T> f) { return (T)Window().Invoke(f); }
+        static T Ui<T>(Func<T> f) { return Ui(Window(), f); }
+        static T Ui<T>(Control w, Func<T> f) { return (T)w.Invoke(f); }
         // Runs a click on the UI thread and, until it returns, reads and closes the dialog titled `dialog` that it
         // may open; returns the dialog's text (null if none opened).
         static string Click(Action click, string dialog = "Auto-Login Failed")
         {
-            IAsyncResult done = Window().BeginInvoke(click);
+            Control w = Window();
+            IAsyncResult done = w.BeginInvoke(click);
             string text = null;
             while (!done.IsCompleted)
             {
-                Form open = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == dialog && f.Visible));
+                Form open = Ui(w, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == dialog && f.Visible));
                 if (open != null)
                 {
-                    text = Ui(() => AllText(open));
+                    text = Ui(w, () => AllText(open));
                     TaskDialog.Close(eTaskDialogResult.Ok);
                 }
                 Thread.Sleep(100);
