@@ -536,6 +536,10 @@ namespace DevComponents.DotNetBar.Metro
             get => FormBorderStyle == FormBorderStyle.Sizable;
             set => FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle;
         }
+
+        // Laid out as designed whatever the system font, as the library's form is: its pages keep their sizes too.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) { }
+        protected override bool ScaleChildren => false;
     }
 
     public class MetroStatusBar : ItemControl

@@ -143,6 +143,10 @@ namespace DevComponents.DotNetBar.Controls
         public Rectangle OpenBounds { get; set; }
         public eSlideSide SlideSide { get; set; }
 
+        // The library's panel is a plain control: it keeps its designed size whatever the system font.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) { }
+        protected override bool ScaleChildren => false;
+
         public bool IsOpen
         {
             get => isOpen;
