@@ -1340,7 +1340,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
                         info.Arguments = Arguments += "\"" + FileEx.ToShortPathName(Da.DownloadedFile) + "\"";
                     else
                         info.Arguments = Arguments += "\"" + Da.DownloadedFile + "\"";
-                    info.WorkingDirectory = Da.DownloadedFile.Substring(0, Da.DownloadedFile.LastIndexOf('\\'));
+                    info.WorkingDirectory = Path.GetDirectoryName(Da.DownloadedFile);
                     info.CreateNoWindow = true;
                     info.WindowStyle = ProcessWindowStyle.Hidden;
                     try
