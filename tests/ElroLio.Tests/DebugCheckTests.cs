@@ -214,35 +214,5 @@ namespace ElroLio.Tests
             }
         }
 
-        // The main window as far as the page uses it: its driver list names the device and announces a new one.
-        private sealed class FakeMainWindow : Ij2534ToolBoxFrm, IDisposable
-        {
-            private readonly Form m_Form;
-            private readonly WarningBox m_Box = new WarningBox();
-            private string m_Driver;
-            public FakeMainWindow(Form form, string driver) { m_Form = form; m_Driver = driver; }
-            public void Select(string driver)
-            {
-                m_Driver = driver;
-                if (DeviceListChanged != null) DeviceListChanged(this, new DeviceChangedEventArgs(driver));
-            }
-            public event VehicleChanged SelectedVehicleChanged { add { } remove { } }
-            public event DeviceChanged DeviceListChanged;
-            public void LoadDriver() { }
-            public string SelectedDriverString { get { return m_Driver; } }
-            public Form FrmRefPtr { get { return m_Form; } }
-            public WarningBox UIWarningBox { get { return m_Box; } }
-            public bool AppDebug { get { return false; } }
-            public bool IsVerus { get { return false; } }
-            public void SelectTab(SystemInformationMgr.MainFormTabIDs ID) { }
-            public void SetMainForm(int MfP) { }
-            public int GetCurrentMainFormSubWnd() { return 0; }
-            public int GetMainFormLoginWindowID { get { return 0; } }
-            public void RaiseFromMinimized() { }
-            public SwitchSettings CommandLineSwitches { get; set; }
-            public DVersion GetVersion() { return new DVersion("0"); }
-            public bool RefreshPermissions() { return false; }
-            public void Dispose() { m_Box.Dispose(); }
-        }
     }
 }

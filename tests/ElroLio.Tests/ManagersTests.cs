@@ -128,27 +128,5 @@ namespace ElroLio.Tests
             }
         }
 
-        private sealed class FakeMainWindow : Ij2534ToolBoxFrm, IDisposable
-        {
-            private readonly Form m_Form = new Form();
-            private readonly WarningBox m_Box = new WarningBox();
-            public event VehicleChanged SelectedVehicleChanged { add { } remove { } }
-            public event DeviceChanged DeviceListChanged { add { } remove { } }
-            public void LoadDriver() { }
-            public string SelectedDriverString { get { return string.Empty; } }
-            public Form FrmRefPtr { get { return m_Form; } }
-            public WarningBox UIWarningBox { get { return m_Box; } }
-            public bool AppDebug { get { return false; } }
-            public bool IsVerus { get { return false; } }
-            public void SelectTab(SystemInformationMgr.MainFormTabIDs ID) { }
-            public void SetMainForm(int MfP) { }
-            public int GetCurrentMainFormSubWnd() { return 0; }
-            public int GetMainFormLoginWindowID { get { return 0; } }
-            public void RaiseFromMinimized() { }
-            public SwitchSettings CommandLineSwitches { get; set; }
-            public DVersion GetVersion() { return new DVersion("0"); }
-            public bool RefreshPermissions() { return false; }
-            public void Dispose() { m_Box.Dispose(); m_Form.Dispose(); }
-        }
     }
 }

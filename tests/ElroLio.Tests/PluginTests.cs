@@ -353,7 +353,7 @@ namespace ElroLio.Tests
                 Assert.Equal(ElroLio.Toolbox.Components.BuiltIn.Objects.OEMConstants.WebSiteTypeConstants.Internal, internalSite.GetTypeOfWebsiteControl);
 
             Ij2534ToolBoxFrm previous = SystemInformationMgr.Instance.MainWindow;
-            using (DebugMainWindow main = new DebugMainWindow())
+            using (FakeMainWindow main = new FakeMainWindow { AppDebug = true })
             {
                 SystemInformationMgr.Instance.setSystemInformation(main);
                 try
@@ -373,28 +373,6 @@ namespace ElroLio.Tests
             }
         }
 
-        private sealed class DebugMainWindow : Ij2534ToolBoxFrm, IDisposable
-        {
-            private readonly Form m_Form = new Form();
-            private readonly DevComponents.DotNetBar.Controls.WarningBox m_Box = new DevComponents.DotNetBar.Controls.WarningBox();
-            public event VehicleChanged SelectedVehicleChanged { add { } remove { } }
-            public event DeviceChanged DeviceListChanged { add { } remove { } }
-            public void LoadDriver() { }
-            public string SelectedDriverString { get { return string.Empty; } }
-            public Form FrmRefPtr { get { return m_Form; } }
-            public DevComponents.DotNetBar.Controls.WarningBox UIWarningBox { get { return m_Box; } }
-            public bool AppDebug { get { return true; } }
-            public bool IsVerus { get { return false; } }
-            public void SelectTab(SystemInformationMgr.MainFormTabIDs ID) { }
-            public void SetMainForm(int MfP) { }
-            public int GetCurrentMainFormSubWnd() { return 0; }
-            public int GetMainFormLoginWindowID { get { return 0; } }
-            public void RaiseFromMinimized() { }
-            public SwitchSettings CommandLineSwitches { get; set; }
-            public DVersion GetVersion() { return new DVersion("0"); }
-            public bool RefreshPermissions() { return false; }
-            public void Dispose() { m_Box.Dispose(); m_Form.Dispose(); }
-        }
 
         // The video list shows one entry per video of the feature (collapsed, not downloading), or its error line
         // when it has no feature.
