@@ -22,6 +22,7 @@ using ElroLio.Toolbox.j2534ToolBox;
 using ElroLio.Toolbox.Components.BuiltIn.Controls.Features;
 using ElroLio.Toolbox.j2534ToolBox.Managers;
 using Xunit;
+using static ElroLio.Tests.Polling;
 
 namespace ElroLio.Tests
 {
@@ -116,17 +117,6 @@ namespace ElroLio.Tests
         }
 
         static j2534ToolBoxFrm Main => WindowMgr.Instance.MainApplicationRef;
-
-        static T Wait<T>(Func<T> found, int seconds = 60) where T : class
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))
-            {
-                T t = null;
-                try { t = found(); } catch (InvalidOperationException) { }
-                if (t != null) return t;
-            }
-            throw new TimeoutException();
-        }
 
         static Control Window()
         {

@@ -13,6 +13,7 @@ using ElroLio.Toolbox.Core.Managers;
 using ElroLio.Toolbox.j2534ToolBox;
 using ElroLio.Toolbox.j2534ToolBox.Managers;
 using Xunit;
+using static ElroLio.Tests.Polling;
 using Xunit.Abstractions;
 using Xunit.Sdk;
 
@@ -60,17 +61,6 @@ namespace ElroLio.Tests
             }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-        }
-
-        static T Wait<T>(Func<T> found, int seconds = 60) where T : class
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))
-            {
-                T t = null;
-                try { t = found(); } catch (InvalidOperationException) { }
-                if (t != null) return t;
-            }
-            throw new TimeoutException();
         }
 
         // The program's UI thread is reached through whichever of its windows has a handle.
