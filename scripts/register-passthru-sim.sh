@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
 # Registers the stand-in for a PassThru device and its simulated vehicle (stubs/PassThruSim, built into
-# bin/libpassthrusim.so) as an installed J2534 v04.04 driver, HKLM\SOFTWARE\PassThruSupport.04.04\ElroLio
+# bin/passthrusim.dll, its version, and bin/libpassthrusim.so, its code) as an installed J2534 v04.04 driver, HKLM\SOFTWARE\PassThruSupport.04.04\ElroLio
 # Simulated PassThru. Mono keeps HKLM keys as folders (lower-case names) holding a values.xml, under
 # $MONO_REGISTRY_PATH/LocalMachine (default /etc/mono/registry/LocalMachine, writable by root). Run after the build.
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
-lib="$root/bin/libpassthrusim.so"
+lib="$root/bin/passthrusim.dll"
 [ -f "$lib" ] || { echo "missing $lib: build first (dotnet build ElroLio.sln)" >&2; exit 1; }
 key="${MONO_REGISTRY_PATH:-/etc/mono/registry}/LocalMachine/software/passthrusupport.04.04/elrolio simulated passthru"
 mkdir -p "$key"

@@ -27,7 +27,7 @@ namespace ElroLio.Tests
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             J2534DLL.Instance.ScanForDrivers();
-            J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "libpassthrusim.so"));
+            J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "passthrusim.dll"));
             se = ScriptingSubSys.Instance.ScriptingFrm;
             se.Show();
         }

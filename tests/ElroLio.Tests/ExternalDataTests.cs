@@ -74,7 +74,7 @@ namespace ElroLio.Tests
         public void RefreshPermissionsForAnOfflineUserWithTheSimulatedDeviceEndsWithNoRights()
         {
             J2534DLL.Instance.ScanForDrivers();
-            J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "libpassthrusim.so"));
+            J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "passthrusim.dll"));
             UserInformationMgr.Instance.SetOffline();
             UserInformationMgr.Instance.DevicePermissions = UserInformationMgr.Instance.OFFLINE_PERMISSION_SET;
 

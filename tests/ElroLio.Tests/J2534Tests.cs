@@ -18,7 +18,7 @@ namespace ElroLio.Tests
         private static LanteNoDriver Sim()
         {
             J2534DLL.Instance.ScanForDrivers();
-            return J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "libpassthrusim.so");
+            return J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "passthrusim.dll");
         }
 
         private static uint LoadAndOpen()

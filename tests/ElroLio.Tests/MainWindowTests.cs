@@ -51,9 +51,12 @@ namespace ElroLio.Tests
                 string noUsb = Path.Combine(Path.GetTempPath(), "elrolio-no-usb");
                 Directory.CreateDirectory(noUsb);
                 Environment.SetEnvironmentVariable("WMI_USB_DEVICES", noUsb);
-                // The shipped catalogue with <Debug/> (the Debug menu) and a newer driver version for this device.
+                // The shipped catalogue with <Debug/> (the Debug menu), a newer driver version for this device and a
+                // Support plug-in missing from the build, whose download is refused.
                 string catalogue = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.dll"));
                 catalogue = catalogue.Replace("<Firmware>", "<Debug/>\n  <Firmware>").Replace("<LibraryVersion>0.0.0.0<", "<LibraryVersion>9.9.9.9<")
+                    .Replace("<ControlName>VehicleCheck</ControlName></Feature>", "<ControlName>VehicleCheck</ControlName></Feature><Feature Type=\"Plugin\"><Title>Missing</Title>"
+                        + "<Object>ElroLio.Missing.Plugin</Object><Container>ElroLio.Missing.dll</Container><Url>http://127.0.0.1:1/ElroLio.Missing.dll</Url></Feature>")
                     .Replace("<JMP>http://127.0.0.1/toolbox/firmware/</JMP>", "<JMP>" + Server() + "</JMP>");
                 Catalogue = Path.Combine(Path.GetTempPath(), "elrolio-debug-settings.xml");
                 File.WriteAllText(Catalogue, catalogue);
@@ -298,7 +301,7 @@ namespace ElroLio.Tests
         }
 
         [Fact]
-        public void Help_RefreshRegistrationOffline_HelpContents_About()
+        public void Help_RefreshRegistrationOffline_HelpContents_AboutDriver_About()
         {
             Press("btn_RefreshRegistration", out List<string> said);
             Assert.Contains("only available if you are currently logged in", said.Single());
@@ -308,6 +311,10 @@ namespace ElroLio.Tests
 
             // Get Toolbox Setup opens the installer's address in the browser; there is none here, as above.
             Assert.ThrowsAny<Exception>(() => Press("btn_MENU_Help_GetToolbox"));
+
+            // About Driver: the loaded driver's name and maker, and the versions its library carries.
+            Press("btn_SelectedDriver", out said);
+            Assert.Contains("Manufacturer: ElroLio\nLibrary Product Version: 1.0.0.0\nLibrary File Version: 1.0.0.0", said.Single());
 
             Press("btn_About", out said);
             Assert.NotEmpty(said.Single());
@@ -480,6 +487,7 @@ namespace ElroLio.Tests
         {
             Control support = (Control)Field(Main, "m_SupportWindow");
             Control training = (Control)Field(Main, "m_TrainingWindow");
+            // The plug-in missing from the build, its download refused at the start, is left out.
             Assert.Equal(new[] { "Support Center", "Downloads", "Debug Check", "Support Videos", "Device Check", "Vehicle Check" },
                 Features(support).Select(b => b.Text));
             Assert.Equal(new[] { "Training Center", "Training Videos" }, Features(training).Select(b => b.Text));
