@@ -255,6 +255,14 @@ namespace ElroLio.Tests
             Assert.Contains("delete this file", Click(() => ((ButtonX)Field(edit, "btn_Delete")).PerformClick(), answer: eTaskDialogResult.Yes).Single());
             Assert.False(File.Exists(png));
             Assert.True(edit.IsDisposed || !Call(() => edit.Visible));
+
+            // Without the program: the whole screen, taken while the main window is hidden; the window comes back.
+            start = DateTime.Now.AddSeconds(-1);
+            Press("btn_SC_WithoutToolbox");
+            png = new DirectoryInfo(dir).GetFiles("ToolBox2-*.png").Where(f => f.LastWriteTime >= start).Single().FullName;
+            using (Image shot = Image.FromFile(png))
+                Assert.Equal(Screen.PrimaryScreen.Bounds.Size, shot.Size);
+            Assert.True(Call(() => Main.Visible));
         }
 
         [Fact]
