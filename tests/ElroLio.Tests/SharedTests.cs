@@ -31,6 +31,16 @@ namespace ElroLio.Tests
             Assert.Equal(-99, DTSpec.GetElroLioVendorIDByProductName("No Such Device"));
         }
 
+        // The pages of the General and Sales tabs: the LaunchPadUrl setting's folder, the page, then the "id=" query.
+        [Fact]
+        public void LaunchPadPagesUnderTheUrlSetting()
+        {
+            string root = (string)SettingsManager.GetSetting(Globals.UrlName);
+            Assert.EndsWith("/", root);
+            Assert.Equal(root + "GeneralPageEx.php?id=", DTSpec.GeneralPageUrl);
+            Assert.Equal(root + "SalesWindowEx.php?id=", DTSpec.SalesLaunchPadUrl);
+        }
+
         // NetUtils downloads from a server on this machine with progress, then reports completion;
         // a missing file ends at once with 0 percent and the server's error.
         [Fact]
