@@ -1122,8 +1122,6 @@ namespace ElroLio.Toolbox.j2534ToolBox
                    
                     case XMLConstants.APP_OBJECTS.SELF:
                         {
-                            applicationLocation = Path.Combine(applicationLocation, item.Title);
-
                             DVersion AssemblyVer =  new DVersion(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
                             
                             if (AssemblyNeedsUpdate(AssemblyVer, item.Ver))

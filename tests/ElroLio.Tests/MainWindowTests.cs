@@ -363,7 +363,7 @@ namespace ElroLio.Tests
         }
 
         [Fact]
-        public void Debug_ManualCommandWritesReadsFiltersAndReplays()
+        public void Debug_ManualCommandWritesReadsFiltersReplaysAndClears()
         {
             string logs = Path.Combine(Path.GetTempPath(), "elrolio-manual-log");
             Directory.CreateDirectory(logs);
@@ -416,6 +416,12 @@ namespace ElroLio.Tests
                     var again = (ElroLio.Toolbox.j2534ToolBox.Controls.WriteMsg)Call(panel);
                     Assert.Equal("09", Call(() => again.Command));
 
+                    // The history's context menu: Clear Contents empties it.
+                    ToolStripItem clear = Call(() => { history.ContextMenuStrip.Show(history, Point.Empty); return history.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(); });
+                    Assert.Equal("Clear Contents", clear.Text);
+                    Call(() => { clear.PerformClick(); history.ContextMenuStrip.Close(); });
+                    Assert.Equal(0, Call(() => history.Nodes.Count));
+
                     // The Byte/ASCII tools.
                     Click(() => ((ButtonX)Field(f, "btn_Byt2AsciiFrm")).PerformClick(), t => true);
                     Click(() => ((ButtonX)Field(f, "btn_AsciiFrm2Byte")).PerformClick(), t => true);
@@ -431,6 +437,22 @@ namespace ElroLio.Tests
                 return true;
             });
             Assert.Empty(errors);
+        }
+
+        // The start's update check (Splash runs it): an assembly the catalogue lists after the program itself is
+        // found in the program's folder, and a newer catalogue version asks for the update.
+        [Fact]
+        public void Start_UpdateCheckFindsTheNewerAssemblyVersion()
+        {
+            ProgramObject core = XMLMgr.Instance.LocalSettingsFile.CoreComponents.Components.Cast<ProgramObject>().Single(o => o.Title == "ElroLio.Toolbox.Core.dll");
+            DVersion old = core.Ver;
+            core.SetVersion = "99.0.0.0";
+            try
+            {
+                string said = Click(() => typeof(j2534ToolBoxFrm).GetMethod("CheckForUpdates", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, null)).Single();
+                Assert.StartsWith("Update Found", said);
+            }
+            finally { core.SetVersion = old.ToString(); }
         }
 
         [Fact]

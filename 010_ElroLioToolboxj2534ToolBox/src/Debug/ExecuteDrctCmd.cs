@@ -990,13 +990,14 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
             cms_HistoryAdv.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             btn_Clear});
             cms_HistoryAdv.Text = "buttonItem1";
-            cms_HistoryAdv.Click += new System.EventHandler(cms_HistoryAdv_Click);
+            contextMenuBar1.SetContextMenuEx(HistoryTree, cms_HistoryAdv);
             // 
             // btn_Clear
             // 
             btn_Clear.Image = global::ElroLio.Toolbox.j2534ToolBox.Properties.Resources.Clear;
             btn_Clear.Name = "btn_Clear";
             btn_Clear.Text = "Clear Contents";
+            btn_Clear.Click += new System.EventHandler(cms_HistoryAdv_Click);
             // 
             // expandablePanel3
             // 
