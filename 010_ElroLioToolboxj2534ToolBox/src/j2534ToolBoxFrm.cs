@@ -791,6 +791,8 @@ namespace ElroLio.Toolbox.j2534ToolBox
 
 
             m_OEMFlashing.XMLStatusUpdated += new XMLStatusUpdating(m_OEMFlashing_XMLStatusUpdated);
+            m_SupportWindow.XMLStatusUpdated += m_OEMFlashing_XMLStatusUpdated;
+            m_TrainingWindow.XMLStatusUpdated += m_OEMFlashing_XMLStatusUpdated;
 
             if (File.Exists(DeviceBrowserName))
             {

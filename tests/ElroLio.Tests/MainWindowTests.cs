@@ -529,6 +529,19 @@ namespace ElroLio.Tests
             Assert.IsType<InternalWebsite>(Open(training, "Training Center", said));
             Assert.IsType<VideoList>(Open(training, "Training Videos", said));
             Assert.Empty(said);
+
+            // Its download is told through the main window (the splash's bar at the start), here as the tab reads the
+            // catalogue again.
+            XMLFeature missing = XMLMgr.Instance.LocalSettingsFile.Support.Manufacturers.Cast<XMLManufacturer>()
+                .SelectMany(m => m.FeatureList.Cast<XMLFeature>()).Single(f => f.Title == "Missing");
+            Assert.Equal(XMLConstants.FT_Types.IGNORE, missing.FeatureType);
+            missing.FeatureType = XMLConstants.FT_Types.Plugin;
+            var told = new List<string>();
+            ElroLio.Toolbox.Components.Flashing.XMLStatusUpdating tell = (o, e) => told.Add(e.Status);
+            Main.XMLStatusUpdated += tell;
+            try { Call(() => ((ElroLio.Toolbox.j2534ToolBox.Controls.SupportWindow)support).LoadXML()); }
+            finally { Main.XMLStatusUpdated -= tell; }
+            Assert.Contains("Updating Software: Missing", told);
         }
     }
 }
