@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
 # Registers the stand-in for a PassThru device and its simulated vehicle (stubs/PassThruSim, built into
-# bin/passthrusim.dll, its version, and bin/libpassthrusim.so, its code) as an installed J2534 v04.04 driver, HKLM\SOFTWARE\PassThruSupport.04.04\ElroLio
-# Simulated PassThru. Mono keeps HKLM keys as folders (lower-case names) holding a values.xml, under
-# $MONO_REGISTRY_PATH/LocalMachine (default /etc/mono/registry/LocalMachine, writable by root). Run after the build.
+# bin/passthrusim.dll, its version, and bin/libpassthrusim.so, its code) as an installed J2534 v04.04 driver,
+# HKLM\SOFTWARE\PassThruSupport.04.04\ElroLio Simulated PassThru. Mono keeps HKLM keys as folders (lower-case
+# names) holding a values.xml, under $MONO_REGISTRY_PATH/LocalMachine (default /etc/mono/registry/LocalMachine,
+# writable by root). Run after the build.
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 lib="$root/bin/passthrusim.dll"

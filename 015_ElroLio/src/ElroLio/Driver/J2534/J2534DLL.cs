@@ -232,21 +232,27 @@ namespace ElroLio.Driver.J2534
             return (T)(object)Marshal.GetDelegateForFunctionPointer(p, typeof(T));
         }
 
-        /// <summary>
-        /// LoadLibrary/GetProcAddress on Windows, dlopen/dlsym elsewhere. Elsewhere a driver registered by its
-        /// Windows library (name.dll) is loaded from the native build beside it (libname.so), as Mono maps DllImport names.
-        /// </summary>
+        /// <summary>LoadLibrary/GetProcAddress on Windows, dlopen/dlsym elsewhere.</summary>
         private static class Native
         {
             private static bool Windows { get { return Environment.OSVersion.Platform == PlatformID.Win32NT; } }
 
             public static IntPtr Load(string Path)
             {
-                string Native = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Path), "lib" + System.IO.Path.GetFileNameWithoutExtension(Path) + ".so");
-                IntPtr h = Windows ? LoadLibrary(Path) : dlopen(System.IO.File.Exists(Native) ? Native : Path, 2 /* RTLD_NOW */);
+                IntPtr h = Windows ? LoadLibrary(Path) : dlopen(NativeBuild(Path), 2 /* RTLD_NOW */);
                 if (h == IntPtr.Zero)
                     throw new DllNotFoundException("The PassThru driver library " + Path + " could not be loaded" + (Windows ? "." : ": " + Marshal.PtrToStringAnsi(dlerror())));
                 return h;
+            }
+
+            /// <summary>
+            /// A driver registered by its Windows library (name.dll) is loaded from the native build beside it
+            /// (libname.so) where there is one, as Mono maps DllImport names; else the path as registered.
+            /// </summary>
+            private static string NativeBuild(string Path)
+            {
+                string So = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Path), "lib" + System.IO.Path.GetFileNameWithoutExtension(Path) + ".so");
+                return System.IO.File.Exists(So) ? So : Path;
             }
 
             public static IntPtr Symbol(IntPtr Library, string Name) { return Windows ? GetProcAddress(Library, Name) : dlsym(Library, Name); }
