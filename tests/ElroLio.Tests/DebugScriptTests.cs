@@ -26,8 +26,7 @@ namespace ElroLio.Tests
         public DebugScriptTests()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            J2534DLL.Instance.ScanForDrivers();
-            J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "passthrusim.dll"));
+            J2534DLL.Instance.LoadDriver(J2534Tests.Sim());
             se = ScriptingSubSys.Instance.ScriptingFrm;
             se.Show();
         }

@@ -73,8 +73,7 @@ namespace ElroLio.Tests
         [Fact]
         public void RefreshPermissionsForAnOfflineUserWithTheSimulatedDeviceEndsWithNoRights()
         {
-            J2534DLL.Instance.ScanForDrivers();
-            J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "passthrusim.dll"));
+            J2534DLL.Instance.LoadDriver(J2534Tests.Sim());
             UserInformationMgr.Instance.SetOffline();
             UserInformationMgr.Instance.DevicePermissions = UserInformationMgr.Instance.OFFLINE_PERMISSION_SET;
 

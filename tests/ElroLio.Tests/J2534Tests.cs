@@ -15,7 +15,8 @@ namespace ElroLio.Tests
     [Collection("PassThruSim")]
     public class J2534Tests
     {
-        private static LanteNoDriver Sim()
+        // The simulated device among the installed drivers (the other test classes load it through this too).
+        internal static LanteNoDriver Sim()
         {
             J2534DLL.Instance.ScanForDrivers();
             return J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "passthrusim.dll");

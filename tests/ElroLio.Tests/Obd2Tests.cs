@@ -26,8 +26,7 @@ namespace ElroLio.Tests
 
         public Obd2Tests()
         {
-            J2534DLL.Instance.ScanForDrivers();
-            J2534DLL.Instance.LoadDriver(J2534DLL.Instance.DriverList.Single(d => Path.GetFileName(d.FunctionLibrary) == "passthrusim.dll"));
+            J2534DLL.Instance.LoadDriver(J2534Tests.Sim());
             Environment.SetEnvironmentVariable("PASSTHRUSIM_BUSES", null);
             Assert.Equal(0u, OBD2_C.Instance.CONNECT.OpenJ2534());
             J2534DLL.Instance.PTIOCTL(OBD2_C.Instance.CONNECT.DeviceID, ResetVehicle, IntPtr.Zero, IntPtr.Zero);
