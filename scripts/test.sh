@@ -5,6 +5,11 @@
 set -uo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# A temp folder of the run's own: the Debug Check page files a new log under the first watched folder (Temp first)
+# whose path holds it, so the tests' folders beside bin/ must not lie in Temp, wherever the checkout is.
+TMPDIR="$(mktemp -d)"
+export TMPDIR
+trap 'rm -rf "$TMPDIR"' EXIT
 rm -f bin/test-results*.xml
 run() { timeout -k 10 600 xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/xunit/xunit.console.exe bin/ElroLio.Tests.dll -noshadow "$@"; }
 rc=0

@@ -42,6 +42,7 @@ namespace ElroLio.Tests
         private sealed class LocalServer : IDisposable
         {
             private readonly HttpListener m_Listener = new HttpListener();
+            private readonly Thread m_Serving;
             public readonly string Root;
             public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
             public readonly Dictionary<string, string> Disposition = new Dictionary<string, string>();
@@ -55,7 +56,8 @@ namespace ElroLio.Tests
                 Root = "http://127.0.0.1:" + port + "/";
                 m_Listener.Prefixes.Add(Root);
                 m_Listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
+                m_Serving = new Thread(Serve) { IsBackground = true };
+                m_Serving.Start();
             }
 
             private void Serve()
@@ -80,7 +82,14 @@ namespace ElroLio.Tests
                 }
             }
 
-            public void Dispose() { m_Listener.Stop(); }
+            // Ends what the downloads leave running, so that nothing of theirs is still at work when the process ends:
+            // the listener with its connections and its thread, and the client's pooled connections to it.
+            public void Dispose()
+            {
+                m_Listener.Close();
+                m_Serving.Join();
+                ServicePointManager.FindServicePoint(new Uri(Root)).CloseConnectionGroup(null);
+            }
         }
 
         private static byte[] Payload(int size)
@@ -232,15 +241,17 @@ namespace ElroLio.Tests
                 srv.Files["short.bin"] = Payload(500);
                 string dir = TempDir();
 
-                DownloadScreen d = new DownloadScreen { URL = srv.Root + "GetDriverExt.php", SaveFileDirectory = dir, TitleScreen = "Downloading Windows Driver" };
-                ProgressBarX bar = All(d).OfType<ProgressBarX>().Single();
-                int most = 0;
-                d.Show();
-                PumpUntil(() => d.IsDisposed || !d.Visible, () => most = Math.Max(most, bar.Value));
-                Assert.False(d.IsCanceled);
-                Assert.Equal(Path.Combine(dir, "driver_setup.exe"), d.DownloadedFile);
-                Assert.Equal(driver, File.ReadAllBytes(d.DownloadedFile));
-                Assert.True(most > 0);
+                using (DownloadScreen d = new DownloadScreen { URL = srv.Root + "GetDriverExt.php", SaveFileDirectory = dir, TitleScreen = "Downloading Windows Driver" })
+                {
+                    ProgressBarX bar = All(d).OfType<ProgressBarX>().Single();
+                    int most = 0;
+                    d.Show();
+                    PumpUntil(() => d.IsDisposed || !d.Visible, () => most = Math.Max(most, bar.Value));
+                    Assert.False(d.IsCanceled);
+                    Assert.Equal(Path.Combine(dir, "driver_setup.exe"), d.DownloadedFile);
+                    Assert.Equal(driver, File.ReadAllBytes(d.DownloadedFile));
+                    Assert.True(most > 0);
+                }
 
                 using (DownloadScreen s = new DownloadScreen { URL = srv.Root + "short.bin", SaveFileDirectory = dir, FileName = "short.bin" })
                 {
