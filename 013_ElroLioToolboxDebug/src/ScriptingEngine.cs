@@ -1196,10 +1196,12 @@ namespace ElroLio.Toolbox.Debug
                         Node FNde = new Node();
                         FNde.Cells[0].Text = FileLine.Substring(0, breakIndex);
                         // Reuses the palette handler with a temporary node, so unknown commands
-                        // are reported in Exceptions and add no row.
+                        // are reported in Exceptions and add no row; their parameters are left
+                        // out with them.
+                        int Rows = this.advScript.Nodes.Count;
                         this.CMD_NodeDoubleClick(FNde, EventArgs.Empty);
-                        // Writes into the last row. This relies on the handler above having
-                        // appended one.
+                        if (this.advScript.Nodes.Count == Rows) continue;
+                        // Writes into the row the handler above appended.
                         this.advScript.Nodes[this.advScript.Nodes.Count - 1].Cells[3].Text =
                             (FileLine.Length > breakIndex + 1) ? FileLine.Substring(breakIndex + 1).Trim() : string.Empty;
                         // The edit handler is run by hand so loaded parameters get the same

@@ -52,10 +52,13 @@ namespace ElroLio.Tests
         private NodeCollection Rows { get { return Field<AdvTree>(se, "advScript").Nodes; } }
 
         /// <summary>A palette command added to the script, its parameters typed into cell 3.</summary>
-        private Node Row(string command, string parameters)
+        private Node Row(string command, string parameters) { return Row(se, command, parameters); }
+
+        internal static Node Row(ScriptingEngine se, string command, string parameters)
         {
             Call(se, "CMD_NodeDoubleClick", new Node(command), EventArgs.Empty);
-            Node row = Rows[Rows.Count - 1];
+            NodeCollection rows = Field<AdvTree>(se, "advScript").Nodes;
+            Node row = rows[rows.Count - 1];
             CellEditEventArgs e = new CellEditEventArgs(row.Cells[3], eTreeAction.Keyboard, parameters);
             Call(se, "advScript_CellEditEnding", Field<AdvTree>(se, "advScript"), e);
             row.Cells[3].Text = e.NewText;
@@ -71,7 +74,7 @@ namespace ElroLio.Tests
             while ((!Field<ButtonX>(se, "btn_Continue").Enabled || (Field<BackgroundWorker>(se, "BgW")?.IsBusy ?? false)) && DateTime.Now < end);
         }
 
-        private static string Result(Node row) { return (string)(row.Cells[4].HostedItem as BaseItem)?.Tag; }
+        internal static string Result(Node row) { return (string)(row.Cells[4].HostedItem as BaseItem)?.Tag; }
 
         private static IEnumerable<string> Texts(NodeCollection nodes)
         {
@@ -181,6 +184,24 @@ namespace ElroLio.Tests
                 Call(se, "btn_Toolbar_Open_Click", null, EventArgs.Empty);
                 Assert.Equal(saved, Rows.Cast<Node>().Select(r => r.Cells[2].Text + "|" + r.Cells[3].Text).ToArray());
                 Assert.Equal("PTSTARTMSGFILTER", Rows[2].Cells[2].Text);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void OpenedScriptLeavesOutAMisspeltCommandWithItsParameters()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "debug-" + Guid.NewGuid().ToString("N") + ".J2534");
+            try
+            {
+                File.WriteAllLines(path, new[] { "PTFOO | < 12 >", "PTOPEN | < dev >", "PTBAR | < 34 >", "PTCLOSE | <>" });
+                FileDialog(path);
+                Call(se, "btn_Toolbar_Open_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "PTOPEN|< dev >", "PTCLOSE|<>" }, Rows.Cast<Node>().Select(r => r.Cells[2].Text + "|" + r.Cells[3].Text).ToArray());
+                Assert.Equal(2, Texts(Field<AdvTree>(se, "advT_Exceptions").Nodes).Count(t => t.Contains("PTFOO") || t.Contains("PTBAR")));
             }
             finally
             {

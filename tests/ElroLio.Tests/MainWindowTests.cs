@@ -439,6 +439,34 @@ namespace ElroLio.Tests
             Assert.Empty(errors);
         }
 
+        // Manual Command opened and closed: the Scripting Engine's Run then runs the whole script, and the closed
+        // window's log is not refreshed by its steps.
+        [Fact]
+        public void Debug_ScriptingEngineRunsTheWholeScriptAfterManualCommandIsClosed()
+        {
+            OBD2_C.Instance.OBD2Disconnect();
+            Control log = null;
+            Press("btn_ExecuteCmd", f =>
+            {
+                if (!(f is ElroLio.Toolbox.j2534ToolBox.Debug.ExecuteDrctCmd)) return false;
+                log = (Control)Field(f, "tb_log");
+                Call(() => f.Close());
+                return true;
+            });
+            Press("btn_Debug_ScriptingEngine", f => true);
+            var engine = ElroLio.Toolbox.Debug.Managers.ScriptingSubSys.Instance.ScriptingFrm;
+            try
+            {
+                var rows = Call(() => new[] { DebugScriptTests.Row(engine, "PTOPEN", "<>"), DebugScriptTests.Row(engine, "PTCONNECT", ", ISO15765"),
+                    DebugScriptTests.Row(engine, "PTDISCONNECT", "<>"), DebugScriptTests.Row(engine, "PTCLOSE", "<>") });
+                Call(() => ((ButtonX)Field(engine, "btn_Continue")).PerformClick());
+                Wait(() => Call(() => ((ButtonX)Field(engine, "btn_Continue")).Enabled && !((System.ComponentModel.BackgroundWorker)Field(engine, "BgW")).IsBusy) ? engine : null);
+                Assert.Equal(new[] { "0", "0", "0", "0" }, Call(() => rows.Select(DebugScriptTests.Result).ToArray()));
+                Assert.Equal("", Call(() => log.Text));
+            }
+            finally { Call(() => { ElroLio.Toolbox.Debug.Managers.ScriptingSubSys.Instance.DeviceClose(); engine.Close(); }); }
+        }
+
         // The start's update check (Splash runs it): an assembly the catalogue lists after the program itself is
         // found in the program's folder, and a newer catalogue version asks for the update.
         [Fact]

@@ -673,6 +673,12 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
             Ascii2Byte.Show();
         }
 
+        private void ExecuteDrctCmd_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // The scripting form outlives this dialog, so the subscription made at Load ends here.
+            ScriptingSubSys.Instance.ScriptingFrm.OnActionPerformed -= new ActionCompleted(ScriptingFrm_OnActionPerformed);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -1084,6 +1090,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Text = "ExecuteDrctCmd";
             Load += new System.EventHandler(ExecuteDrctCmd_Load);
+            FormClosed += new System.Windows.Forms.FormClosedEventHandler(ExecuteDrctCmd_FormClosed);
             expandablePanel1.ResumeLayout(false);
             expandablePanel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)HistoryTree).EndInit();

@@ -229,7 +229,8 @@ namespace DevComponents.DotNetBar.Controls
 
         public event EventHandler CloseClick;
 
-        public override string Text { get => text.Text; set => text.Text = Markup.Strip(value); }
+        /// <summary>A new text gets the full AutoCloseTimeout, also in a box already visible.</summary>
+        public override string Text { get => text.Text; set { text.Text = Markup.Strip(value); RestartTimer(); } }
         public bool WordWrap { get => !text.AutoEllipsis; set => text.AutoEllipsis = !value; }
         public string CloseButtonTooltip { get => tip.GetToolTip(close); set => tip.SetToolTip(close, value); }
         /// <summary>Seconds the box stays visible; 0 keeps it open.</summary>
