@@ -2,7 +2,8 @@
    vehicle of vehicle.c answers on ISO15765 (with its indications), raw CAN (11/29-bit, ISO-TP frames), the
    K-line (ISO9141, ISO14230, after a five-baud or fast init) and J1850 VPW/PWM. Filters decide what reaches
    the receive queue. The environment variable PASSTHRUSIM_BUSES (read at each connect; default all) lists the
-   buses the vehicle answers on: J1850VPW, J1850PWM, ISO9141, ISO14230, CAN11, CAN29. Not a real device. */
+   buses the vehicle answers on: J1850VPW, J1850PWM, ISO9141, ISO14230, CAN11, CAN29. Every call goes to the
+   device's text log (log.c). Not a real device. */
 #include <pthread.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -194,7 +195,8 @@ static int serial_write(chan_t *c, const PASSTHRU_MSG *m) {
 }
 
 /* ---------------------------------------------------------------- the J2534 v04.04 API */
-#define LOCKED(expr) do { pthread_mutex_lock(&mx); int r_ = (expr); pthread_mutex_unlock(&mx); return r_; } while (0)
+/* Each call is written to the driver's log (log.c) with its result, then the messages it wrote or read (msgs). */
+#define LOCKED(expr, msgs, ...) do { pthread_mutex_lock(&mx); int r_ = (expr); log_call(r_, __VA_ARGS__); msgs; pthread_mutex_unlock(&mx); return r_; } while (0)
 
 static int do_open(void *name, uint32_t *dev) {
     (void)name;
@@ -363,17 +365,43 @@ static int do_prog_voltage(uint32_t dev, uint32_t pin, uint32_t mv) {
     return STATUS_NOERROR;
 }
 
-API int32_t PassThruOpen(void *pName, uint32_t *pDeviceID) { LOCKED(do_open(pName, pDeviceID)); }
-API int32_t PassThruClose(uint32_t DeviceID) { LOCKED(do_close(DeviceID)); }
-API int32_t PassThruConnect(uint32_t DeviceID, uint32_t ProtocolID, uint32_t Flags, uint32_t BaudRate, uint32_t *pChannelID) { LOCKED(do_connect(DeviceID, ProtocolID, Flags, BaudRate, pChannelID)); }
-API int32_t PassThruDisconnect(uint32_t ChannelID) { LOCKED(do_disconnect(ChannelID)); }
-API int32_t PassThruReadMsgs(uint32_t ChannelID, PASSTHRU_MSG *pMsg, uint32_t *pNumMsgs, uint32_t Timeout) { LOCKED(do_read(ChannelID, pMsg, pNumMsgs, Timeout)); }
-API int32_t PassThruWriteMsgs(uint32_t ChannelID, PASSTHRU_MSG *pMsg, uint32_t *pNumMsgs, uint32_t Timeout) { (void)Timeout; LOCKED(do_write(ChannelID, pMsg, pNumMsgs)); }
-API int32_t PassThruStartPeriodicMsg(uint32_t ChannelID, PASSTHRU_MSG *pMsg, uint32_t *pMsgID, uint32_t TimeInterval) { LOCKED(do_start_periodic(ChannelID, pMsg, pMsgID, TimeInterval)); }
-API int32_t PassThruStopPeriodicMsg(uint32_t ChannelID, uint32_t MsgID) { LOCKED(do_stop_periodic(ChannelID, MsgID)); }
-API int32_t PassThruStartMsgFilter(uint32_t ChannelID, uint32_t FilterType, PASSTHRU_MSG *pMaskMsg, PASSTHRU_MSG *pPatternMsg, PASSTHRU_MSG *pFlowControlMsg, uint32_t *pFilterID) { LOCKED(do_start_filter(ChannelID, FilterType, pMaskMsg, pPatternMsg, pFlowControlMsg, pFilterID)); }
-API int32_t PassThruStopMsgFilter(uint32_t ChannelID, uint32_t FilterID) { LOCKED(do_stop_filter(ChannelID, FilterID)); }
-API int32_t PassThruSetProgrammingVoltage(uint32_t DeviceID, uint32_t PinNumber, uint32_t Voltage) { LOCKED(do_prog_voltage(DeviceID, PinNumber, Voltage)); }
-API int32_t PassThruReadVersion(uint32_t DeviceID, char *pFirmwareVersion, char *pDllVersion, char *pApiVersion) { LOCKED(do_version(DeviceID, pFirmwareVersion, pDllVersion, pApiVersion)); }
-API int32_t PassThruGetLastError(char *pErrorDescription) { if (!pErrorDescription) return ERR_NULL_PARAMETER; LOCKED((strcpy(pErrorDescription, lasterr), STATUS_NOERROR)); }
-API int32_t PassThruIoctl(uint32_t ChannelID, uint32_t IoctlID, void *pInput, void *pOutput) { LOCKED(do_ioctl(ChannelID, IoctlID, pInput, pOutput)); }
+#define NUM(p) ((p) ? *(p) : 0)
+API int32_t PassThruOpen(void *pName, uint32_t *pDeviceID) {
+    LOCKED(log_open(do_open(pName, pDeviceID)), (void)0,
+           "PassThruOpen(pName %s, DeviceID %u)", pName ? (char *)pName : "NULL", NUM(pDeviceID)); }
+API int32_t PassThruClose(uint32_t DeviceID) { LOCKED(do_close(DeviceID), log_close(r_), "PassThruClose(DeviceID %u)", DeviceID); }
+API int32_t PassThruConnect(uint32_t DeviceID, uint32_t ProtocolID, uint32_t Flags, uint32_t BaudRate, uint32_t *pChannelID) {
+    LOCKED(do_connect(DeviceID, ProtocolID, Flags, BaudRate, pChannelID), (void)0,
+           "PassThruConnect(DeviceID %u, %s, Flags 0x%08X, BaudRate %u, ChannelID %u)", DeviceID, log_proto(ProtocolID), Flags, BaudRate, NUM(pChannelID)); }
+API int32_t PassThruDisconnect(uint32_t ChannelID) { LOCKED(do_disconnect(ChannelID), (void)0, "PassThruDisconnect(ChannelID %u)", ChannelID); }
+API int32_t PassThruReadMsgs(uint32_t ChannelID, PASSTHRU_MSG *pMsg, uint32_t *pNumMsgs, uint32_t Timeout) {
+    uint32_t n = NUM(pNumMsgs);
+    LOCKED(do_read(ChannelID, pMsg, pNumMsgs, Timeout), log_msgs("Rx", pMsg, NUM(pNumMsgs)),
+           "PassThruReadMsgs(ChannelID %u, NumMsgs %u of %u, Timeout %u)", ChannelID, NUM(pNumMsgs), n, Timeout); }
+API int32_t PassThruWriteMsgs(uint32_t ChannelID, PASSTHRU_MSG *pMsg, uint32_t *pNumMsgs, uint32_t Timeout) {
+    uint32_t n = NUM(pNumMsgs);
+    LOCKED(do_write(ChannelID, pMsg, pNumMsgs), log_msgs("Tx", pMsg, n),
+           "PassThruWriteMsgs(ChannelID %u, NumMsgs %u of %u, Timeout %u)", ChannelID, NUM(pNumMsgs), n, Timeout); }
+API int32_t PassThruStartPeriodicMsg(uint32_t ChannelID, PASSTHRU_MSG *pMsg, uint32_t *pMsgID, uint32_t TimeInterval) {
+    LOCKED(do_start_periodic(ChannelID, pMsg, pMsgID, TimeInterval), log_msgs("Tx", pMsg, 1),
+           "PassThruStartPeriodicMsg(ChannelID %u, MsgID %u, TimeInterval %u)", ChannelID, NUM(pMsgID), TimeInterval); }
+API int32_t PassThruStopPeriodicMsg(uint32_t ChannelID, uint32_t MsgID) {
+    LOCKED(do_stop_periodic(ChannelID, MsgID), (void)0, "PassThruStopPeriodicMsg(ChannelID %u, MsgID %u)", ChannelID, MsgID); }
+API int32_t PassThruStartMsgFilter(uint32_t ChannelID, uint32_t FilterType, PASSTHRU_MSG *pMaskMsg, PASSTHRU_MSG *pPatternMsg, PASSTHRU_MSG *pFlowControlMsg, uint32_t *pFilterID) {
+    LOCKED(do_start_filter(ChannelID, FilterType, pMaskMsg, pPatternMsg, pFlowControlMsg, pFilterID),
+           (log_msgs("Mask", pMaskMsg, 1), log_msgs("Pattern", pPatternMsg, 1), log_msgs("FlowControl", pFlowControlMsg, 1)),
+           "PassThruStartMsgFilter(ChannelID %u, FilterType %u, FilterID %u)", ChannelID, FilterType, NUM(pFilterID)); }
+API int32_t PassThruStopMsgFilter(uint32_t ChannelID, uint32_t FilterID) {
+    LOCKED(do_stop_filter(ChannelID, FilterID), (void)0, "PassThruStopMsgFilter(ChannelID %u, FilterID %u)", ChannelID, FilterID); }
+API int32_t PassThruSetProgrammingVoltage(uint32_t DeviceID, uint32_t PinNumber, uint32_t Voltage) {
+    LOCKED(do_prog_voltage(DeviceID, PinNumber, Voltage), (void)0,
+           "PassThruSetProgrammingVoltage(DeviceID %u, PinNumber %u, Voltage %u)", DeviceID, PinNumber, Voltage); }
+API int32_t PassThruReadVersion(uint32_t DeviceID, char *pFirmwareVersion, char *pDllVersion, char *pApiVersion) {
+    LOCKED(do_version(DeviceID, pFirmwareVersion, pDllVersion, pApiVersion), (void)0, "PassThruReadVersion(DeviceID %u, \"%s\", \"%s\", \"%s\")",
+           DeviceID, r_ ? "" : pFirmwareVersion, r_ ? "" : pDllVersion, r_ ? "" : pApiVersion); }
+API int32_t PassThruGetLastError(char *pErrorDescription) {
+    if (!pErrorDescription) return ERR_NULL_PARAMETER;
+    LOCKED((strcpy(pErrorDescription, lasterr), STATUS_NOERROR), (void)0, "PassThruGetLastError(\"%s\")", lasterr); }
+API int32_t PassThruIoctl(uint32_t ChannelID, uint32_t IoctlID, void *pInput, void *pOutput) {
+    LOCKED(do_ioctl(ChannelID, IoctlID, pInput, pOutput), (IoctlID == 5 && !r_ ? log_msgs("Tx", pInput, 1), log_msgs("Rx", pOutput, 1) : (void)0),
+           "PassThruIoctl(ChannelID %u, IoctlID 0x%X %s)", ChannelID, IoctlID, log_ioctl(IoctlID)); }

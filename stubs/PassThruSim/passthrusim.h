@@ -1,5 +1,5 @@
 /* Stands in for a SAE J2534 (v04.04) PassThru device and the vehicle behind it: shared declarations of the
-   simulated device (passthru.c) and the simulated vehicle (vehicle.c). Not a real device. */
+   simulated device (passthru.c), its log (log.c) and the simulated vehicle (vehicle.c). Not a real device. */
 #ifndef PASSTHRUSIM_H
 #define PASSTHRUSIM_H
 #include <stdint.h>
@@ -25,4 +25,14 @@ enum { BUS_CAN, BUS_KLINE, BUS_J1850 };
    and returns how many (0 = the ECU stays silent). */
 int veh_request(int bus, const uint8_t *req, int len, uint8_t resp[][4100], int *rlen);
 void veh_reset(void);
+
+/* The driver's text log (log.c): log_open starts a file when PassThruOpen succeeded (result 0) and returns the
+   result; log_call writes one call with its result; log_msgs writes the bytes of messages; log_close ends the file
+   when PassThruClose succeeded. */
+int log_open(int result);
+void log_close(int result);
+void log_call(int result, const char *fmt, ...) __attribute__((format(printf, 2, 3)));
+void log_msgs(const char *what, const PASSTHRU_MSG *m, uint32_t n);
+const char *log_proto(uint32_t p);
+const char *log_ioctl(uint32_t id);
 #endif

@@ -362,81 +362,117 @@ namespace ElroLio.Tests
             Assert.Empty(Click(() => ((ButtonItem)Field(Main, "btn_Exists")).PerformClick()));
         }
 
-        [Fact]
-        public void Debug_ManualCommandWritesReadsFiltersReplaysAndClears()
+        // Debug > Manual Command with the simulated device's log folder chosen (as its Log Directory button stores it)
+        // and no channel open, so that Execute finds the device and protocol first; `use` gets the window and the
+        // parameters' panel of the command chosen. No Execute may open a dialog; the window is closed at the end.
+        static void ManualCommand(int command, Action<Form, Control> use)
         {
-            string logs = Path.Combine(Path.GetTempPath(), "elrolio-manual-log");
-            Directory.CreateDirectory(logs);
-            File.WriteAllText(Path.Combine(logs, "passthru.log"), "log of the device\n");
             Type settings = typeof(Splash).Assembly.GetType("ElroLio.Toolbox.j2534ToolBox.Properties.Settings");
-            object stored = settings.GetProperty("Default").GetValue(null);
-            settings.GetProperty("T_EXE_F").SetValue(stored, logs);
+            string logs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PassThruSim", "Logs");
+            settings.GetProperty("T_EXE_F").SetValue(settings.GetProperty("Default").GetValue(null), logs);
             OBD2_C.Instance.OBD2Disconnect();
-            List<string> errors = null;
+            executed = new List<string>();
             Press("btn_ExecuteCmd", f =>
             {
                 if (!(f is ElroLio.Toolbox.j2534ToolBox.Debug.ExecuteDrctCmd)) return false;
                 try
                 {
-                    var cmd = (DevComponents.DotNetBar.Controls.ComboBoxEx)Field(f, "cmb_InternalCmd");
-                    var history = (DevComponents.AdvTree.AdvTree)Field(f, "HistoryTree");
-                    Func<Control> panel = () => (Control)Field(f, "m_CntrlObject");
-                    Action execute = () => ((ButtonX)Field(f, "btn_Execute")).PerformClick();
-
-                    // Write Command (mode 09 PID 02, VIN) with no channel open: the device and protocol are found first.
-                    var write = (ElroLio.Toolbox.j2534ToolBox.Controls.WriteMsg)Call(panel);
-                    Call(() => { write.Address = "00-00-07-DF"; write.Command = "09"; write.Data = "02"; });
-                    errors = Click(execute);
-                    Assert.True(J2534DLL.Instance.DeviceOpen);
-                    Assert.Equal(1, Call(() => history.Nodes.Count));
-                    Assert.Contains("log of the device", Call(() => ((Control)Field(f, "tb_log")).Text));
-
-                    // SetPassThruFilter: the flow address is the pattern's less 8, in two hex digits.
-                    Call(() => cmd.SelectedIndex = 1);
-                    var filter = (ElroLio.Toolbox.j2534ToolBox.Controls.WritePTFilter)Call(panel);
-                    Call(() => filter.PatternAddress = "00-00-07-12");
-                    Assert.Equal("00-00-07-0A", Call(() => filter.FlowAddress));
-                    errors.AddRange(Click(execute));
-                    Assert.Equal(2, Call(() => history.Nodes.Count));
-
-                    // Read From Address: the size goes high byte first (ISO 14229 memorySize).
-                    Call(() => cmd.SelectedIndex = 2);
-                    var read = (ElroLio.Toolbox.j2534ToolBox.Controls.ReadByAddress)Call(panel);
-                    Call(() => read.GetNumBytes = new byte[] { 0x01, 0x2C });
-                    Assert.Equal(new byte[] { 0x01, 0x2C }, Call(() => read.GetNumBytes));
-                    Call(() => { read.Address = "00-00-07-E0"; read.Command = "23"; read.Data = "00-00-10-00"; read.GetNumBytes = new byte[] { 0x10 }; read.IsIso14229 = true; });
-                    errors.AddRange(Click(execute));
-                    Assert.Equal(3, Call(() => history.Nodes.Count));
-
-                    // Double-click on the first line puts the written command back.
-                    Call(() => cmd.SelectedIndex = 3);
-                    errors.AddRange(Click(execute));
-                    Assert.False(J2534DLL.Instance.DeviceOpen);
-                    Call(() => { history.SelectedNode = history.Nodes[0]; typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(history, new object[] { EventArgs.Empty }); });
-                    var again = (ElroLio.Toolbox.j2534ToolBox.Controls.WriteMsg)Call(panel);
-                    Assert.Equal("09", Call(() => again.Command));
-
-                    // The history's context menu: Clear Contents empties it.
-                    ToolStripItem clear = Call(() => { history.ContextMenuStrip.Show(history, Point.Empty); return history.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(); });
-                    Assert.Equal("Clear Contents", clear.Text);
-                    Call(() => { clear.PerformClick(); history.ContextMenuStrip.Close(); });
-                    Assert.Equal(0, Call(() => history.Nodes.Count));
-
-                    // The Byte/ASCII tools.
-                    Click(() => ((ButtonX)Field(f, "btn_Byt2AsciiFrm")).PerformClick(), t => true);
-                    Click(() => ((ButtonX)Field(f, "btn_AsciiFrm2Byte")).PerformClick(), t => true);
-                    Form toAscii = Dialogs().OfType<ElroLio.Toolbox.Debug.BytToAsciiToolFrm>().Single();
-                    Form toByte = Dialogs().OfType<ElroLio.Toolbox.Debug.AsciiToByte>().Single();
-                    Call(() => ((ElroLio.Toolbox.Debug.BytToAsciiToolFrm)toAscii).SetString("41 42"));
-                    Assert.Equal("AB", Call(() => toAscii.Controls.Find("tb_Ascii", true).Single().Text));
-                    Call(() => toByte.Controls.Find("tb_Ascii", true).Single().Text = "AB");
-                    Assert.Equal("41 42", Call(() => toByte.Controls.Find("tb_Bytes", true).Single().Text));
-                    Call(() => { toAscii.Close(); toByte.Close(); });
+                    Call(() => ((ComboBox)Field(f, "cmb_InternalCmd")).SelectedIndex = command);
+                    use(f, Panel(f));
                 }
-                finally { Call(() => f.Close()); }
+                finally { Call(() => f.Close()); OBD2_C.Instance.OBD2Disconnect(); }
                 return true;
             });
-            Assert.Empty(errors);
+            Assert.Empty(executed);
+        }
+
+        static List<string> executed;
+        static void Execute(Form f) { executed.AddRange(Click(() => ((ButtonX)Field(f, "btn_Execute")).PerformClick())); }
+        static Control Panel(Form f) { return Call(() => (Control)Field(f, "m_CntrlObject")); }
+        static string Pane(Form f) { return Call(() => ((Control)Field(f, "tb_log")).Text); }
+
+        [Fact]
+        public void Debug_ManualCommandWritesShowsTheDevicesLogReplaysAndClears()
+        {
+            ManualCommand(0, (f, panel) =>
+            {
+                var cmd = (DevComponents.DotNetBar.Controls.ComboBoxEx)Field(f, "cmb_InternalCmd");
+                var history = (DevComponents.AdvTree.AdvTree)Field(f, "HistoryTree");
+
+                // Write Command (mode 09 PID 02, VIN): the pane shows the device's log, with the request and the answer.
+                var write = (ElroLio.Toolbox.j2534ToolBox.Controls.WriteMsg)panel;
+                Call(() => { write.Address = "00-00-07-DF"; write.Command = "09"; write.Data = "02"; });
+                Execute(f);
+                Assert.True(J2534DLL.Instance.DeviceOpen);
+                Assert.Equal(1, Call(() => history.Nodes.Count));
+                Assert.Contains("Tx ISO15765 TxFlags 0x00000040 DataSize 6: 00 00 07 DF 09 02", Pane(f));
+                Assert.Contains(": 00 00 07 E8 49 02 01", Pane(f));
+
+                // Double-click on the first line puts the written command back.
+                Call(() => cmd.SelectedIndex = 3);
+                Execute(f);
+                Assert.False(J2534DLL.Instance.DeviceOpen);
+                Call(() => { history.SelectedNode = history.Nodes[0]; typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(history, new object[] { EventArgs.Empty }); });
+                var again = (ElroLio.Toolbox.j2534ToolBox.Controls.WriteMsg)Panel(f);
+                Assert.Equal("09", Call(() => again.Command));
+
+                // The history's context menu: Clear Contents empties it.
+                ToolStripItem clear = Call(() => { history.ContextMenuStrip.Show(history, Point.Empty); return history.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(); });
+                Assert.Equal("Clear Contents", clear.Text);
+                Call(() => { clear.PerformClick(); history.ContextMenuStrip.Close(); });
+                Assert.Equal(0, Call(() => history.Nodes.Count));
+
+                // The Byte/ASCII tools.
+                Click(() => ((ButtonX)Field(f, "btn_Byt2AsciiFrm")).PerformClick(), t => true);
+                Click(() => ((ButtonX)Field(f, "btn_AsciiFrm2Byte")).PerformClick(), t => true);
+                Form toAscii = Dialogs().OfType<ElroLio.Toolbox.Debug.BytToAsciiToolFrm>().Single();
+                Form toByte = Dialogs().OfType<ElroLio.Toolbox.Debug.AsciiToByte>().Single();
+                Call(() => ((ElroLio.Toolbox.Debug.BytToAsciiToolFrm)toAscii).SetString("41 42"));
+                Assert.Equal("AB", Call(() => toAscii.Controls.Find("tb_Ascii", true).Single().Text));
+                Call(() => toByte.Controls.Find("tb_Ascii", true).Single().Text = "AB");
+                Assert.Equal("41 42", Call(() => toByte.Controls.Find("tb_Bytes", true).Single().Text));
+                Call(() => { toAscii.Close(); toByte.Close(); });
+            });
+        }
+
+        // SetPassThruFilter: the pattern address typed key by key; the flow address follows it (the pattern's less 8,
+        // in two hex digits) from the first key on; the filter is set on the device.
+        [Fact]
+        public void Debug_ManualCommandFilterTypedKeyByKey()
+        {
+            ManualCommand(1, (f, panel) =>
+            {
+                var filter = (ElroLio.Toolbox.j2534ToolBox.Controls.WritePTFilter)panel;
+                Control pattern = Call(() => (Control)Field(filter, "PattAddr"));
+                MethodInfo press = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (char key in "00000712")
+                    Call(() => press.Invoke(pattern, new object[] { new KeyPressEventArgs(key) }));
+                Assert.Equal("00-00-07-12", Call(() => filter.PatternAddress));
+                Assert.Equal("00-00-07-0A", Call(() => filter.FlowAddress));
+                Execute(f);
+                Assert.Contains("Pattern ISO15765 TxFlags 0x00000040 DataSize 4: 00 00 07 12", Pane(f));
+            });
+        }
+
+        // Read From Address: the ISO 14229 box is where it was designed, inside the command's panel, and a click ticks
+        // it; the read (its size high byte first, as ISO 14229 memorySize) is answered in the pane.
+        [Fact]
+        public void Debug_ManualCommandReadsFromAddressInIso14229Form()
+        {
+            ManualCommand(2, (f, panel) =>
+            {
+                var read = (ElroLio.Toolbox.j2534ToolBox.Controls.ReadByAddress)panel;
+                Call(() => read.GetNumBytes = new byte[] { 0x01, 0x2C });
+                Assert.Equal(new byte[] { 0x01, 0x2C }, Call(() => read.GetNumBytes));
+                CheckBox iso = Call(() => (CheckBox)read.GetChildAtPoint(new Point(460, 10)));
+                Assert.Equal(490, Call(() => ((Control)Field(f, "ctnlPnl")).Width));
+                Call(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(iso, new object[] { EventArgs.Empty }));
+                Assert.True(Call(() => read.IsIso14229));
+                Call(() => { read.Address = "00-00-07-E0"; read.Command = "23"; read.Data = "00-00-10-00"; read.GetNumBytes = new byte[] { 0x10 }; });
+                Execute(f);
+                Assert.Contains("Tx ISO15765 TxFlags 0x00000040 DataSize 11: 00 00 07 E0 23 14 00 00 10 00 10", Pane(f));
+                Assert.Contains("DataSize 21: 00 00 07 E8 63 ", Pane(f));
+            });
         }
 
         // The start's update check (Splash runs it): an assembly the catalogue lists after the program itself is

@@ -152,7 +152,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls {
             // ReadByAddress
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.BackColor = System.Drawing.Color.Transparent;
             this.Controls.Add(this.cb_14229);
             this.Controls.Add(this.iFlags);

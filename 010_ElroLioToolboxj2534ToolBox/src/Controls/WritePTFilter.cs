@@ -110,10 +110,13 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                 pattern[1],
                 pattern[2]);
 
-            // An empty last field still sets FlowAddr, ending in a bare dash.
-            if (string.IsNullOrEmpty(pattern[3]) == false)
+            // An empty last field still sets FlowAddr, ending in a bare dash. Under Mono unfilled
+            // positions read as the prompt character while the text changes (as spaces after), so
+            // they are no part of the field.
+            string last = pattern[3].Trim(' ', this.PattAddr.PromptChar);
+            if (string.IsNullOrEmpty(last) == false)
             {
-                byte fa = Convert.ToByte(pattern[3], 16);
+                byte fa = Convert.ToByte(last, 16);
                 // The byte cast wraps below zero, so 05 gives FD.
                 fa = (byte)(fa - 8);
 
@@ -257,7 +260,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
             // WritePTFilter
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.BackColor = System.Drawing.Color.Transparent;
             this.Controls.Add(this.iFilter);
             this.Controls.Add(this.labelX4);

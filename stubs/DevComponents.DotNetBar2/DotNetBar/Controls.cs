@@ -124,6 +124,10 @@ namespace DevComponents.DotNetBar
 
         protected override bool ShowFocusCues => FocusCuesEnabled && base.ShowFocusCues;
 
+        // The library's button centres its text on its whole face; Mono's keeps 4 pixels above and below it free and
+        // draws no line that does not fit there, so a 20-pixel button (Manual Command's Log Directory) showed none.
+        protected override Padding DefaultPadding => new Padding(0, -4, 0, -4);
+
         protected override void OnClick(EventArgs e)
         {
             if (AutoCheckOnClick) Checked = !Checked;
