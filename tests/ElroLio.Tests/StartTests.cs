@@ -122,7 +122,8 @@ namespace ElroLio.Tests
             Assert.Equal(WindowMgr.ApplicationWindows.LoginWindow, WindowMgr.Instance.CurrentApplicationWindow);
             Assert.IsType<ElroLio.Toolbox.j2534ToolBox.Pages.Login>(Ui(() => ((Control)Field(login, "pagePanel")).Controls[0]));
             Assert.False(Ui(() => Main.Visible));
-            Assert.DoesNotContain(Ui(() => Application.OpenForms.Cast<Form>().ToList()), f => f is Splash && f.Visible);
+            // The splash hides itself once the login screen is switched in.
+            Wait(() => Ui(() => Application.OpenForms.Cast<Form>().Any(f => f is Splash && f.Visible)) ? null : "hidden", 10);
         }
 
         [Fact]
