@@ -144,6 +144,36 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Base
             m_GetPlugInType = PT;
         }
 
+        /// <summary>
+        /// The windows of the child controls, hidden ones too, are created with this one, on the UI thread. A control
+        /// without a window answers InvokeRequired with false on any thread (Mono), and a worker that shows it would
+        /// create its window on the worker's thread, where no message loop runs.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (Control c in Controls)
+                CreateWindows(c);
+        }
+
+        /// <summary>
+        /// A control added once this window exists gets its windows the same way.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (IsHandleCreated)
+                CreateWindows(e.Control);
+        }
+
+        private static void CreateWindows(Control c)
+        {
+            // Reading Handle creates the window.
+            IntPtr h = c.Handle;
+            foreach (Control x in c.Controls)
+                CreateWindows(x);
+        }
+
         #endregion
 
         #region Public Properties

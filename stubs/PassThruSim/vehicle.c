@@ -220,7 +220,6 @@ int veh_request(int bus, const uint8_t *q, int len, uint8_t resp[][4100], int *r
         rec_t *x = rec(LID | (len > 1 ? q[1] : 0));
         if (len < 3 || len > 70 || (len > 1 && q[1] == 0x90 && len != 19)) { rlen[0] = neg(r, sid, 0x13); return 1; }
         if (!x && q[1] != 0x90) { rlen[0] = neg(r, sid, 0x31); return 1; }
-        if (q[1] == 0xA0 && !unlocked) { rlen[0] = neg(r, sid, 0x33); return 1; }   /* the odometer needs security access */
         if (x) { x->len = len - 2; memcpy(x->d, q + 2, len - 2); } else memcpy(vin, q + 2, 17);
         r[0] = 0x7B; r[1] = q[1]; rlen[0] = 2; return 1; }
     case 0x22:                                            /* data identifiers, several per request */

@@ -55,7 +55,7 @@ namespace ElroLio.Tests
                 // Support plug-in missing from the build, whose download is refused.
                 string catalogue = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.dll"));
                 catalogue = catalogue.Replace("<Firmware>", "<Debug/>\n  <Firmware>").Replace("<LibraryVersion>0.0.0.0<", "<LibraryVersion>9.9.9.9<")
-                    .Replace("<ControlName>VehicleCheck</ControlName></Feature>", "<ControlName>VehicleCheck</ControlName></Feature><Feature Type=\"Plugin\"><Title>Missing</Title>"
+                    .Replace("<ControlName>DeviceCheck</ControlName></Feature>", "<ControlName>DeviceCheck</ControlName></Feature><Feature Type=\"Plugin\"><Title>Missing</Title>"
                         + "<Object>ElroLio.Missing.Plugin</Object><Container>ElroLio.Missing.dll</Container><Url>http://127.0.0.1:1/ElroLio.Missing.dll</Url></Feature>")
                     .Replace("<JMP>http://127.0.0.1/toolbox/firmware/</JMP>", "<JMP>" + Server() + "</JMP>");
                 Catalogue = Path.Combine(Path.GetTempPath(), "elrolio-debug-settings.xml");
@@ -518,7 +518,7 @@ namespace ElroLio.Tests
             Control support = (Control)Field(Main, "m_SupportWindow");
             Control training = (Control)Field(Main, "m_TrainingWindow");
             // The plug-in missing from the build, its download refused at the start, is left out.
-            Assert.Equal(new[] { "Support Center", "Downloads", "Debug Check", "Support Videos", "Device Check", "Vehicle Check" },
+            Assert.Equal(new[] { "Support Center", "Downloads", "Debug Check", "Support Videos", "Device Check" },
                 Features(support).Select(b => b.Text));
             Assert.Equal(new[] { "Training Center", "Training Videos" }, Features(training).Select(b => b.Text));
 

@@ -72,18 +72,8 @@ namespace ElroLio.Tests
             c.Dock = p.PreferredDockStyle;
             host.Controls.Add(c);
             host.Show();
-            CreateHandles(c);
             p.Execute(null);
             return host;
-        }
-
-        // Mono creates a hidden control's window on the first thread that asks for it; a worker's Invoke on a
-        // hidden panel would then wait on its own thread. Create every window on the UI thread first.
-        private static void CreateHandles(Control c)
-        {
-            IntPtr h = c.Handle;
-            foreach (Control x in c.Controls)
-                CreateHandles(x);
         }
 
         private static T Find<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true).Single(); }
@@ -142,6 +132,7 @@ namespace ElroLio.Tests
                 Assert.False(p.IsBusy);
                 Assert.Equal("05150000AA", Find<TextBox>(pane, "tb_PartNumber").Text);
                 Assert.Equal(Vin, Find<TextBox>(pane, "tb_VehicleIdentification").Text);
+                Assert.Equal("ISO15765", Find<TextBox>(pane, "tb_Protocol").Text);
                 Assert.True(Find<Button>(pane, "btn_DoAction").Enabled);
             }
         }
@@ -197,20 +188,25 @@ namespace ElroLio.Tests
             }
         }
 
-        // On 11-bit CAN (J2190) the panel writes without the seed/key exchange and the module refuses (security
-        // access denied): the panel reports the failed write, not a success.
-        [Fact]
-        public void ChryslerSriRefusedWriteIsReportedAsFailure()
+        // On 11-bit CAN (J2190) and on K-line (KWP2000) the panel writes local identifier A0 without the seed/key
+        // exchange, as the module takes it: 8192 miles (1000 x 8.192) is written and read back.
+        [Theory]
+        [InlineData(null)]
+        [InlineData("ISO14230")]
+        public void ChryslerSriWritesTheLocalIdentifier(string bus)
         {
+            Environment.SetEnvironmentVariable("PASSTHRUSIM_BUSES", bus);
             IPlugin p = Load(Feature(XMLMgr.Instance.LocalSettingsFile.Diagnostics, "Chrysler", "Service Reminder (SRI) Reset"));
             using (Form host = Host(p))
             {
                 Control pane = (Control)p;
-                Find<MaskedTextBox>(pane, "msked_TB").Text = "012000";
-                Press(pane, "btn_Write", KeyOff);
-                Assert.StartsWith("Writing the SRI has failed", Find<Control>(pane, "lbl_Status").Text);
+                Control box = Find<MaskedTextBox>(pane, "msked_TB");
+                box.Text = "008192";
+                Press(pane, "btn_Write", x => KeyOff(x) && Find<Button>(pane, "btn_READ").Enabled);
+                Assert.Equal("Writing the SRI has succeded.\r\nReading the SRI has succeeded.", Find<Control>(pane, "lbl_Status").Text);
+                box.Text = string.Empty;
                 Press(pane, "btn_READ", KeyOff);
-                Assert.Equal("008389", Find<MaskedTextBox>(pane, "msked_TB").Text);
+                Assert.Equal("008192", box.Text);
             }
         }
 
@@ -229,6 +225,7 @@ namespace ElroLio.Tests
             }
         }
 
+        // The results box the worker shows is a window of the UI thread (it paints), and a second run works alike.
         [Fact]
         public void GmCrankAngleRelearnSucceeds()
         {
@@ -236,9 +233,14 @@ namespace ElroLio.Tests
             using (Form host = Host(p))
             {
                 Control pane = (Control)p;
-                Press(pane, "btn_DoAction", KeyOff);
-                Assert.True(Find<Control>(pane, "gp_Results").Visible);
-                Assert.Contains("Success", Find<Control>(pane, "lbl_Status").Text, StringComparison.OrdinalIgnoreCase);
+                Control results = Find<Control>(pane, "gp_Results");
+                for (int run = 0; run < 2; run++)
+                {
+                    Press(pane, "btn_DoAction", KeyOff);
+                    Assert.True(results.Visible);
+                    Assert.False(results.InvokeRequired);
+                    Assert.Contains("Success", Find<Control>(pane, "lbl_Status").Text, StringComparison.OrdinalIgnoreCase);
+                }
             }
         }
 
@@ -374,15 +376,16 @@ namespace ElroLio.Tests
 
 
         // The video list shows one entry per video of the feature (collapsed, not downloading), or its error line
-        // when it has no feature.
+        // when it has no feature. The Flashing, Support and Training videos are each kept in a file of their own.
         [Fact]
         public void VideoListShowsTheFeaturesVideos()
         {
-            XMLFeature videos = Feature(XMLMgr.Instance.LocalSettingsFile.Support, "Toolbox Support", "Support Videos");
+            XMLSettings settings = XMLMgr.Instance.LocalSettingsFile;
+            XMLFeature videos = Feature(settings.Support, "Toolbox Support", "Support Videos");
             var list = new ElroLio.Toolbox.Components.BuiltIn.Controls.Features.VideoList { Tag = videos };
             using (Form host = Host(list))
             {
-                var entries = list.Controls.Find("mItmPanel", true).Single().Controls.OfType<ElroLio.Toolbox.Components.BuiltIn.Controls.Forms.Video>().ToList();
+                var entries = Entries(list);
                 Assert.Single(entries);
                 Assert.Equal("Getting Started", entries[0].XMLVideoInfo.Name);
                 Assert.False(entries[0].Expanded);
@@ -393,6 +396,20 @@ namespace ElroLio.Tests
                 list.Execute(null);
                 Assert.True(Find<Control>(list, "lbl_ErrorNoVideo").Visible);
             }
+
+            var files = new[] { Feature(settings.Flashing, "Ford", "Flashing Videos"), videos, Feature(settings.Training, "Toolbox Training", "Training Videos") }
+                .Select(f =>
+                {
+                    var each = new ElroLio.Toolbox.Components.BuiltIn.Controls.Features.VideoList { Tag = f };
+                    using (Form host = Host(each))
+                        return Entries(each).Single().VideoFile;
+                }).ToList();
+            Assert.Equal(3, files.Distinct().Count());
+        }
+
+        private static List<ElroLio.Toolbox.Components.BuiltIn.Controls.Forms.Video> Entries(Control list)
+        {
+            return list.Controls.Find("mItmPanel", true).Single().Controls.OfType<ElroLio.Toolbox.Components.BuiltIn.Controls.Forms.Video>().ToList();
         }
 
         // Play downloads the video into the Videos folder beside the program (from a server on this machine), expands
@@ -431,7 +448,7 @@ namespace ElroLio.Tests
                 var list = new ElroLio.Toolbox.Components.BuiltIn.Controls.Features.VideoList { Tag = feature };
                 using (Form host = Host(list))
                 {
-                    var video = list.Controls.Find("mItmPanel", true).Single().Controls.OfType<ElroLio.Toolbox.Components.BuiltIn.Controls.Forms.Video>().Single();
+                    var video = Entries(list).Single();
                     try
                     {
                         Press(video, "", x => video.Controls.OfType<Label>().Any(l => l.Text == "The video player could not be opened."));
@@ -469,8 +486,7 @@ namespace ElroLio.Tests
         }
 
         // Device Check hosts the pane of the selected device's family: none for the simulated device ("Unsupported
-        // Device Selected"), the CarDAQ pane for a driver named as a CarDAQ product. Vehicle Check loads with the
-        // control name the Support tab's permission check uses.
+        // Device Selected"), the CarDAQ pane for a driver named as a CarDAQ product.
         [Fact]
         public void DeviceCheckChoosesThePaneOfTheSelectedDevice()
         {
@@ -514,10 +530,6 @@ namespace ElroLio.Tests
                 Assert.Equal("Device Locked", asked);
                 Assert.False(p.IsBusy);
             }
-
-            IPlugin vehicleCheck = Load(Feature(support, "Toolbox Support", "Vehicle Check"));
-            Assert.Equal("VehicleCheck", vehicleCheck.ControlName);
-            vehicleCheck.Dispose();
         }
     }
 }

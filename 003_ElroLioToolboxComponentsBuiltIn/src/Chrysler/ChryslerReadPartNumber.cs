@@ -203,7 +203,7 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Chrysler
                 {
                     
                     //Set the form infos
-                    SetFormConstants(vin, partNo, partType, cm, (int)numModules);
+                    SetFormConstants(vin, partNo, partType, cm, (int)OBD2_C.Instance.CONNECT.ProtocolID);
                 }
                 else
                 {
@@ -281,7 +281,7 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Chrysler
             tb_ECM.Text = aPartType;
             // cm is shown as hex with at least two digits, for example 10 shows as "0x0A".
             tb_EcmCode.Text = "0x" + aEcmVal.ToString("X2");
-            // The value given here is the module count from DoOnActionWork.
+            // The value given here is the J2534 protocol of the channel that detection connected.
             tb_Protocol.Text = VehicleUtils.GetProtocolString((int)aReadProtocol);
         }
         #endregion

@@ -1,11 +1,9 @@
-using ElroLio.Toolbox.Components.BuiltIn.Controls.Base;
-
 namespace ElroLio.Toolbox.Components.VehicleCheck
 {
     /// <summary>
-    /// The Vehicle Check plug-in of the Support tab.
+    /// The Vehicle Check plug-in, which has no UI in this version: only the stages its events report.
     /// </summary>
-    public class VCheck : PluginBase
+    public class VCheck
     {
         /// <summary>
         /// Stage of the check that a VehicleMgrEventArgs reports.
@@ -14,11 +12,6 @@ namespace ElroLio.Toolbox.Components.VehicleCheck
         {
             Unknown,
             Invalid
-        }
-
-        public override string ControlName
-        {
-            get { return "VehicleCheck"; }
         }
     }
 }
