@@ -8,8 +8,6 @@ using DevComponents.DotNetBar.Controls;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -57,7 +55,7 @@ namespace ElroLio.Tests
                 catalogue = catalogue.Replace("<Firmware>", "<Debug/>\n  <Firmware>").Replace("<LibraryVersion>0.0.0.0<", "<LibraryVersion>9.9.9.9<")
                     .Replace("<ControlName>DeviceCheck</ControlName></Feature>", "<ControlName>DeviceCheck</ControlName></Feature><Feature Type=\"Plugin\"><Title>Missing</Title>"
                         + "<Object>ElroLio.Missing.Plugin</Object><Container>ElroLio.Missing.dll</Container><Url>http://127.0.0.1:1/ElroLio.Missing.dll</Url></Feature>")
-                    .Replace("<JMP>http://127.0.0.1/toolbox/firmware/</JMP>", "<JMP>" + Server() + "</JMP>");
+                    .Replace("<JMP>http://127.0.0.1/toolbox/firmware/</JMP>", "<JMP>" + Driver.Root + "</JMP>");
                 Catalogue = Path.Combine(Path.GetTempPath(), "elrolio-debug-settings.xml");
                 File.WriteAllText(Catalogue, catalogue);
                 if (Main == null || !Main.IsHandleCreated)
@@ -75,31 +73,12 @@ namespace ElroLio.Tests
                 Assert.Equal(Sim, J2534DLL.Instance.CurrentlyLoadedDriver.Name);
             }
 
-            // The driver server on 127.0.0.1: every request gets a driver installer (200000 bytes); the last URL is kept.
-            public static string Asked;
-            static string Server()
+            // The driver server on 127.0.0.1: its driver download is an installer (200000 bytes).
+            internal static readonly TabsTests.LocalServer Driver = new TabsTests.LocalServer();
+            static Program()
             {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                HttpListener http = new HttpListener();
-                http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                http.Start();
-                new Thread(() =>
-                {
-                    for (; ; )
-                    {
-                        HttpListenerContext c = http.GetContext();
-                        Asked = c.Request.Url.PathAndQuery;
-                        byte[] body = new byte[200000];
-                        c.Response.AddHeader("Content-Disposition", "attachment; filename=\"driver_setup.exe\"");
-                        c.Response.ContentLength64 = body.Length;
-                        c.Response.OutputStream.Write(body, 0, body.Length);
-                        c.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-                return "http://127.0.0.1:" + port + "/";
+                Driver.Files["GetDriverExt.php"] = new byte[200000];
+                Driver.Disposition["GetDriverExt.php"] = "driver_setup.exe";
             }
 
             static void Forget()
@@ -113,6 +92,7 @@ namespace ElroLio.Tests
             public void Dispose()
             {
                 Directory.SetCurrentDirectory(m_Cwd);
+                Driver.Dispose();
                 if (Ui == null || Main == null || Main.IsDisposed) return;
                 typeof(StartTests).GetField("ui", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Ui);
                 Click(() => ((ButtonItem)Field(Main, "btn_File_LogOff")).PerformClick());
@@ -526,8 +506,8 @@ namespace ElroLio.Tests
             File.Delete(file);
             int id = J2534DLL.Instance.DriverIDSelected;
             Press("btn_TOOLS_UpdateDriver", out List<string> said, f => f is ElroLio.Toolbox.Components.Updater.Generic.DownloadScreen);
-            Assert.StartsWith("/GetDriverExt.php?id=" + id + "&bit=", Program.Asked);
-            Assert.EndsWith("&ver=9.9.9.9", Program.Asked);
+            Assert.StartsWith("/GetDriverExt.php?id=" + id + "&bit=", Program.Driver.Asked);
+            Assert.EndsWith("&ver=9.9.9.9", Program.Driver.Asked);
             Assert.Equal(200000, new FileInfo(file).Length);
             // No cmd.exe here: the installer cannot be started, which the code tells (and the program stays).
             Assert.Equal(3, said.Count);

@@ -38,12 +38,14 @@ namespace ElroLio.Tests
             Directory.SetCurrentDirectory(m_WorkingDirectory);
         }
 
-        // A web server on 127.0.0.1 answering every request for a path with the same body (and optional headers).
-        private sealed class LocalServer : IDisposable
+        // A web server on 127.0.0.1 answering every request for a path with the same body (and optional headers); the
+        // last request's path and query is kept.
+        internal sealed class LocalServer : IDisposable
         {
             private readonly HttpListener m_Listener = new HttpListener();
             private readonly Thread m_Serving;
             public readonly string Root;
+            public string Asked;
             public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
             public readonly Dictionary<string, string> Disposition = new Dictionary<string, string>();
 
@@ -66,6 +68,7 @@ namespace ElroLio.Tests
                 {
                     HttpListenerContext c;
                     try { c = m_Listener.GetContext(); } catch { return; }
+                    Asked = c.Request.Url.PathAndQuery;
                     string name = c.Request.Url.AbsolutePath.TrimStart('/');
                     byte[] body;
                     if (!Files.TryGetValue(name, out body))
