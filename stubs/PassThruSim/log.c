@@ -1,6 +1,6 @@
 /* Stands in for the text log that a J2534 (v04.04) PassThru driver writes while its logging is on: part of the
    simulated device (passthru.c). Each PassThruOpen starts a file in ~/PassThruSim/Logs
-   (passthrusim-<date>-<time>.txt), which PassThruClose ends; in it every call is one line, with its arguments
+   (passthrusim-<date>-<time>-<ms>.txt), which PassThruClose ends; in it every call is one line, with its arguments
    and its result, and the bytes of each message written and read follow it, one message a line. Not a real
    device. */
 #include <stdarg.h>
