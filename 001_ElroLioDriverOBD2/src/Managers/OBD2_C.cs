@@ -155,8 +155,6 @@ namespace ElroLio.Driver.OBD2.Managers
             if (Address != 0) cmd.IntegerAddress = Address;
             if (po.WriteCommand(cmd) != 0) return null;
             OBD2_MSG_ARRAY replies = po.ReadUntilEndCommand();
-            // The ISO9141 reader hands back one reply per call; the rest of a multi-message answer follows.
-            for (OBD2_MSG_ARRAY more; CONNECT.ProtocolID == (uint)Bus.ISO9141 && (more = po.ReadUntilEndCommand()).Count > 0; ) replies.AddMsg(more.GetAllMsgs());
             OBD2_MSG[] ok = replies.GetAllValidResponses(Service);
             if (ok == null)
             {

@@ -44,8 +44,8 @@ namespace ElroLio.Driver.Support
 		}
 
 		/// <summary>
-		/// Unlike the other K-line readers, a first message with data returns at once and holds
-		/// only that one message.
+		/// When the first message holds data, further messages are read until none remain, and
+		/// all of them are returned.
 		/// </summary>
 		public override OBD2_MSG_ARRAY ReadUntilEndCommand(uint Timeout)
 		{
@@ -57,6 +57,16 @@ namespace ElroLio.Driver.Support
 			if (array[0].DataSize != 0)
 			{
 				SingletonHolder005.bmm(cd, array);
+				PASSTHRU_MSG[] next = MessageArrayFactory.azz(1);
+				NumMsgs = 1u;
+				MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), next, ref NumMsgs, (Timeout != 0) ? Timeout : 512u));
+				while (ErrorCodeReader.asj(this) == num && NumMsgs != 0)
+				{
+					ResponseAppender.bkq(cd, next[0]);
+					next = MessageArrayFactory.azz(1);
+					NumMsgs = 1u;
+					MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), next, ref NumMsgs, (Timeout != 0) ? Timeout : 512u));
+				}
 				return cd;
 			}
 			// The looping read is entered only when the first read is empty and RxStatus equals 2.
