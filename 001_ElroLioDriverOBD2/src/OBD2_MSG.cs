@@ -120,9 +120,8 @@ namespace ElroLio.Driver.OBD2
             byte[] extraData = new byte[(int) (om.DataSize - (om.DataSize - om.ExtraDataIndex)) - iAddress];
             Array.Copy(om.Data, iAddress, extraData, 0, extraData.Length);
             this._ExtraData = extraData;
-            // This size reduces to ExtraDataIndex, so Data must hold twice that many bytes to copy
-            // from ExtraDataIndex.
-            byte[] data = new byte[om.DataSize - ((om.DataSize - om.ExtraDataIndex))];
+            // This size is the count of bytes from ExtraDataIndex to the end of the message data.
+            byte[] data = new byte[om.DataSize - om.ExtraDataIndex];
             Array.Copy(om.Data, om.ExtraDataIndex, data, 0L, data.Length);
             this._Data = data;
         }
