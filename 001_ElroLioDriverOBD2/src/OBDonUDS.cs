@@ -394,6 +394,7 @@ namespace ElroLio.Driver.OBD2
                 return retStatus != 0 ? retStatus : (int)J2534Err.ERR_FAILED;
             }   
             Buffer.BlockCopy(tMsgsToRead_22[2].Data, 7, vinBytes, 0, 17);
+            J2534_APO.Instance.PTDisconnect(channelID);
             return 0;
         }
         #endregion
