@@ -46,11 +46,11 @@ namespace ElroLio.Driver.OBD2
             }
 
             // Big-endian 16-bit word divided by 2, e.g. 0x01 0x2C gives 300 / 2 = 150 kW; 0xFFFF
-            // gives 32767.
-            engineRatedPower = (decimal)(((int)dataBytes[0] * 256 + (int)dataBytes[1]) / 2);
+            // gives 32767.5.
+            engineRatedPower = (decimal)((int)dataBytes[0] * 256 + (int)dataBytes[1]) / 2;
             
             // Big-endian 16-bit word divided by 4, e.g. 0x1C 0x20 gives 7200 / 4 = 1800 rev/min.
-            engineRatedSpeed = (decimal)(((int)dataBytes[2] * 256 + (int)dataBytes[3]) / 4);
+            engineRatedSpeed = (decimal)((int)dataBytes[2] * 256 + (int)dataBytes[3]) / 4;
 
             subfields.Add(new Subfield("Engine Rated Power", engineRatedPower.ToString("N1")));
             subfields.Add(new Subfield("Engine Rated Speed", engineRatedSpeed.ToString("N2")));
