@@ -218,7 +218,7 @@ namespace ElroLio.Driver.OBD2.Protocols
                         // Splits the address's bytes into chunks of DataRequested bytes. A
                         // trailing partial chunk is dropped. A "<br/>" has already been appended
                         // before the break, which can leave a separator dangling.
-                        while (lastDataCutRemainder < MsgAddress.RawBytes.Count) {
+                        while (DataRequested > 0 && lastDataCutRemainder < MsgAddress.RawBytes.Count) {
                             if (lastDataCutRemainder > 0) { MsgAddress.Log.Append("<br/>"); }
                             if (MsgAddress.RawBytes.Count < DataRequested + lastDataCutRemainder) { break; }
                             byte[] ClonedData = MsgAddress.RawBytes.GetRange(lastDataCutRemainder, DataRequested).ToArray();
@@ -229,7 +229,7 @@ namespace ElroLio.Driver.OBD2.Protocols
                         break;
                     case DataModeProtocolBase.DataString:
 
-                        while (lastDataCutRemainder < MsgAddress.RawBytes.Count) {
+                        while (DataRequested > 0 && lastDataCutRemainder < MsgAddress.RawBytes.Count) {
                             if (lastDataCutRemainder > 0) { MsgAddress.Log.Append("<br/>"); }
                             if (MsgAddress.RawBytes.Count < DataRequested + lastDataCutRemainder) { break; }
                             byte[] ClonedData = MsgAddress.RawBytes.GetRange(lastDataCutRemainder, DataRequested).ToArray();
@@ -244,7 +244,7 @@ namespace ElroLio.Driver.OBD2.Protocols
                         }
                         break;
                     case DataModeProtocolBase.Integer:
-                        while (lastDataCutRemainder < MsgAddress.RawBytes.Count) {
+                        while (DataRequested > 0 && lastDataCutRemainder < MsgAddress.RawBytes.Count) {
                             if (lastDataCutRemainder > 0) { MsgAddress.Log.Append("<br/>"); }
                             if (MsgAddress.RawBytes.Count < DataRequested + lastDataCutRemainder) { break; }
                             // Copies up to 4 bytes into a little-endian int. Example: bytes 01 02
