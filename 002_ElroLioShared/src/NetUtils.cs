@@ -139,14 +139,14 @@ namespace ElroLio.Shared
 
             // A size mismatch means the download ended early, so the final report gives the
             // partial percentage.
-            if (ReportedSize != CurrentDownloadedAmt)
+            if (ReportedSize >= 0 && ReportedSize != CurrentDownloadedAmt)
             {
                 //calculate percent
                 double per = CurrentDownloadedAmt;
                 double cur = ReportedSize;
 
-                // When the server sent no Content-Length, ReportedSize is -1 and the result here
-                // is negative.
+                // Only reached when the server sent a Content-Length, so ReportedSize is not -1
+                // here.
                 int perCent = (int)(per / cur * 100);
 
                 // Capped at 99 so a partial download is never reported as 100; for example, 99.6
@@ -198,10 +198,12 @@ namespace ElroLio.Shared
                 if (File.Exists(dwnFileName))
                     File.Delete(dwnFileName);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                // If an old file cannot be deleted, the method returns quietly and the completion
-                // handler then reports 100, because both counters are 0.
+                // If an old file cannot be deleted, the method returns and the completion
+                // handler reports the failure through the -1 sentinel and ErrorStr.
+                ErrorStr = ex.Message;
+                CurrentDownloadedAmt = -1;
                 IsDownloading = false;
                 return;
             }
@@ -238,11 +240,16 @@ namespace ElroLio.Shared
                     if (!string.IsNullOrEmpty(m_OrigFileName))
                     {
                         // The name is taken between the quotes after filename="; a header without
-                        // that quoted form throws here.
+                        // that quoted form leaves the name empty.
                         int filenameDisposition = m_OrigFileName.IndexOf("filename=\"");
-                        string fnfound = m_OrigFileName.Substring(filenameDisposition);
-                        string fnf = fnfound.Substring(fnfound.IndexOf('"') + 1);
-                        m_OrigFileName = fnf.Substring(0, fnf.IndexOf('"'));
+                        if (filenameDisposition < 0)
+                            m_OrigFileName = string.Empty;
+                        else
+                        {
+                            string fnfound = m_OrigFileName.Substring(filenameDisposition);
+                            string fnf = fnfound.Substring(fnfound.IndexOf('"') + 1);
+                            m_OrigFileName = fnf.Substring(0, fnf.IndexOf('"'));
+                        }
                     }
 
                     // As a simple test, let's just crank down the stream and download the file.
