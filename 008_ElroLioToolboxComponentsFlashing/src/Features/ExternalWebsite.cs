@@ -102,12 +102,14 @@ namespace ElroLio.Toolbox.Components.Flashing.Features
         }
 
         /// <summary>
-        /// A click reopens the address from Tag, not from LocalUrl. After SetWebsite with no Tag
-        /// set, a click shows the error text.
+        /// A click reopens the address from Tag; without a Tag, the stored LocalUrl is opened instead.
         /// </summary>
         private void UrlLabel_Click(object sender, EventArgs e)
         {
-            this.ExecuteWebsite();
+            if (Tag == null && !string.IsNullOrEmpty(LocalUrl))
+                this.SetWebsite(LocalUrl);
+            else
+                this.ExecuteWebsite();
         }
 
         #endregion 

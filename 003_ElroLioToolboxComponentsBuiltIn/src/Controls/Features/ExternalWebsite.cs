@@ -187,9 +187,16 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Features
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void UrlLabel_Click(object sender, EventArgs e)
         {
-            // Clicking the address reopens it from Tag, not from _url, so an address set through
-            // SetWebsite is not what a click opens.
-            ExecuteWebsite();
+            // Clicking the address reopens it from Tag; without a Tag, the stored _url is
+            // opened instead.
+            if (Tag == null && !string.IsNullOrEmpty(_url))
+            {
+                SetWebsite(_url);
+            }
+            else
+            {
+                ExecuteWebsite();
+            }
         }
 
         /// <summary>
