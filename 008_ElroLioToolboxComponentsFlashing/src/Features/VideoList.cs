@@ -89,8 +89,13 @@ namespace ElroLio.Toolbox.Components.Flashing.Features
 
         public void Execute(object arg)
         {
-            // Clearing first keeps repeated calls from stacking items. It also means IsBusy only
-            // counts videos from this call.
+            // Clearing first keeps repeated calls from stacking items; the earlier videos are
+            // cancelled and disposed.
+            for (int i = 0; i < AyVideoRef.Count; i++)
+            {
+                ((Video)AyVideoRef[i]).CancelDownload();
+                ((Video)AyVideoRef[i]).Dispose();
+            }
             mItmPanel.Items.Clear();
 
             AyVideoRef.Clear();

@@ -147,6 +147,12 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Features
         {
             // Both lists are cleared so that items and Video controls stay index-aligned with the
             // new feature's videos.
+            for (int i = 0; i < VideoControlList.Count; i++)
+            {
+                ((Video)VideoControlList[i]).CancelDownload();
+                ((Video)VideoControlList[i]).StopVideo();
+                ((Video)VideoControlList[i]).Dispose();
+            }
             mItmPanel.Items.Clear();
             VideoControlList.Clear();
             lbl_ErrorNoVideo.Visible = false;
