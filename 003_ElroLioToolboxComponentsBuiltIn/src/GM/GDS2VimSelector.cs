@@ -164,8 +164,8 @@ namespace ElroLio.Toolbox.Components.BuiltIn.GM
         {
             try
             {
-                // If the key or a value is missing, the exception is caught and an empty string is
-                // returned, which the constructor treats as not installed.
+                // If the key or the install-data value is missing, an empty string is returned,
+                // which the constructor treats as not installed.
                 RegistryKey Reg = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(this.RegPath);
                 // The launcher path is the install directory and the launcher file name joined as
                 // they are, with no separator added, so the stored directory value must supply its
@@ -173,7 +173,7 @@ namespace ElroLio.Toolbox.Components.BuiltIn.GM
                 this.sLauncherPath = (string)Reg.GetValue(this.InstallDir) + (string)Reg.GetValue(this.LauncherFilename);
                 // INSTALL_DATA, not INSTALL_DIRECTORY, is the root used for the configuration
                 // path.
-                return (string)Reg.GetValue(this.InstallData);
+                return (string)Reg.GetValue(this.InstallData) ?? string.Empty;
             }
             catch (Exception)
             {
