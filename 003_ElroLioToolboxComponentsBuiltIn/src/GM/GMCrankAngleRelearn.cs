@@ -187,12 +187,16 @@ namespace ElroLio.Toolbox.Components.BuiltIn.GM
             knb_RPM.Value = theValue;
         }
         /// <summary>
-        /// Unlike the other setters this one does no InvokeRequired check, so it touches the knobs
-        /// on whatever thread raises GM_Utils.UI_Link.OnValueChanged. dele_UpdateKnobValues is
-        /// built for it but never used here.
+        /// Like the other setters this one re-invokes itself on the UI thread through
+        /// dele_UpdateKnobValues when GM_Utils.UI_Link.OnValueChanged is raised on another thread.
         /// </summary>
         void UpdateKnobValue2(int theValue, int theValue2)
         {
+            if (knb_Coolant.InvokeRequired)
+            {
+                knb_Coolant.Invoke(dele_UpdateKnobValues, theValue, theValue2);
+                return;
+            }
             // Coolant goes to knb_Coolant and RPM to knb_RPM, the reverse of the argument order at
             // the call site (e.RPM first). Readings below a knob's MinValue are raised to MinValue
             // + 1, so a cold coolant reading of 20 shows as 51 on the 50–250 dial.
