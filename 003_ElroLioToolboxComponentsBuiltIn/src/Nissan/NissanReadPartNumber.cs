@@ -156,13 +156,20 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Nissan
         /// </summary>
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                IsBusy = false;
+                MsgMgr.Instance.WriteSystemMsg("An unexpected problem was encountered:  " + e.Error.Message, MsgMgr.WarningIcon.Critical);
+                ShowBusySymbol(false);
+                WrapUpTask();
+            }
             PromptTurnOffIgnition();
         }
 
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            // IsBusy stays true if ReadControlModule throws, because the reset below is then
-            // skipped.
+            // If ReadControlModule throws, the reset below is skipped and the completion handler
+            // clears IsBusy instead.
             IsBusy = true;
             ReadControlModule();
             IsBusy = false;
@@ -287,13 +294,12 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Nissan
                 // 0x61 is the positive reply to service 0x21 (request + 0x40). Data[4] and Data[5]
                 // follow the four header bytes, so the part number starts at offset 6.
                 if (J2534DLL.Instance.PTREADMSGS(channelID, RxMsg, ref retVal, 500) == 0
-                    && RxMsg[0].DataSize > 4 && RxMsg[0].Data[4] == 0x61 && RxMsg[0].Data[5] == 0x83)
+                    && RxMsg[0].DataSize > 5 && RxMsg[0].Data[4] == 0x61 && RxMsg[0].Data[5] == 0x83)
                 {
-                    // The buffer is sized DataSize - 6, but only five bytes are copied. For
-                    // example, DataSize 12 gives six bytes with a trailing zero, which TrimEnd
-                    // strips along with any spaces.
+                    // The buffer is sized DataSize - 6, but at most five bytes are copied; a shorter
+                    // reply is copied whole. TrimEnd strips trailing zeros along with any spaces.
                     bPartNumber = new byte[(int)RxMsg[0].DataSize - 6];
-                    Buffer.BlockCopy(RxMsg[0].Data, 6, bPartNumber, 0, 5);
+                    Buffer.BlockCopy(RxMsg[0].Data, 6, bPartNumber, 0, Math.Min(5, bPartNumber.Length));
                     PartNumber = ASCIIEncoding.ASCII.GetString(bPartNumber).TrimEnd("\0 ".ToCharArray());
                     return PartNumber;
                 }
@@ -329,10 +335,10 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Nissan
 
                 retVal = 1;
                 if (J2534DLL.Instance.PTREADMSGS(channelID, RxMsg, ref retVal, 500) == 0
-                    && RxMsg[0].DataSize > 4 && RxMsg[0].Data[4] == 0x61 && RxMsg[0].Data[5] == 0x83)
+                    && RxMsg[0].DataSize > 5 && RxMsg[0].Data[4] == 0x61 && RxMsg[0].Data[5] == 0x83)
                 {
                     bPartNumber = new byte[(int)RxMsg[0].DataSize - 6];
-                    Buffer.BlockCopy(RxMsg[0].Data, 6, bPartNumber, 0, 5);
+                    Buffer.BlockCopy(RxMsg[0].Data, 6, bPartNumber, 0, Math.Min(5, bPartNumber.Length));
                     PartNumber = ASCIIEncoding.ASCII.GetString(bPartNumber).TrimEnd("\0 ".ToCharArray());
                     return PartNumber;
                 }
@@ -369,10 +375,10 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Nissan
 
                 retVal = 1;
                 if (J2534DLL.Instance.PTREADMSGS(channelID, RxMsg, ref retVal, 500) == 0
-                    && RxMsg[0].DataSize > 4 && RxMsg[0].Data[4] == 0x61 && RxMsg[0].Data[5] == 0x83)
+                    && RxMsg[0].DataSize > 5 && RxMsg[0].Data[4] == 0x61 && RxMsg[0].Data[5] == 0x83)
                 {
                     bPartNumber = new byte[(int)RxMsg[0].DataSize - 6];
-                    Buffer.BlockCopy(RxMsg[0].Data, 6, bPartNumber, 0, 5);
+                    Buffer.BlockCopy(RxMsg[0].Data, 6, bPartNumber, 0, Math.Min(5, bPartNumber.Length));
                     PartNumber = ASCIIEncoding.ASCII.GetString(bPartNumber).TrimEnd("\0 ".ToCharArray());
                     return PartNumber;
                 }
