@@ -152,6 +152,9 @@ namespace Collections
         /// </summary>
         public override string GetFreezeFrameText()
         {
+            if (FreezeFrameData == null)
+                return string.Empty;    // Nothing to return
+
             return FreezeFrameData.ToString();
         }
 
