@@ -257,7 +257,8 @@ namespace ElroLio.Toolbox.Components.DTC
 
         private void btn_CopyToClip_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(tb_DTCLog.Text);
+            if (!String.IsNullOrEmpty(tb_DTCLog.Text))
+                Clipboard.SetText(tb_DTCLog.Text);
         }
 
         private void btn_Clear_Click(object sender, EventArgs e)
