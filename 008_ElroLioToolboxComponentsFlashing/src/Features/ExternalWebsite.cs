@@ -4,7 +4,7 @@ using ElroLio.Toolbox.Components.Interfaces;
 
 namespace ElroLio.Toolbox.Components.Flashing.Features
 {
-    public partial class ExternalWebsite : UserControl , IWebsite
+    public partial class ExternalWebsite : UserControl , IWebsite, IPlugin
     {
         /// <summary>
         /// Kept apart from the label text so the hover handlers can redraw the link in another
