@@ -5,7 +5,7 @@ using ElroLio.Toolbox.Components.Interfaces;
 
 namespace ElroLio.Toolbox.Components.Flashing.Features
 {
-    public partial class InternalWebsite : UserControl , IWebsite
+    public partial class InternalWebsite : UserControl , IWebsite, IPlugin
     {
 
         public InternalWebsite()
