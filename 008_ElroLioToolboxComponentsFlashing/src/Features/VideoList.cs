@@ -178,8 +178,8 @@ namespace ElroLio.Toolbox.Components.Flashing.Features
         }
 
         /// <summary>
-        /// Each container is 4 smaller than the panel, and its control is 8 narrower again, keeping
-        /// its own height. Only items whose type name matches exactly are resized.
+        /// Each container is 4 narrower than the panel, keeping its own height, and its control is
+        /// 8 narrower again, keeping its own height. Only items whose type name matches exactly are resized.
         /// </summary>
         private void mItmPanel_Resize(object sender, EventArgs e)
         {
@@ -188,7 +188,7 @@ namespace ElroLio.Toolbox.Components.Flashing.Features
                 if ( item.GetType().ToString () == "DevComponents.DotNetBar.ControlContainerItem")
                 {
                     ControlContainerItem mCont = (ControlContainerItem)item;
-                    mCont.Size = new Size (mItmPanel.Size.Width - 4 , mItmPanel.Size.Height - 4);
+                    mCont.Size = new Size (mItmPanel.Size.Width - 4 , mCont.Size.Height);
                     mCont.Control.Size = new Size (mCont.Size.Width - 8 , mCont.Control.Size.Height);
                 }
             }

@@ -230,7 +230,7 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Features
                 if (bi.GetType().ToString() == "DevComponents.DotNetBar.ControlContainerItem")
                 {
                     ControlContainerItem cci = (ControlContainerItem)bi;
-                    cci.Size = new Size(mItmPanel.Size.Width - 4, mItmPanel.Size.Height - 4);
+                    cci.Size = new Size(mItmPanel.Size.Width - 4, cci.Size.Height);
                     cci.Control.Size = new Size(cci.Size.Width - 8, cci.Control.Size.Height);
                 }
             }
