@@ -847,7 +847,7 @@ namespace ElroLio.Toolbox.Components.Flashing
                     Application.DoEvents();
                 }
             }
-            return 0;
+            return m_NetStatus;
         }
 
         /// <summary>

@@ -71,7 +71,8 @@ namespace ElroLio.Toolbox.Components.Flashing
         /// </summary>
         public void LoadXML()
         {
-            this.MyXML = XMLManager.GetDocument(Shared.AppData.GetAppDataPath(Application.ProductName))[0];
+            var docs = XMLManager.GetDocument(Shared.AppData.GetAppDataPath(Application.ProductName));
+            this.MyXML = docs == null ? null : docs[0];
 
             LoadXML_Final();
         }
@@ -953,7 +954,7 @@ namespace ElroLio.Toolbox.Components.Flashing
                 Application.DoEvents();
             }
 
-            return 0;
+            return m_install_state;
         }
 
         public void Dim()
