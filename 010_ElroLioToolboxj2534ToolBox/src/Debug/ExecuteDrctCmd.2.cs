@@ -117,8 +117,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 				{
 					DirectoryInfo directoryInfo = new DirectoryInfo(this.folderBrowserDialog1.SelectedPath);
 					// The newest file by LastWriteTime is taken as the current log. FirstOrDefault
-					// yields null for an empty folder, and the FullName read further down then
-					// throws; btn_Execute_Click shows that exception in a dialog.
+					// yields null for an empty folder, and the current log is then left as it was.
 					FileInfo fileInfo = directoryInfo.GetFiles().OrderByDescending(f => f.LastWriteTime).FirstOrDefault();
 					bool flag3 = !J2534DLL.Instance.DeviceOpen;
 					if (flag3)
@@ -135,7 +134,10 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 					// This is set before the protocol check, so RefreshLogWindow and
 					// ExternalRefreshWindow keep this file even when the command below is never
 					// sent.
-					this.CurrentFileName = fileInfo.FullName;
+					if (fileInfo != null)
+					{
+						this.CurrentFileName = fileInfo.FullName;
+					}
 					OBD2_MSG_ARRAY oBD2_MSG_ARRAY = null;
 					ProtocolBase protocolObject = OBD2_FUNCTIONS.Instance.GetProtocolObject();
 					bool flag5 = protocolObject == null;
@@ -256,8 +258,16 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 					this.folderBrowserDialog1.SelectedPath = vendorProduct.LogDirectory;
 					this.btn_Execute.Enabled = true;
 				}
+				if (string.IsNullOrEmpty(this.folderBrowserDialog1.SelectedPath) || !Directory.Exists(this.folderBrowserDialog1.SelectedPath))
+				{
+					return;
+				}
 				DirectoryInfo directoryInfo = new DirectoryInfo(this.folderBrowserDialog1.SelectedPath);
 				FileInfo fileInfo = directoryInfo.GetFiles().OrderByDescending(f => f.LastWriteTime).FirstOrDefault();
+				if (fileInfo == null)
+				{
+					return;
+				}
 				this.CurrentFileName = fileInfo.FullName;
 			}
 			// The file is opened with FileShare.ReadWrite so it can still be read while the driver
@@ -463,8 +473,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 		private void ExecuteDrctCmd_Load(object sender, EventArgs e)
 		{
 			this.cmb_InternalCmd.SelectedIndex = 0;
-			// The handler is attached to a shared scripting form and is not removed in Dispose, so
-			// it stays attached after this window closes.
+			// The handler is attached to a shared scripting form and is removed when this window closes.
 			ScriptingSubSys.Instance.ScriptingFrm.OnActionPerformed += this.ScriptingFrm_OnActionPerformed;
 			// A saved folder wins. The vendor default is used only when that folder no longer
 			// exists.
@@ -686,6 +695,11 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 				this.Ascii2Byte = new AsciiToByte();
 			}
 			this.Ascii2Byte.Show();
+		}
+
+		private void ExecuteDrctCmd_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			ScriptingSubSys.Instance.ScriptingFrm.OnActionPerformed -= this.ScriptingFrm_OnActionPerformed;
 		}
 
 		protected override void Dispose(bool disposing)
@@ -1017,6 +1031,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 			base.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "ExecuteDrctCmd";
 			base.Load += this.ExecuteDrctCmd_Load;
+			base.FormClosed += this.ExecuteDrctCmd_FormClosed;
 			this.expandablePanel1.ResumeLayout(false);
 			this.expandablePanel2.ResumeLayout(false);
 			((ISupportInitialize)this.HistoryTree).EndInit();
