@@ -147,7 +147,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 
             // Stored so that RefreshLogWindow and ExternalRefreshWindow keep reading this same
             // file.
-            CurrentFileName = newestFile.FullName;
+            if (newestFile != null)
+                CurrentFileName = newestFile.FullName;
             OBD2_MSG_ARRAY xx = null;
             var ProtocolObject = OBD2_FUNCTIONS.Instance.GetProtocolObject();
 
@@ -285,8 +286,12 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
                     btn_Execute.Enabled = true;
                 }
 
+                if (!Directory.Exists(folderBrowserDialog1.SelectedPath))
+                    return;
                 DirectoryInfo dInfo = new DirectoryInfo(folderBrowserDialog1.SelectedPath);
                 var newestFile = dInfo.GetFiles().OrderByDescending(f => f.LastWriteTime).FirstOrDefault();
+                if (newestFile == null)
+                    return;
                 CurrentFileName = newestFile.FullName;
             }
 
