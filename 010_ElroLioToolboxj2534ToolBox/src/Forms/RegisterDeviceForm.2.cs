@@ -384,10 +384,10 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
 					// Only the text after the last backslash of the PnP device ID is used. The
 					// serial is the 6 characters starting at index 9, so this segment must be at
 					// least 15 characters long. For example, with "ABCDEFGHI123456" the serial is
-					// "123456".
+					// "123456". A shorter segment yields no serial and is reported as invalid.
 					PnpDeviceID = UsbDevObj.PnpDeviceID.Substring(UsbDevObj.PnpDeviceID.LastIndexOf('\\') + 1);
 
-					ActDevSerNum = PnpDeviceID.Substring(9, 6);
+					ActDevSerNum = PnpDeviceID.Length >= 15 ? PnpDeviceID.Substring(9, 6) : string.Empty;
 					int ActDevSerNumInt = -1;
 					if (!int.TryParse(ActDevSerNum, out ActDevSerNumInt))
 					{
@@ -548,10 +548,11 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
 			if (StringTRetVal.Contains("Serial#:"))
 			{
 				// The serial is the text after "Serial#:" up to the first '(' with spaces trimmed.
-				// For example, "... Serial#: 123456 (x)" gives "123456".
+				// For example, "... Serial#: 123456 (x)" gives "123456"; without a '(' the whole text is kept.
 				Temp = StringTRetVal.Substring(0, StringTRetVal.IndexOf("Serial#:"));
 				DevSerialNum = StringTRetVal.Substring(Temp.Length + 8, StringTRetVal.Length - (Temp.Length + 8));
-				DevSerialNum = DevSerialNum.Substring(0, DevSerialNum.IndexOf('(')).Trim();
+				int iParen = DevSerialNum.IndexOf('(');
+				DevSerialNum = (iParen >= 0 ? DevSerialNum.Substring(0, iParen) : DevSerialNum).Trim();
 
 				try
 				{
@@ -582,11 +583,11 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
 				DevSerialNum = StringTRetVal.Substring(Temp.Length + 3, StringTRetVal.Length - (Temp.Length + 3));
 				// MAX_SLEEP_MS serves here as a character offset. The 10 characters after "SN:"
 				// are skipped and the next 6 are taken as the serial.
-				DevSerialNum = DevSerialNum.Substring(MAX_SLEEP_MS, 6).Trim();
 				ayInt = 0;
 
 				try
 				{
+					DevSerialNum = DevSerialNum.Substring(MAX_SLEEP_MS, 6).Trim();
 
 					if (!int.TryParse(DevSerialNum, out ayInt))
 						SerNumBypass = true;

@@ -362,9 +362,10 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
             {
                 // The serial is taken from the last backslash-separated segment of the PnP device
                 // ID, six characters starting at index 9. For a segment "ABCDEFGHI123456" that
-                // gives "123456". A segment shorter than 15 characters makes Substring throw
-                // ArgumentOutOfRangeException, which nothing in this method catches.
-                string deviceID = _cdevice.PnpDeviceID.Substring(_cdevice.PnpDeviceID.LastIndexOf('\\') + 1).Substring(9, 6);
+                // gives "123456". A segment shorter than 15 characters yields no serial and is
+                // reported as invalid.
+                string idSegment = _cdevice.PnpDeviceID.Substring(_cdevice.PnpDeviceID.LastIndexOf('\\') + 1);
+                string deviceID = idSegment.Length >= 15 ? idSegment.Substring(9, 6) : string.Empty;
                 iSerialNum_FrmUSB = -1;
                 if (!int.TryParse(deviceID, out iSerialNum_FrmUSB))
                 {
@@ -546,7 +547,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
                 string sSNumber = sByteOne.Substring(sRestMessage.Length + 8, sByteOne.Length - (sRestMessage.Length + 8));
                 // In the "Serial#:" format the serial runs up to the first '('. For "Serial#:
                 // 123456 (r2)" the result after Trim is "123456".
-                sSNumber = sSNumber.Substring(0, sSNumber.IndexOf('(')).Trim();
+                int iParen = sSNumber.IndexOf('(');
+                sSNumber = (iParen >= 0 ? sSNumber.Substring(0, iParen) : sSNumber).Trim();
 
                 try
                 {
@@ -579,14 +581,13 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
                 string sRestMessage = sByteOne.Substring(0, sByteOne.IndexOf("SN:"));
 
                 string ayStr_SNumber = sByteOne.Substring(sRestMessage.Length + 3, sByteOne.Length - (sRestMessage.Length + 3));
-                // In the "SN:" format the serial is the six characters at offset 10 after the tag.
-                // For text after the tag "xxxxxxxxxx123456" this gives "123456". Text shorter than
-                // 16 characters throws, and the catch below reports it as a driver error.
-                ayStr_SNumber = ayStr_SNumber.Substring(10, 6).Trim();
-
                 int iTemp = 0;
                 try
                 {
+                    // In the "SN:" format the serial is the six characters at offset 10 after the tag.
+                    // For text after the tag "xxxxxxxxxx123456" this gives "123456". Text shorter than
+                    // 16 characters throws, and the catch below reports it as a driver error.
+                    ayStr_SNumber = ayStr_SNumber.Substring(10, 6).Trim();
                     if (!int.TryParse(ayStr_SNumber, out iTemp))
                     {
                         _chkVID = true;

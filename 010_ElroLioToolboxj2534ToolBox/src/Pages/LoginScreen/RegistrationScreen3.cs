@@ -444,9 +444,9 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
                 // line keeps only the text before the first '('. For example, "ModX Serial#: 12345
                 // (rev)" yields "12345".
                 SerialStr = compiled.Substring(module.Length + 8, compiled.Length - (module.Length + 8));
-                // When the text after the marker has no '(', IndexOf returns -1 and Substring
-                // throws. The catch below turns that into a failed validation.
-                SerialStr = SerialStr.Substring(0, SerialStr.IndexOf('(')).Trim();
+                // When the text after the marker has no '(', the whole trimmed text is kept.
+                int iParen = SerialStr.IndexOf('(');
+                SerialStr = (iParen >= 0 ? SerialStr.Substring(0, iParen) : SerialStr).Trim();
 
                 try
                 {
@@ -481,11 +481,11 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
                 // at offset 10 of the remainder. A remainder shorter than 16 characters throws,
                 // and the catch below reports a driver error.
                 SerialStr = compiled.Substring(module.Length + 3, compiled.Length - (module.Length + 3));
-                SerialStr = SerialStr.Substring(10, 6).Trim();
                 tempInt = 0;
 
                 try
                 {
+                    SerialStr = SerialStr.Substring(10, 6).Trim();
                     if (!Int32.TryParse(SerialStr, out outInt))
                     {
                         // RP1210 からシリアル番号の取得に失敗しました。
@@ -868,9 +868,10 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
             {
                 // Keeps the text after the last backslash of the PnP ID, then reads 6 characters
                 // starting at offset 9. For example, "USB\VID_X&PID_Y\ABCDEFGHI123456" gives
-                // "123456". An ID tail shorter than 15 characters throws here.
+                // "123456". An ID tail shorter than 15 characters yields no serial and is reported
+                // as invalid.
                 deviceID = device.PnpDeviceID.Substring(device.PnpDeviceID.LastIndexOf('\\') + 1);
-                serialNumber = deviceID.Substring(9, 6);
+                serialNumber = deviceID.Length >= 15 ? deviceID.Substring(9, 6) : string.Empty;
 
                 int serialNumberValueInt = -1;
                 
