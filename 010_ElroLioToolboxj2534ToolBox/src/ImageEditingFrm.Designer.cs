@@ -116,7 +116,18 @@ namespace ElroLio.Toolbox.j2534ToolBox
 							}
 							else
 							{
-								applicationEntry2.ApplicationPath = applicationEntry2.ApplicationPath.Replace("\"%1\"", "");
+								// The program is the quoted text when the command starts with a quote, otherwise
+								// everything up to and including ".exe"; the placeholder and any switches are dropped.
+								string cmd = applicationEntry2.ApplicationPath.Trim();
+								if (cmd.StartsWith("\"") && cmd.IndexOf('"', 1) > 0)
+								{
+									cmd = cmd.Substring(1, cmd.IndexOf('"', 1) - 1);
+								}
+								else if (cmd.IndexOf(".exe", StringComparison.OrdinalIgnoreCase) >= 0)
+								{
+									cmd = cmd.Substring(0, cmd.IndexOf(".exe", StringComparison.OrdinalIgnoreCase) + 4);
+								}
+								applicationEntry2.ApplicationPath = cmd.Replace("\"%1\"", "");
 								applicationEntry2.ApplicationPath = applicationEntry2.ApplicationPath.Replace("\"", "");
 								applicationEntry2.Found = true;
 							}
@@ -204,7 +215,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
 		{
 			try
 			{
-				Process.Start((string) ((ButtonItem) sender).Tag, CurrentFileName);
+				Process.Start((string) ((ButtonItem) sender).Tag, "\"" + CurrentFileName + "\"");
 			}
 			catch (Exception ex)
 			{
@@ -226,7 +237,10 @@ namespace ElroLio.Toolbox.j2534ToolBox
 
 		private void btn_CopyToClipboard_Click(object sender, EventArgs e)
 		{
-			Clipboard.SetImage(new Bitmap(CurrentFileName));
+			using (var bitmap = new Bitmap(CurrentFileName))
+			{
+				Clipboard.SetImage(new Bitmap(bitmap));
+			}
 		}
 
 		private void btn_Delete_Click(object sender, EventArgs e)
