@@ -110,11 +110,18 @@ namespace ElroLio.Toolbox.j2534ToolBox {
                                 E.Found = false;
                             }
                             else {
-                                // The command usually wraps the program and the placeholder in
-                                // quotes, so the quoted "%1" goes first and then any other quotes.
-                                // For example, "C:\x\app.exe" "%1" becomes C:\x\app.exe with a
-                                // trailing space.
-                                E.ApplicationPath = E.ApplicationPath.Replace("\"%1\"", "");
+                                // The program is the quoted text when the command starts with a
+                                // quote, otherwise everything up to and including ".exe"; the
+                                // placeholder and any switches are dropped. For example,
+                                // "C:\x\app.exe" /e "%1" becomes C:\x\app.exe.
+                                string cmd = E.ApplicationPath.Trim();
+                                if (cmd.StartsWith("\"") && cmd.IndexOf('"', 1) > 0) {
+                                    cmd = cmd.Substring(1, cmd.IndexOf('"', 1) - 1);
+                                }
+                                else if (cmd.IndexOf(".exe", StringComparison.OrdinalIgnoreCase) >= 0) {
+                                    cmd = cmd.Substring(0, cmd.IndexOf(".exe", StringComparison.OrdinalIgnoreCase) + 4);
+                                }
+                                E.ApplicationPath = cmd.Replace("\"%1\"", "");
                                 E.ApplicationPath = E.ApplicationPath.Replace("\"", "");
                                 E.Found = true;
                             }
@@ -219,7 +226,9 @@ namespace ElroLio.Toolbox.j2534ToolBox {
             Process.Start(this.CurrentFileName);
         }
         private void btn_CopyToClipboard_Click(object sender, EventArgs e) {
-            Clipboard.SetImage(new Bitmap(this.CurrentFileName));
+            using (Bitmap bmp = new Bitmap(this.CurrentFileName)) {
+                Clipboard.SetImage(new Bitmap(bmp));
+            }
         }
         private void btn_Delete_Click(object sender, EventArgs e) {
             if (MsgMgr.Instance.WriteBlockingMsgBox("Confirmation Needed", "Are You Sure?", "Are you sure you would like to delete this file?", eTaskDialogIcon.Question, eTaskDialogButton.YesNo) == eTaskDialogResult.Yes) {
