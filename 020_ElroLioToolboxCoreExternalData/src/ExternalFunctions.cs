@@ -44,8 +44,9 @@ namespace ElroLio.Toolbox.Core.ExternalData
                 // This takes the same tail as fullSerial, but untrimmed.
                 string serial2 = FirmwareVersion.Substring(splitFWVersion.Length + 8, FirmwareVersion.Length - (splitFWVersion.Length + 8));
                 // The short serial is the text before the first '('. For example, " 123456 (X)"
-                // gives 123456. A tail without '(' throws here.
-                serial2 = serial2.Substring(0, serial2.IndexOf('(')).Trim();
+                // gives 123456. A tail without '(' is kept whole.
+                int paren = serial2.IndexOf('(');
+                serial2 = (paren >= 0 ? serial2.Substring(0, paren) : serial2).Trim();
                 // Text that is not a number gives 0 rather than an error.
                 if (!int.TryParse(serial2, out ShortSerial))
                 {

@@ -443,10 +443,10 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages
                 fullSerial = firmwareVersion.Substring(firmwareVersion.IndexOf("Serial#:") + 8).Trim();
                 var sfinedserial2 = firmwareVersion.Substring(sfinedserial1.Length + 8, firmwareVersion.Length - (sfinedserial1.Length + 8));
                 // Keeps only the text up to the first '(' as the short serial. For "FW 1.2
-                // Serial#: 12345 (A)" the result is "12345". IndexOf returns -1 when no '('
-                // follows the marker, and Substring then throws ArgumentOutOfRangeException, which
-                // the caller's general catch shows as a critical failure.
-                sfinedserial2 = sfinedserial2.Substring(0, sfinedserial2.IndexOf('(')).Trim();
+                // Serial#: 12345 (A)" the result is "12345". When no '(' follows the marker, the
+                // whole trimmed text is kept.
+                var parenIndex = sfinedserial2.IndexOf('(');
+                sfinedserial2 = (parenIndex >= 0 ? sfinedserial2.Substring(0, parenIndex) : sfinedserial2).Trim();
                 
                 // A short serial that is not numeric comes out as 0 instead of failing the parse.
                 // TryParse already writes 0 on failure, so this line only makes that explicit.

@@ -420,9 +420,9 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages
                 serialTemp = temp.Substring(firmVer.Length + 8, temp.Length - (firmVer.Length + 8));
                 // The short serial ends at the first '('. Example: "FW 1.2 Serial#: 123456 (A)"
                 // gives fullSerial "123456 (A)" and ShortSerial 123456. Without a '(' after the
-                // marker, IndexOf returns -1 and Substring throws, which surfaces in the caller's
-                // general catch.
-                serialTemp = serialTemp.Substring(0, serialTemp.IndexOf('(')).Trim();
+                // marker, the whole trimmed text is kept.
+                int paren = serialTemp.IndexOf('(');
+                serialTemp = (paren >= 0 ? serialTemp.Substring(0, paren) : serialTemp).Trim();
                 if (!int.TryParse(serialTemp, out ShortSerial))
                 {
                     ShortSerial = 0;
