@@ -69,6 +69,9 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
             // The credentials are stored or cleared according to Remember Me before the request is
             // sent, so this happens even if the login fails.
             SaveUserInformation(this.cb_RememberMe.Checked);
+            // An earlier request that timed out is let go, so its late reply is not taken for this attempt.
+            if (m_LAuth != null)
+                m_LAuth.OnLoginActionRequested -= LAuth_OnLoginActionRequested;
             m_LAuth = new LoginAuth(SystemInformationMgr.Instance.MainWindow.AppDebug);
 
             //Initiate Login
@@ -111,6 +114,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
             catch (Exception)
             {
                 this.AsycnResetSwitch = true;
+                BaseForm.SetMessage("Login Failed; Please Try Again Later.", true, false);
+                this.InterimLogin(true);
                 this.m_LAuth.CancelAsync();
             }
             //-----------------------
