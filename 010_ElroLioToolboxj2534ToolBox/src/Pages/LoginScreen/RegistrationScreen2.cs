@@ -29,7 +29,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
 
         public override LoginPagesTable CtrlName
         {
-            get { return LoginPagesTable.RegistrationScreen1; }
+            get { return LoginPagesTable.RegistrationScreen2; }
         }
 
         public RegistrationScreen2Data Data
