@@ -121,7 +121,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
 		/// </summary>
 		public override LoginPagesTable CtrlName
 		{
-			get { return LoginPagesTable.RegistrationScreen1; }
+			get { return LoginPagesTable.RegistrationScreen4; }
 		}
 
 		/// <summary>

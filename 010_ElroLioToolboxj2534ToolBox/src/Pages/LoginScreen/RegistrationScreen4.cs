@@ -39,7 +39,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Pages.LoginScreen
 
         public override Forms.LoginPagesTable CtrlName
         {
-            get { return Forms.LoginPagesTable.RegistrationScreen1; }
+            get { return Forms.LoginPagesTable.RegistrationScreen4; }
         }
 
         #endregion IPage Members
