@@ -86,35 +86,38 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 switch (param)
                 {
                     case PARAMETERS.NumDataBytes:
-                        FunctionParameters[i].Value = sValues[i];
+                        if (sValues[i].Trim() != string.Empty)
+                            FunctionParameters[i].Value = sValues[i];
 
                         SetParameterIfReferenced(FunctionParameters[i]);
 
                         // An empty value turns off by-reference handling, so the shipped default
                         // applies rather than a blank variable lookup.
-                        if (FunctionParameters[i].Value == string.Empty)
+                        if (sValues[i].Trim() == string.Empty)
                             FunctionParameters[i].SetParameterToByReference(false);
                         else
                             FunctionParameters[i].SetParameterToByReference(true);
                         break;
 
                     case PARAMETERS.DataBytes:
-                        FunctionParameters[i].Value = sValues[i];
+                        if (sValues[i].Trim() != string.Empty)
+                            FunctionParameters[i].Value = sValues[i];
 
                         SetParameterIfReferenced(FunctionParameters[i]);
 
-                        if (FunctionParameters[i].Value == string.Empty)
+                        if (sValues[i].Trim() == string.Empty)
                             FunctionParameters[i].SetParameterToByReference(false);
                         else
                             FunctionParameters[i].SetParameterToByReference(true);
                         break;
 
                     case PARAMETERS.SlowInitKey:
-                        FunctionParameters[i].Value = sValues[i];
+                        if (sValues[i].Trim() != string.Empty)
+                            FunctionParameters[i].Value = sValues[i];
 
                         SetParameterIfReferenced(FunctionParameters[i]);
 
-                        if (FunctionParameters[i].Value == string.Empty)
+                        if (sValues[i].Trim() == string.Empty)
                             FunctionParameters[i].SetParameterToByReference(false);
                         else
                             FunctionParameters[i].SetParameterToByReference(true);
