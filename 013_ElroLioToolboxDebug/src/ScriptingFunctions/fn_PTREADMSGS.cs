@@ -162,7 +162,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 
                 result = ExecuteReadMsgs(Globals.gLib.PTREADMSGS, Channels.GetFirstChannel(Globals.ProtocolID), Pmsg, ref NumMsgs, Timeout);
                 
-                ResultMessages = Pmsg;
+                ResultMessages = Pmsg.Take((int)NumMsgs).ToArray();
                 m_Result = result;
                 return m_Result;
             }
