@@ -77,8 +77,10 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 if (!Get.fn_GetParamValue(this, PARAMETERS.Parameter.ToString(), out paramName))
                     throw new Exception(E_REQ_PARAM);
                 uint paramValue = 0;
-                // The success flag is not checked, so an unparsable Value is sent as 0.
+                // An unparsable or out-of-range Value stops the command before anything is sent.
                 bool success = Tools.StrToNum(FunctionParameters[(int)PARAMETERS.Value].Value, ref paramValue, 0, uint.MaxValue);
+                if (!success)
+                    throw new Exception(E_INVALID_PARAM_VAL + FunctionParameters[(int)PARAMETERS.Value].Value);
                 int param = 0;
                 try
                 {
