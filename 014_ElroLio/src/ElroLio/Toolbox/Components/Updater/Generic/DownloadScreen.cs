@@ -204,6 +204,7 @@ namespace ElroLio.Toolbox.Components.Updater.Generic
                             this.pb_Progress.ColorTable = eProgressBarItemColor.Paused;
                             this.rlbl_UpdatingStatus.Text = String.Format(sb_Status, "Download Failed.");
                             btn_Close.Text = BTN_TXT_CLOSE;
+                            Downloader.Cancelled = true;
                             return;
                         }
                         else
