@@ -73,11 +73,14 @@ namespace ElroLio.Toolbox.Manufacturers.Ford
         /// </returns>
         public override bool Equals(object obj)
         {
-            // With no name set, nothing is ever equal, not even the same instance.
+            // The same instance is always equal to itself.
+            if (Object.ReferenceEquals(this, obj))
+                return true;
+            // With no name set, nothing else is ever equal.
             if (String.IsNullOrEmpty(Name))
                 return false;
-            // Equality is true only when obj is a string equal to Name, so comparing one
-            // SupportedECM with another SupportedECM always returns false.
+            // Otherwise equality is true only when obj is a string equal to Name, so comparing one
+            // SupportedECM with another SupportedECM instance always returns false.
             if (Name.Equals(obj))
                 return true;
             return false;
