@@ -34,14 +34,15 @@ public class XMLForum
         get
         {
             string F = m_Forum.Replace("http://", "");
-            return F.Substring(0, F.IndexOf('/'));
+            int Slash = F.IndexOf('/');
+            return Slash < 0 ? F : F.Substring(0, Slash);
         }
     }
 
     /// <summary>
     /// Drops the last dot-separated part of the host, e.g. "a.b.com" gives "a.b".
     /// </summary>
-    public string ForumSiteCookieName { get { return ForumSiteRoot.Substring(0, ForumSiteRoot.LastIndexOf('.')); } }
+    public string ForumSiteCookieName { get { string R = ForumSiteRoot; int Dot = R.LastIndexOf('.'); return Dot < 0 ? R : R.Substring(0, Dot); } }
 
     #endregion
 
