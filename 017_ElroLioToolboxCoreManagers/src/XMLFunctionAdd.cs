@@ -125,7 +125,8 @@ namespace ElroLio.Toolbox.Core.Managers
                                       PriBackOp = LanteNoToolBox.Element("BackGround").Element("BackColor1").Element("Opacity").Value ?? string.Empty,
 
                                       // Primary background color scheme part
-                                      PriBackCSP = LanteNoToolBox.Element("BackGround").Element("BackColor1").Element("ColorSchemePart").Value ?? "Custom",
+                                      PriBackCSP = string.IsNullOrEmpty((string)LanteNoToolBox.Element("BackGround").Element("BackColor1").Element("ColorSchemePart"))
+                                        ? "Custom" : LanteNoToolBox.Element("BackGround").Element("BackColor1").Element("ColorSchemePart").Value,
 
                                       // Secondary background color
                                       SecBackColor = LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("Color").Value ?? string.Empty,
@@ -134,7 +135,8 @@ namespace ElroLio.Toolbox.Core.Managers
                                       SecBackOp = LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("Opacity").Value ?? string.Empty,
 
                                       // Secondary background color scheme part
-                                      SecBackCSP = LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("ColorSchemePart").Value ?? "Custom",
+                                      SecBackCSP = string.IsNullOrEmpty((string)LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("ColorSchemePart"))
+                                        ? "Custom" : LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("ColorSchemePart").Value,
 
                                       // Border color
                                       BordColor = LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("Color").Value ?? string.Empty,
@@ -143,7 +145,8 @@ namespace ElroLio.Toolbox.Core.Managers
                                       BordOp = LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("Opacity").Value ?? string.Empty,
 
                                       // Border color scheme part
-                                      BordCSP = LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("ColorSchemePart").Value ?? "Custom",
+                                      BordCSP = string.IsNullOrEmpty((string)LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("ColorSchemePart"))
+                                        ? "Custom" : LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("ColorSchemePart").Value,
 
                                       // Border type
                                       BorderType = LanteNoToolBox.Element("BackGround").Element("Border").Value ?? string.Empty,
