@@ -166,16 +166,16 @@ namespace ElroLio.Toolbox.Core.Managers
                         TargetSettings.IsDebug = true;
                     }
 
-                    // Each section gets its own document built from the matching descendants, so
-                    // it parses only its own subtree. Descendants matches at any depth, so a
-                    // nested element with the same name is copied as well.
-                    TargetSettings.CoreComponents = new XMLComponents(new XDocument(XMLDoc.Descendants("Program")));
-                    TargetSettings.Forum = new XMLForum(new XDocument(XMLDoc.Descendants("Forum")));
-                    TargetSettings.FirmwareUpdating = new XMLFirmwareUpdating(new XDocument(XMLDoc.Descendants("Firmware")));
-                    TargetSettings.Flashing = new XMLFlashing(new XDocument(XMLDoc.Descendants("Flashing")));
-                    TargetSettings.Diagnostics = new XMLDiagnostics(new XDocument(XMLDoc.Descendants("Diagnostics")));
-                    TargetSettings.Support = new XMLSupport(new XDocument(XMLDoc.Descendants("Support")));
-                    TargetSettings.Training = new XMLTraining(new XDocument(XMLDoc.Descendants("Training")));
+                    // Each section gets its own document built from the first matching descendant,
+                    // so it parses only its own subtree. A document holds a single root, so
+                    // further elements with the same name are not copied.
+                    TargetSettings.CoreComponents = new XMLComponents(new XDocument(XMLDoc.Descendants("Program").Take(1)));
+                    TargetSettings.Forum = new XMLForum(new XDocument(XMLDoc.Descendants("Forum").Take(1)));
+                    TargetSettings.FirmwareUpdating = new XMLFirmwareUpdating(new XDocument(XMLDoc.Descendants("Firmware").Take(1)));
+                    TargetSettings.Flashing = new XMLFlashing(new XDocument(XMLDoc.Descendants("Flashing").Take(1)));
+                    TargetSettings.Diagnostics = new XMLDiagnostics(new XDocument(XMLDoc.Descendants("Diagnostics").Take(1)));
+                    TargetSettings.Support = new XMLSupport(new XDocument(XMLDoc.Descendants("Support").Take(1)));
+                    TargetSettings.Training = new XMLTraining(new XDocument(XMLDoc.Descendants("Training").Take(1)));
                     
                     // The whole document is dropped once the sections are copied, so it is not
                     // kept in memory between loads.
