@@ -347,9 +347,9 @@ namespace ElroLio.Toolbox.Core.ExternalData.ExternalMode
                         return m_OutputVal;
 
                     case PID_Type.Integer:
-                        // ToInt32 reads four bytes from offset 0, while the size check above only
-                        // lets a two-byte array through.
-                        int IntValue = BitConverter.ToInt32(BytArray, 0);
+                        // ToUInt16 reads the two bytes from offset 0 that the size check above
+                        // lets through.
+                        int IntValue = BitConverter.ToUInt16(BytArray, 0);
                         double ScaledInt = IntValue * this.Multiplier + this.Offset;
 
                         m_OutputVal = string.Format("{0} {1}", ScaledInt.ToString(), this.Units);
@@ -1383,9 +1383,8 @@ namespace ElroLio.Toolbox.Core.ExternalData.ExternalMode
                 n.Cells.Add(c4);
                 n.Cells.Add(c5);
             
-                // The icon cell, not the value cell, is kept here, so later WriteCellValue calls
-                // overwrite the icon cell with the value text.
-                m_Cell = c4; // Store our Cell for future changing...
+                // The value cell is kept here, so later WriteCellValue calls update the value text.
+                m_Cell = c2; // Store our Cell for future changing...
 
                 this.AdvTreeNode = n;
             
