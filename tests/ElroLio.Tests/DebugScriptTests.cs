@@ -215,6 +215,8 @@ namespace ElroLio.Tests
             Row("PTOPEN", "<>");
             Row("PTCONNECT", ", ISO15765");
             Node filter = Row("PTSTARTMSGFILTER", "FF FF FF FF, 00 00 07 E8, 00 00 07 E0, FLOWW");
+            // A value that is no number stops SETCONFIG when it runs, before anything is sent.
+            Node config = Row("SETCONFIG", "LOOPBACK, ON");
             Row("PTCLOSE", "<>");
             Assert.Contains("redinfo", filter.Cells[1].Text);
 
@@ -222,7 +224,9 @@ namespace ElroLio.Tests
             Assert.Equal("0", Result(Rows[1]));
             Assert.Null(Result(filter));
             Assert.Contains(Texts(Field<AdvTree>(se, "advT_Exceptions").Nodes), t => t.Contains("not run"));
-            Assert.Equal("0", Result(Rows[3]));
+            Assert.NotEqual("0", Result(config));
+            Assert.Contains(Texts(Field<AdvTree>(se, "advT_Exceptions").Nodes), t => t.Contains("Invalid Parameter Value Entered.ON"));
+            Assert.Equal("0", Result(Rows[4]));
         }
 
         [Fact]

@@ -388,6 +388,13 @@ namespace ElroLio.Tests
                 Assert.Contains("Tx ISO15765 TxFlags 0x00000040 DataSize 6: 00 00 07 DF 09 02", Pane(f));
                 Assert.Contains(": 00 00 07 E8 49 02 01", Pane(f));
 
+                // With an empty log folder picked the command still runs.
+                string empty = Path.Combine(Path.GetTempPath(), "elrolio-empty-logs");
+                Directory.CreateDirectory(empty);
+                Call(() => ((FolderBrowserDialog)Field(f, "folderBrowserDialog1")).SelectedPath = empty);
+                Execute(f);
+                Assert.Equal(2, Call(() => history.Nodes.Count));
+
                 // Double-click on the first line puts the written command back.
                 Call(() => cmd.SelectedIndex = 3);
                 Execute(f);

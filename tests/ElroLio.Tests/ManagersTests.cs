@@ -50,7 +50,8 @@ namespace ElroLio.Tests
             }
         }
 
-        // A broken section empties only that section; a missing Program section stops the load.
+        // A broken section empties only that section; a section given twice is read from its first copy, and a colour
+        // scheme part left empty is Custom; a missing Program section stops the load.
         [Fact]
         public void BrokenOrMissingSection()
         {
@@ -66,6 +67,16 @@ namespace ElroLio.Tests
             Assert.Empty(r.Support.Styles);
             Assert.Empty(r.Support.Groups);
             Assert.Empty(r.Support.Manufacturers);
+            Assert.NotEmpty(r.Training.Manufacturers);
+
+            doc = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.dll"));
+            doc.Root.Element("Support").Element("ItemStyle").Element("BackGround").Element("BackColor1").Element("ColorSchemePart").Value = string.Empty;
+            doc.Root.Add(new XElement(doc.Root.Element("Training")));
+            doc.Save(broken);
+            XMLMgr.Instance.Load(broken, XMLSource.Remote_Settings_File);
+            r = XMLMgr.Instance.RemoteSettingsFile;
+            Assert.NotEmpty(r.Support.Styles);
+            Assert.NotEmpty(r.Support.Groups);
             Assert.NotEmpty(r.Training.Manufacturers);
 
             doc.Root.Element("Program").Remove();

@@ -65,9 +65,13 @@ namespace ElroLio.Tests
             Assert.False(OBD2_C.Instance.CONNECT.IsConnected);
         }
 
-        [Fact]
-        public void ReadsTheVinWithService09()
+        // On ISO9141 the VIN comes in five messages, all of which are read.
+        [Theory]
+        [InlineData(null)]
+        [InlineData("ISO9141")]
+        public void ReadsTheVinWithService09(string bus)
         {
+            Environment.SetEnvironmentVariable("PASSTHRUSIM_BUSES", bus);
             Detect();
             byte[] vin = new byte[64];
             Assert.Equal(0u, Obd2_Pids.Instance.OBD2GetVIN(ref vin, 64));
@@ -115,6 +119,9 @@ namespace ElroLio.Tests
             Assert.Equal(0xF80C, r[0].pid);
             Assert.StartsWith("(00 00 07 E8): ", r[0].valueString);
             Assert.Equal(PidDecoderErrorCode.None, r[2].errCode);
+            // F878 08 09 0A 0B: rated power 0x0809 / 2 kW, rated speed 0x0A0B / 4 rpm, fractions kept.
+            Assert.Equal(1028.5m, ((OBDonUDS_DecodeITID_F878)r[2]).engineRatedPower);
+            Assert.Equal(642.75m, ((OBDonUDS_DecodeITID_F878)r[2]).engineRatedSpeed);
             Assert.Equal(PidDecoderErrorCode.NotSupported, r[3].errCode);
 
             int dtcs;
@@ -144,6 +151,11 @@ namespace ElroLio.Tests
             OBD2_MSG[] r = OBD2_FUNCTIONS.Instance.GetProtocolObject().ReadUntilEndCommand().GetAllValidResponses(0x23);
             byte[] expected = Enumerable.Range(0x1234, 4).Select(a => (byte)(a * 31 + 7)).ToArray();
             Assert.Equal(expected, r.Single().e2.Skip(1).ToArray());
+
+            // A reply longer than half the message buffer (0x900 bytes) is taken whole.
+            Assert.Equal(0u, OBD2_C.Instance.FUNCTIONS.ReadByAddress(0x7E0, 0x23, new byte[] { 0x12, 0x34 }, new byte[] { 0x09, 0x00 }, 0x40, true));
+            r = OBD2_FUNCTIONS.Instance.GetProtocolObject().ReadUntilEndCommand().GetAllValidResponses(0x23);
+            Assert.Equal(0x900, r.Single().e2.Length - 1);
         }
 
         // Chrysler 29-bit module: the VIN write is refused until the seed/key exchange has unlocked it.

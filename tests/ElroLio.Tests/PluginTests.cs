@@ -327,6 +327,14 @@ namespace ElroLio.Tests
                     Assert.Equal(new[] { "# GDS2", "sJ2534Vendor=Drew Technologies Inc. - CarDAQ-M", "other=1" }, File.ReadAllLines(config));
                     Assert.Equal("Drew Technologies Inc. - CarDAQ-M", Find<Control>(pane, "lbl_CurrentVIM").Text);
                 }
+
+                // GDS2's key without its install-data value: GDS2 counts as not installed. (The key is opened by the
+                // name the selector uses, which Mono's registry keeps apart from the name without the last '\'.)
+                using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(gds2 + @"\", true))
+                    k.DeleteValue("INSTALL_DATA");
+                IPlugin missing = Load(Feature(XMLMgr.Instance.LocalSettingsFile.Flashing, "GM", "GDS2 VIM Selector"));
+                using (Form host = Host(missing))
+                    Assert.True(Find<Control>((Control)missing, "gp_GDS2Error").Visible);
             }
             finally
             {

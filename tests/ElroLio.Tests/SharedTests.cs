@@ -42,7 +42,8 @@ namespace ElroLio.Tests
         }
 
         // NetUtils downloads from a server on this machine with progress, then reports completion;
-        // a missing file ends at once with 0 percent and the server's error.
+        // a missing file ends at once with 0 percent and the server's error. A reply without a length
+        // (chunked) or a file name in its disposition arrives whole too.
         [Fact]
         public void NetUtilsDownloadsWithProgress()
         {
@@ -70,6 +71,10 @@ namespace ElroLio.Tests
                     Assert.True(failed[0].Completed);
                     Assert.Equal(0, failed[0].Percent);
                     Assert.Contains("404", bad.ErrorStr);
+
+                    List<ProgressEventArgs> chunked = Download(baseUrl + "chunked.bin", Path.Combine(dir, "chunked.bin"), out NetUtils _);
+                    Assert.Equal(100, chunked[chunked.Count - 1].Percent);
+                    Assert.Equal(content, File.ReadAllBytes(Path.Combine(dir, "chunked.bin" + NetUtils.POSTFIX)));
                 }
                 finally
                 {
@@ -91,7 +96,8 @@ namespace ElroLio.Tests
             lock (events) return new List<ProgressEventArgs>(events);
         }
 
-        // Answers /file.bin with the content (length and file name given); anything else is 404.
+        // Answers /file.bin with the content (length and file name given), /chunked.bin with it chunked
+        // (a bare "attachment" disposition); anything else is 404.
         private static HttpListener Serve(byte[] content, out string baseUrl)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -117,6 +123,12 @@ namespace ElroLio.Tests
                             {
                                 ctx.Response.ContentLength64 = content.Length;
                                 ctx.Response.AddHeader("Content-Disposition", "attachment; filename=\"original.bin\"");
+                                ctx.Response.OutputStream.Write(content, 0, content.Length);
+                            }
+                            else if (ctx.Request.Url.AbsolutePath == "/chunked.bin")
+                            {
+                                ctx.Response.SendChunked = true;
+                                ctx.Response.AddHeader("Content-Disposition", "attachment");
                                 ctx.Response.OutputStream.Write(content, 0, content.Length);
                             }
                             else
