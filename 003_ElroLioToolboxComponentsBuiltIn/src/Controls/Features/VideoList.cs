@@ -147,6 +147,12 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Features
         {
             // Both lists are cleared so that items and Video controls stay index-aligned with the
             // new feature's videos.
+            for (int i = 0; i < VideoControlList.Count; i++)
+            {
+                ((Video)VideoControlList[i]).CancelDownload();
+                ((Video)VideoControlList[i]).StopVideo();
+                ((Video)VideoControlList[i]).Dispose();
+            }
             mItmPanel.Items.Clear();
             VideoControlList.Clear();
             lbl_ErrorNoVideo.Visible = false;
@@ -224,7 +230,7 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Controls.Features
                 if (bi.GetType().ToString() == "DevComponents.DotNetBar.ControlContainerItem")
                 {
                     ControlContainerItem cci = (ControlContainerItem)bi;
-                    cci.Size = new Size(mItmPanel.Size.Width - 4, mItmPanel.Size.Height - 4);
+                    cci.Size = new Size(mItmPanel.Size.Width - 4, cci.Size.Height);
                     cci.Control.Size = new Size(cci.Size.Width - 8, cci.Control.Size.Height);
                 }
             }
