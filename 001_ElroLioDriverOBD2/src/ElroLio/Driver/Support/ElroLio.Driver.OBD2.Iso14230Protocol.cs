@@ -22,7 +22,7 @@ namespace ElroLio.Driver.Support
 		{
 			get
 			{
-				int[] array = ArrayFactory.bfn(10);
+				int[] array = new int[10];
 				array[1] = 5;
 				array[9] = 6;
 				return array;
@@ -40,7 +40,7 @@ namespace ElroLio.Driver.Support
 
 		public override OBD2_MSG_ARRAY ReadUntilEndCommand()
 		{
-			return DefaultReadTimeout.bjz(this, 0u);
+			return ReadUntilEndCommand(0u);
 		}
 
 		/// <summary>
@@ -49,23 +49,23 @@ namespace ElroLio.Driver.Support
 		/// </summary>
 		public override OBD2_MSG_ARRAY ReadUntilEndCommand(uint Timeout)
 		{
-			OBD2_MSG_ARRAY cd = SingletonHolder075.bsk();
+			OBD2_MSG_ARRAY cd = new OBD2_MSG_ARRAY();
 			int num = 0;
 			uint NumMsgs = 1u;
-			PASSTHRU_MSG[] array = MessageArrayFactory.azz(1);
-			MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), array, ref NumMsgs, (Timeout != 0) ? Timeout : 100u));
+			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
+			ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, array, ref NumMsgs, (Timeout != 0) ? Timeout : 100u);
 			if (array[0].DataSize != 0)
 			{
-				SingletonHolder005.bmm(cd, array);
-				PASSTHRU_MSG[] next = MessageArrayFactory.azz(1);
+				cd.AddMsg(array);
+				PASSTHRU_MSG[] next = ARL_API.arl_array_create(1);
 				NumMsgs = 1u;
-				MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), next, ref NumMsgs, (Timeout != 0) ? Timeout : 512u));
-				while (ErrorCodeReader.asj(this) == num && NumMsgs != 0)
+				ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, next, ref NumMsgs, (Timeout != 0) ? Timeout : 512u);
+				while (ulRetval == num && NumMsgs != 0)
 				{
-					ResponseAppender.bkq(cd, next[0]);
-					next = MessageArrayFactory.azz(1);
+					cd.AddMsg(next[0]);
+					next = ARL_API.arl_array_create(1);
 					NumMsgs = 1u;
-					MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), next, ref NumMsgs, (Timeout != 0) ? Timeout : 512u));
+					ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, next, ref NumMsgs, (Timeout != 0) ? Timeout : 512u);
 				}
 				return cd;
 			}
@@ -74,10 +74,10 @@ namespace ElroLio.Driver.Support
 			if (array[0].RxStatus == 2u)
 			{
 				Timeout = Math.Max(Timeout, 4096u);
-				while (ErrorCodeReader.asj(this) == num)
+				while (ulRetval == num)
 				{
-					ResponseAppender.bkq(cd, array[0]);
-					MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), array, ref NumMsgs, (Timeout != 0) ? Timeout : 512u));
+					cd.AddMsg(array[0]);
+					ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, array, ref NumMsgs, (Timeout != 0) ? Timeout : 512u);
 				}
 			}
 			// If the first read is empty and RxStatus is not 2, an empty array is returned.
@@ -86,25 +86,25 @@ namespace ElroLio.Driver.Support
 
 		public override uint WriteCommand(ProtocolCommandObject CmdObj)
 		{
-			if (SingletonHolder116.bvy(CmdObj))
+			if (CmdObj.IsServiceRequest)
 			{
 				ProtocolCommandObject protocolCommandObject = CmdObj;
-				byte[] array = ByteArrayAllocator.azx(2);
+				byte[] array = new byte[2];
 				// This sets a fixed two-byte functional header, 104 and 106, with no length field,
 				// unlike the ISO 9141 version.
 				array[0] = 104;
 				array[1] = 106;
-				SingletonHolder198.ccw(protocolCommandObject, array);
+				protocolCommandObject.ayAddress = array;
 			}
-			return ael(TargetAddress.bmc(CmdObj), SingletonHolder061.brb(CmdObj), SingletonHolder001.bme(CmdObj), CommandOptions.blu(CmdObj));
+			return SendCommand(CmdObj.IntegerAddress, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
 		}
 
 		protected override void FormatModeMessage(short NumDataBytes, int Addr, byte Mode, byte[] Data)
 		{
-			PASSTHRU_MSG[] array = MessageArrayPool.aps(SingletonHolder050.bqe(SingletonHolder169.cai()));
+			PASSTHRU_MSG[] array = P.pm();
 			uint num = 4u;
-			array[0].ProtocolID = ProtocolIdAccessor.blk(this);
-			array[0].TxFlags = SingletonHolder019.bns(this);
+			array[0].ProtocolID = ulProtocolID;
+			array[0].TxFlags = TxFlags;
 			// DataSize is 4 plus NumDataBytes, which must equal Data's count. Only the top 16 bits
 			// of Addr are used.
 			array[0].DataSize = num + (uint)NumDataBytes;
@@ -113,7 +113,7 @@ namespace ElroLio.Driver.Support
 			array[0].Data[2] = 241;
 			array[0].Data[3] = Mode;
 			int num2 = 0;
-			while (num2 < (int)ByteCounter.aoh(Data))
+			while (num2 < (int)Data.LongLength)
 			{
 				array[0].Data[num + num2] = Data[num2];
 				num2++;
@@ -125,29 +125,27 @@ namespace ElroLio.Driver.Support
 		{
 			// TxFlags from the caller is overwritten with 0 before it is used.
 			TxFlags = 0u;
-			PASSTHRU_MSG mask = default(PASSTHRU_MSG);
-			SingletonHolder023.boa(ref mask, SZ_MSGDATA);
-			PASSTHRU_MSG pattern = default(PASSTHRU_MSG);
-			SingletonHolder023.boa(ref pattern, SZ_MSGDATA);
+			PASSTHRU_MSG mask = new PASSTHRU_MSG(SZ_MSGDATA);
+			PASSTHRU_MSG pattern = new PASSTHRU_MSG(SZ_MSGDATA);
 			new PASSTHRU_MSG(SZ_MSGDATA);
-			PASSTHRU_MSG[] array = MessageArrayFactory.azz(1);
-			uint[] array2 = UIntArrayFactory.bbp(1);
-			MessageSender.blc(this, 99);
+			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
+			uint[] array2 = new uint[1];
+			ulRetval = 99;
 			TxFlags = 0u;
-			mask.ProtocolID = ProtocolIdAccessor.blk(this);
+			mask.ProtocolID = ulProtocolID;
 			mask.TxFlags = TxFlags;
 			// Only the first 3 bytes of the mask and pattern are used; shorter arrays throw.
 			mask.DataSize = 3u;
 			mask.Data[0] = MaskMsgData[0];
 			mask.Data[1] = MaskMsgData[1];
 			mask.Data[2] = MaskMsgData[2];
-			pattern.ProtocolID = ProtocolIdAccessor.blk(this);
+			pattern.ProtocolID = ulProtocolID;
 			pattern.TxFlags = TxFlags;
 			pattern.DataSize = 3u;
 			pattern.Data[0] = PatternData[0];
 			pattern.Data[1] = PatternData[1];
 			pattern.Data[2] = PatternData[2];
-			return (uint)SingletonHolder161.bzs(SingletonHolder180.cbg().PTSTARTMSGFILTERNULL, SingletonHolder003.bmi(this), Filter, ref mask, ref pattern, IntPtr.Zero, ref array2[0]);
+			return (uint)OBD2.Protocols.J2534.APIv1.PTSTARTMSGFILTERNULL(ChannelID, Filter, ref mask, ref pattern, IntPtr.Zero, ref array2[0]);
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace ElroLio.Driver.Support
 		{
 			get
 			{
-				int[] array = ArrayFactory.bfn(10);
+				int[] array = new int[10];
 				array[1] = 5;
 				array[9] = 6;
 				return array;
@@ -34,7 +34,7 @@ namespace ElroLio.Driver.Support
 
 		public override OBD2_MSG_ARRAY ReadUntilEndCommand()
 		{
-			return DefaultReadTimeout.bjz(this, 0u);
+			return ReadUntilEndCommand(0u);
 		}
 
 		/// <summary>
@@ -43,39 +43,39 @@ namespace ElroLio.Driver.Support
 		/// </summary>
 		public override OBD2_MSG_ARRAY ReadUntilEndCommand(uint Timeout)
 		{
-			OBD2_MSG_ARRAY cd = SingletonHolder075.bsk();
+			OBD2_MSG_ARRAY cd = new OBD2_MSG_ARRAY();
 			int num = 0;
 			uint NumMsgs = 1u;
-			PASSTHRU_MSG[] array = MessageArrayFactory.azz(1);
-			MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), array, ref NumMsgs, (Timeout != 0) ? Timeout : 100u));
-			while (ErrorCodeReader.asj(this) == num)
+			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
+			ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, array, ref NumMsgs, (Timeout != 0) ? Timeout : 100u);
+			while (ulRetval == num)
 			{
-				ResponseAppender.bkq(cd, array[0]);
-				MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), array, ref NumMsgs, (Timeout != 0) ? Timeout : 512u));
+				cd.AddMsg(array[0]);
+				ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, array, ref NumMsgs, (Timeout != 0) ? Timeout : 512u);
 			}
 			return cd;
 		}
 
 		public override uint WriteCommand(ProtocolCommandObject CmdObj)
 		{
-			if (SingletonHolder116.bvy(CmdObj))
+			if (CmdObj.IsServiceRequest)
 			{
 				ProtocolCommandObject protocolCommandObject = CmdObj;
-				byte[] array = ByteArrayAllocator.azx(2);
+				byte[] array = new byte[2];
 				// The functional header is replaced with 104 and 106 before sending.
 				array[0] = 104;
 				array[1] = 106;
-				SingletonHolder198.ccw(protocolCommandObject, array);
+				protocolCommandObject.ayAddress = array;
 			}
-			return aez(TargetAddress.bmc(CmdObj), SingletonHolder061.brb(CmdObj), SingletonHolder001.bme(CmdObj), CommandOptions.blu(CmdObj));
+			return SendCommand(CmdObj.IntegerAddress, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
 		}
 
 		protected override void FormatModeMessage(short NumDataBytes, int Addr, byte Mode, byte[] Data)
 		{
-			PASSTHRU_MSG[] array = MessageArrayPool.aps(SingletonHolder050.bqe(SingletonHolder169.cai()));
+			PASSTHRU_MSG[] array = P.pm();
 			uint num = 4u;
-			array[0].ProtocolID = ProtocolIdAccessor.blk(this);
-			array[0].TxFlags = SingletonHolder019.bns(this);
+			array[0].ProtocolID = ulProtocolID;
+			array[0].TxFlags = TxFlags;
 			// DataSize counts 4 header bytes plus NumDataBytes. Data's count decides how many
 			// bytes are copied, so the two must match.
 			array[0].DataSize = num + (uint)NumDataBytes;
@@ -83,7 +83,7 @@ namespace ElroLio.Driver.Support
 			array[0].Data[1] = (byte)(Addr >> 16);
 			array[0].Data[2] = 241;
 			array[0].Data[3] = Mode;
-			for (int i = 0; i < (int)ByteCounter.aoh(Data); i++)
+			for (int i = 0; i < (int)Data.LongLength; i++)
 			{
 				array[0].Data[num + i] = Data[i];
 			}
@@ -95,28 +95,26 @@ namespace ElroLio.Driver.Support
 			// Caller flags are discarded. Only 3 mask and pattern bytes are used, and shorter
 			// arrays throw.
 			TxFlags = 0u;
-			PASSTHRU_MSG mask = default(PASSTHRU_MSG);
-			SingletonHolder023.boa(ref mask, SZ_MSGDATA);
-			PASSTHRU_MSG pattern = default(PASSTHRU_MSG);
-			SingletonHolder023.boa(ref pattern, SZ_MSGDATA);
+			PASSTHRU_MSG mask = new PASSTHRU_MSG(SZ_MSGDATA);
+			PASSTHRU_MSG pattern = new PASSTHRU_MSG(SZ_MSGDATA);
 			new PASSTHRU_MSG(SZ_MSGDATA);
-			PASSTHRU_MSG[] array = MessageArrayFactory.azz(1);
-			uint[] array2 = UIntArrayFactory.bbp(1);
-			MessageSender.blc(this, 99);
+			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
+			uint[] array2 = new uint[1];
+			ulRetval = 99;
 			TxFlags = 0u;
-			mask.ProtocolID = ProtocolIdAccessor.blk(this);
+			mask.ProtocolID = ulProtocolID;
 			mask.TxFlags = TxFlags;
 			mask.DataSize = 3u;
 			mask.Data[0] = MaskMsgData[0];
 			mask.Data[1] = MaskMsgData[1];
 			mask.Data[2] = MaskMsgData[2];
-			pattern.ProtocolID = ProtocolIdAccessor.blk(this);
+			pattern.ProtocolID = ulProtocolID;
 			pattern.TxFlags = TxFlags;
 			pattern.DataSize = 3u;
 			pattern.Data[0] = PatternData[0];
 			pattern.Data[1] = PatternData[1];
 			pattern.Data[2] = PatternData[2];
-			return (uint)SingletonHolder161.bzs(SingletonHolder180.cbg().PTSTARTMSGFILTERNULL, SingletonHolder003.bmi(this), Filter, ref mask, ref pattern, IntPtr.Zero, ref array2[0]);
+			return (uint)OBD2.Protocols.J2534.APIv1.PTSTARTMSGFILTERNULL(ChannelID, Filter, ref mask, ref pattern, IntPtr.Zero, ref array2[0]);
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace ElroLio.Driver.Support
 			{
 				// Only Mode 1 and Mode 9 have a data start; every other slot keeps the factory
 				// default, and a Mode of 10 or more throws IndexOutOfRange in GetModeDataStart.
-				int[] array = ArrayFactory.bfn(10);
+				int[] array = new int[10];
 				array[1] = 5;
 				array[9] = 6;
 				return array;
@@ -40,55 +40,55 @@ namespace ElroLio.Driver.Support
 		/// </summary>
 		public override OBD2_MSG_ARRAY ReadUntilEndCommand()
 		{
-			return DefaultReadTimeout.bjz(this, 0u);
+			return ReadUntilEndCommand(0u);
 		}
 
 		public override OBD2_MSG_ARRAY ReadUntilEndCommand(uint Timeout)
 		{
-			OBD2_MSG_ARRAY cd = SingletonHolder075.bsk();
+			OBD2_MSG_ARRAY cd = new OBD2_MSG_ARRAY();
 			int num = 0;
 			uint NumMsgs = 1u;
-			PASSTHRU_MSG[] array = MessageArrayFactory.azz(1);
+			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
 			// A single one-message buffer is reused, so each reply has to be appended before the
 			// next read overwrites it.
-			MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), array, ref NumMsgs, (Timeout != 0) ? Timeout : 100u));
+			ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, array, ref NumMsgs, (Timeout != 0) ? Timeout : 100u);
 			// Reads go on while the last call left an error code of 0; the first nonzero code ends
 			// the loop and that message is not appended.
-			while (ErrorCodeReader.asj(this) == num)
+			while (ulRetval == num)
 			{
-				ResponseAppender.bkq(cd, array[0]);
-				MessageSender.blc(this, SingletonHolder065.brj(SingletonHolder180.cbg().PTREADMSGS, SingletonHolder003.bmi(this), array, ref NumMsgs, (Timeout != 0) ? Timeout : 512u));
+				cd.AddMsg(array[0]);
+				ulRetval = OBD2.Protocols.J2534.APIv1.PTREADMSGS(ChannelID, array, ref NumMsgs, (Timeout != 0) ? Timeout : 512u);
 			}
 			return cd;
 		}
 
 		public override uint WriteCommand(ProtocolCommandObject CmdObj)
 		{
-			if (SingletonHolder116.bvy(CmdObj))
+			if (CmdObj.IsServiceRequest)
 			{
 				// Shifting left by 2 inside a byte cast and then right by 2 keeps only the low 6
 				// bits of (length + 1); ORing with 192 sets the top two bits. For example, 3 data
 				// bytes give 4, then 0xC4.
-				byte b = (byte)((byte)((int)ByteCounter.aoh(SingletonHolder001.bme(CmdObj)) + 1 << 2) >> 2);
+				byte b = (byte)((byte)((int)CmdObj.Data.LongLength + 1 << 2) >> 2);
 				byte b2 = 192;
 				b2 |= b;
 				ProtocolCommandObject protocolCommandObject = CmdObj;
-				byte[] array = ByteArrayAllocator.azx(2);
+				byte[] array = new byte[2];
 				array[0] = b2;
 				array[1] = 51;
-				SingletonHolder198.ccw(protocolCommandObject, array);
+				protocolCommandObject.ayAddress = array;
 			}
 			// This runs after the header may have been replaced, so a functional request goes out
 			// with the two bytes built above.
-			return adx(TargetAddress.bmc(CmdObj), SingletonHolder061.brb(CmdObj), SingletonHolder001.bme(CmdObj), CommandOptions.blu(CmdObj));
+			return SendCommand(CmdObj.IntegerAddress, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
 		}
 
 		protected override void FormatModeMessage(short NumDataBytes, int Addr, byte Mode, byte[] Data)
 		{
-			PASSTHRU_MSG[] array = MessageArrayPool.aps(SingletonHolder050.bqe(SingletonHolder169.cai()));
+			PASSTHRU_MSG[] array = P.pm();
 			uint num = 4u;
-			array[0].ProtocolID = ProtocolIdAccessor.blk(this);
-			array[0].TxFlags = SingletonHolder019.bns(this);
+			array[0].ProtocolID = ulProtocolID;
+			array[0].TxFlags = TxFlags;
 			// DataSize is the 4 header bytes plus NumDataBytes. The copy below uses Data's own
 			// count, so the two lengths must agree.
 			array[0].DataSize = num + (uint)NumDataBytes;
@@ -98,7 +98,7 @@ namespace ElroLio.Driver.Support
 			array[0].Data[2] = 241;
 			array[0].Data[3] = Mode;
 			int num2 = 0;
-			while (num2 < (int)ByteCounter.aoh(Data))
+			while (num2 < (int)Data.LongLength)
 			{
 				array[0].Data[num + num2] = Data[num2];
 				num2++;
@@ -113,16 +113,14 @@ namespace ElroLio.Driver.Support
 			// The caller's TxFlags is ignored, and both filter messages are always sent with flags
 			// 0.
 			TxFlags = 0u;
-			PASSTHRU_MSG mask = default(PASSTHRU_MSG);
-			SingletonHolder023.boa(ref mask, SZ_MSGDATA);
-			PASSTHRU_MSG pattern = default(PASSTHRU_MSG);
-			SingletonHolder023.boa(ref pattern, SZ_MSGDATA);
+			PASSTHRU_MSG mask = new PASSTHRU_MSG(SZ_MSGDATA);
+			PASSTHRU_MSG pattern = new PASSTHRU_MSG(SZ_MSGDATA);
 			new PASSTHRU_MSG(SZ_MSGDATA);
-			PASSTHRU_MSG[] array = MessageArrayFactory.azz(1);
-			uint[] array2 = UIntArrayFactory.bbp(1);
-			MessageSender.blc(this, 99);
+			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
+			uint[] array2 = new uint[1];
+			ulRetval = 99;
 			TxFlags = 0u;
-			mask.ProtocolID = ProtocolIdAccessor.blk(this);
+			mask.ProtocolID = ulProtocolID;
 			mask.TxFlags = TxFlags;
 			// Mask and pattern cover only the first 3 bytes, so each array must hold at least 3
 			// bytes or indexing throws.
@@ -130,7 +128,7 @@ namespace ElroLio.Driver.Support
 			mask.Data[0] = MaskMsgData[0];
 			mask.Data[1] = MaskMsgData[1];
 			mask.Data[2] = MaskMsgData[2];
-			pattern.ProtocolID = ProtocolIdAccessor.blk(this);
+			pattern.ProtocolID = ulProtocolID;
 			pattern.TxFlags = TxFlags;
 			pattern.DataSize = 3u;
 			pattern.Data[0] = PatternData[0];
@@ -138,7 +136,7 @@ namespace ElroLio.Driver.Support
 			pattern.Data[2] = PatternData[2];
 			// The filter is started with no flow-control message, and the driver's return value is
 			// passed back directly.
-			return (uint)SingletonHolder161.bzs(SingletonHolder180.cbg().PTSTARTMSGFILTERNULL, SingletonHolder003.bmi(this), Filter, ref mask, ref pattern, IntPtr.Zero, ref array2[0]);
+			return (uint)OBD2.Protocols.J2534.APIv1.PTSTARTMSGFILTERNULL(ChannelID, Filter, ref mask, ref pattern, IntPtr.Zero, ref array2[0]);
 		}
 	}
 }

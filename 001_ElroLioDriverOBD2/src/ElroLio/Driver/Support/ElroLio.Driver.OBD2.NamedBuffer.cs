@@ -44,11 +44,11 @@ namespace ElroLio.Driver.Support
 		{
 			// When the name equals the empty string, this falls back to the type name; otherwise
 			// it returns the name.
-			if (GroupMatcher.bac(GroupNameProvider.bln(this), string.Empty))
+			if (Name == string.Empty)
 			{
 				return base.ToString();
 			}
-			return GroupNameProvider.bln(this);
+			return Name;
 		}
 	}
 }

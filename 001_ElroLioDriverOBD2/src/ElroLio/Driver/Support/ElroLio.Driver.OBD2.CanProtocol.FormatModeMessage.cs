@@ -4,12 +4,9 @@ using static ElroLio.Driver.J2534.Defines.J2534API.J2534_1;
 
 namespace ElroLio.Driver.Support
 {
-	// The send halves of the per-bus protocol classes: each builds the request with its own
-	// FormatModeMessage in the shared transmit buffer and writes it (ProtocolBase.SendCommand).
+	// How CanProtocol builds a request in the shared transmit buffer (ProtocolBase.SendCommand writes it).
 	internal sealed partial class CanProtocol
 	{
-		private uint aee(int Addr, byte Command, byte[] Data, uint Flags) => SendCommand(Addr, Command, Data, Flags);
-
 		/// <summary>
 		/// ISO15765: the 4-byte CAN ID (11-bit IDs as 00 00 0h hh), the service byte, then Data.
 		/// Raw CAN keeps the fixed single-frame form of the base class.
@@ -28,25 +25,5 @@ namespace ElroLio.Driver.Support
 			sMsg[0].Data[4] = Mode;
 			System.Array.Copy(Data, 0, sMsg[0].Data, 5, Data.Length);
 		}
-	}
-
-	internal sealed partial class Iso14230Protocol
-	{
-		private uint ael(int Addr, byte Command, byte[] Data, uint Flags) => SendCommand(Addr, Command, Data, Flags);
-	}
-
-	internal sealed partial class Iso9141AltProtocol
-	{
-		private uint aez(int Addr, byte Command, byte[] Data, uint Flags) => SendCommand(Addr, Command, Data, Flags);
-	}
-
-	internal sealed partial class Iso9141Protocol
-	{
-		private uint adx(int Addr, byte Command, byte[] Data, uint Flags) => SendCommand(Addr, Command, Data, Flags);
-	}
-
-	internal sealed partial class J1850PwmProtocol
-	{
-		private uint aes(int Addr, byte Command, byte[] Data, uint Flags) => SendCommand(Addr, Command, Data, Flags);
 	}
 }
