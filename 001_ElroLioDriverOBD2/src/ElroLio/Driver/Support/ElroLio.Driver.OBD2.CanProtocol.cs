@@ -36,9 +36,8 @@ namespace ElroLio.Driver.Support
 		{
 			if (CmdObj.IsServiceRequest)
 			{
-				// A functional request always goes to ID 2015 no matter what the command's target
-				// is.
-				return SendCommand(2015, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
+				// A functional request always goes to FunctionalRequestId (0x7DF), whatever the command's target is.
+				return SendCommand(FunctionalRequestId, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
 			}
 			return SendCommand(CmdObj.IntegerAddress, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
 		}
@@ -48,7 +47,6 @@ namespace ElroLio.Driver.Support
 			PASSTHRU_MSG mask = new PASSTHRU_MSG(SZ_MSGDATA);
 			PASSTHRU_MSG pattern = new PASSTHRU_MSG(SZ_MSGDATA);
 			PASSTHRU_MSG flow_Control = new PASSTHRU_MSG(SZ_MSGDATA);
-			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
 			uint[] array2 = new uint[1];
 			ulRetval = 99;
 			// Both 4-byte buffers are zero-filled first, so input shorter than 4 bytes is padded
@@ -60,8 +58,8 @@ namespace ElroLio.Driver.Support
 				array3[i] = 0;
 				array4[i] = 0;
 			}
-			Array.Copy(PatternData, array3, (int)PatternData.LongLength);
-			Array.Copy(FlowMsgData, array4, (int)FlowMsgData.LongLength);
+			Array.Copy(PatternData, array3, PatternData.Length);
+			Array.Copy(FlowMsgData, array4, FlowMsgData.Length);
 			mask.ProtocolID = ulProtocolID;
 			mask.TxFlags = TxFlags;
 			mask.DataSize = 4u;

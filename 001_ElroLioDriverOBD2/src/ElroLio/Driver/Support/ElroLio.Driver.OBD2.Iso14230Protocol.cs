@@ -88,13 +88,12 @@ namespace ElroLio.Driver.Support
 		{
 			if (CmdObj.IsServiceRequest)
 			{
-				ProtocolCommandObject protocolCommandObject = CmdObj;
 				byte[] array = new byte[2];
 				// This sets a fixed two-byte functional header, 104 and 106, with no length field,
 				// unlike the ISO 9141 version.
 				array[0] = 104;
 				array[1] = 106;
-				protocolCommandObject.ayAddress = array;
+				CmdObj.ayAddress = array;
 			}
 			return SendCommand(CmdObj.IntegerAddress, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
 		}
@@ -110,10 +109,10 @@ namespace ElroLio.Driver.Support
 			array[0].DataSize = num + (uint)NumDataBytes;
 			array[0].Data[0] = (byte)(Addr >> 24);
 			array[0].Data[1] = (byte)(Addr >> 16);
-			array[0].Data[2] = 241;
+			array[0].Data[2] = TESTER_NODE_ADDRESS;
 			array[0].Data[3] = Mode;
 			int num2 = 0;
-			while (num2 < (int)Data.LongLength)
+			while (num2 < Data.Length)
 			{
 				array[0].Data[num + num2] = Data[num2];
 				num2++;
@@ -127,8 +126,6 @@ namespace ElroLio.Driver.Support
 			TxFlags = 0u;
 			PASSTHRU_MSG mask = new PASSTHRU_MSG(SZ_MSGDATA);
 			PASSTHRU_MSG pattern = new PASSTHRU_MSG(SZ_MSGDATA);
-			new PASSTHRU_MSG(SZ_MSGDATA);
-			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
 			uint[] array2 = new uint[1];
 			ulRetval = 99;
 			TxFlags = 0u;

@@ -60,12 +60,11 @@ namespace ElroLio.Driver.Support
 		{
 			if (CmdObj.IsServiceRequest)
 			{
-				ProtocolCommandObject protocolCommandObject = CmdObj;
 				byte[] array = new byte[2];
 				// The functional header is replaced with 104 and 106 before sending.
 				array[0] = 104;
 				array[1] = 106;
-				protocolCommandObject.ayAddress = array;
+				CmdObj.ayAddress = array;
 			}
 			return SendCommand(CmdObj.IntegerAddress, CmdObj.Command, CmdObj.Data, CmdObj.Flags);
 		}
@@ -81,9 +80,9 @@ namespace ElroLio.Driver.Support
 			array[0].DataSize = num + (uint)NumDataBytes;
 			array[0].Data[0] = (byte)(Addr >> 24);
 			array[0].Data[1] = (byte)(Addr >> 16);
-			array[0].Data[2] = 241;
+			array[0].Data[2] = TESTER_NODE_ADDRESS;
 			array[0].Data[3] = Mode;
-			for (int i = 0; i < (int)Data.LongLength; i++)
+			for (int i = 0; i < Data.Length; i++)
 			{
 				array[0].Data[num + i] = Data[i];
 			}
@@ -97,8 +96,6 @@ namespace ElroLio.Driver.Support
 			TxFlags = 0u;
 			PASSTHRU_MSG mask = new PASSTHRU_MSG(SZ_MSGDATA);
 			PASSTHRU_MSG pattern = new PASSTHRU_MSG(SZ_MSGDATA);
-			new PASSTHRU_MSG(SZ_MSGDATA);
-			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
 			uint[] array2 = new uint[1];
 			ulRetval = 99;
 			TxFlags = 0u;

@@ -69,14 +69,13 @@ namespace ElroLio.Driver.Support
 				// Shifting left by 2 inside a byte cast and then right by 2 keeps only the low 6
 				// bits of (length + 1); ORing with 192 sets the top two bits. For example, 3 data
 				// bytes give 4, then 0xC4.
-				byte b = (byte)((byte)((int)CmdObj.Data.LongLength + 1 << 2) >> 2);
+				byte b = (byte)((byte)(CmdObj.Data.Length + 1 << 2) >> 2);
 				byte b2 = 192;
 				b2 |= b;
-				ProtocolCommandObject protocolCommandObject = CmdObj;
 				byte[] array = new byte[2];
 				array[0] = b2;
 				array[1] = 51;
-				protocolCommandObject.ayAddress = array;
+				CmdObj.ayAddress = array;
 			}
 			// This runs after the header may have been replaced, so a functional request goes out
 			// with the two bytes built above.
@@ -95,15 +94,15 @@ namespace ElroLio.Driver.Support
 			// Only bits 31 to 16 of Addr reach the wire; its low 16 bits are dropped.
 			array[0].Data[0] = (byte)(Addr >> 24);
 			array[0].Data[1] = (byte)(Addr >> 16);
-			array[0].Data[2] = 241;
+			array[0].Data[2] = TESTER_NODE_ADDRESS;
 			array[0].Data[3] = Mode;
 			int num2 = 0;
-			while (num2 < (int)Data.LongLength)
+			while (num2 < Data.Length)
 			{
 				array[0].Data[num + num2] = Data[num2];
 				num2++;
 			}
-			// This clears the TxFlags set at the top, so the value from bns never stays on the
+			// This clears the TxFlags set at the top, so the TxFlags value never stays on the
 			// message.
 			array[0].TxFlags = 0u;
 		}
@@ -115,8 +114,6 @@ namespace ElroLio.Driver.Support
 			TxFlags = 0u;
 			PASSTHRU_MSG mask = new PASSTHRU_MSG(SZ_MSGDATA);
 			PASSTHRU_MSG pattern = new PASSTHRU_MSG(SZ_MSGDATA);
-			new PASSTHRU_MSG(SZ_MSGDATA);
-			PASSTHRU_MSG[] array = ARL_API.arl_array_create(1);
 			uint[] array2 = new uint[1];
 			ulRetval = 99;
 			TxFlags = 0u;
