@@ -48,10 +48,6 @@ namespace ElroLio.Driver.OBD2
             get { return _ExtraData; }
         }
 
-        /// <summary>Responder key (the address bytes) and reply bytes, as grouped by ProtocolBase.</summary>
-        public string e1 { get { return AddressStr; } }
-        public byte[] e2 { get { return _ExtraData; } }
-
         public string AddressStr
         {
             //Human readable version

@@ -7,27 +7,10 @@ namespace ElroLio.Driver.OBD2
     public partial class OBDonUDS
     {
         /// <summary>Service 22 request for did; rx holds the replies (no indications).</summary>
-        private static int GetF601_DataMultiFrame(ushort did, out List<PASSTHRU_MSG> rx)
+        private static int ReadDataByIdentifier(ushort did, out List<PASSTHRU_MSG> rx)
         {
             return TransmitDiscoveryMessage(new byte[] { 0x22, (byte)(did >> 8), (byte)(did & 0xFF) }, out rx, 3, 1000);
         }
-    }
-
-    /// <summary>Supported-ITID list and DTC texts for the OBD-on-UDS engine.</summary>
-    internal static class TParam
-    {
-        public static void ClearSupportedITIDs() { OBDonUDS_SupportedPids.ResetSupportedPids(); }
-        public static void AddSupportedITID(ushort baseDid, byte[] bitmap) { OBDonUDS_SupportedPids.UpdateSupportedPids(baseDid, bitmap); }
-        public static bool IsSupportedITID(ushort itid) { return OBDonUDS_SupportedPids.IsSupported(itid); }
-        public static string getPCodeDescription(ushort pcode) { return OBDonUDS_DTCDATA.GetDTCDescription(pcode); }
-        public static string getFTBDescription(ushort pcode, byte ftb) { return OBDonUDS_DTCFTBDATA.GetFTBDescription(pcode, ftb); }
-    }
-
-    /// <summary>Decoder factories.</summary>
-    internal static class Protocol
-    {
-        public static OBDonUDS_DecodeITIDBase GetDecoderITID(ushort itid) { return OBDonUDS_DecodeITIDBase.GetChild(itid); }
-        public static OBDonUDS_DecodePIDBase GetDecoderPIDObject(ushort pid) { return OBDonUDS_DecodePIDBase.GetChild(pid); }
     }
 
     /// <summary>The device the OBD-on-UDS engine talks through: the toolbox's active PassThru device.</summary>

@@ -409,7 +409,7 @@ namespace ElroLio.Driver.OBD2
             List<PASSTHRU_MSG> rxMsgs;
 
             // The status of the read is not checked. With no reply, the outputs stay 0 and false.
-            int retStatus = GetF601_DataMultiFrame(0xF401, out rxMsgs);
+            int retStatus = ReadDataByIdentifier(0xF401, out rxMsgs);
 
             numDTCs = 0;
             milStatus = false;
@@ -453,7 +453,7 @@ namespace ElroLio.Driver.OBD2
 
         public static void GetSupportedITIDs()
         {
-            TParam.ClearSupportedITIDs();
+            OBDonUDS_SupportedPids.ResetSupportedPids();
 
             var queryIDs = OBDonUDS_SupportedPids.supportedRequestLITID;
             for (int i = 0; i < queryIDs.Length; i++)
@@ -476,7 +476,7 @@ namespace ElroLio.Driver.OBD2
                         // Only the first responder's bitmap is recorded.
                         Buffer.BlockCopy(handlerResult[0].Data, 7, support, 0, 4);
 
-                        TParam.AddSupportedITID(thePID, support);
+                        OBDonUDS_SupportedPids.UpdateSupportedPids(thePID, support);
                     }
                 }
             }
@@ -548,8 +548,8 @@ namespace ElroLio.Driver.OBD2
                 // than itidsToQuery.
                 if (!OBDonUDS_SupportedPids.supportedRequestLITID.Contains(itid))
                 {
-                    var temp = Protocol.GetDecoderITID(itid);
-                    if (TParam.IsSupportedITID(itid))
+                    var temp = OBDonUDS_DecodeITIDBase.GetChild(itid);
+                    if (OBDonUDS_SupportedPids.IsSupported(itid))
                     {
                         byte[] requestBytes = new byte[3];
                         requestBytes[0] = 0x22;                 // Query PID service
@@ -617,7 +617,7 @@ namespace ElroLio.Driver.OBD2
             {
                 // No support check is made here, unlike ReadITIDData. Each requested DID is sent
                 // and gets one result entry.
-                var temp = Protocol.GetDecoderPIDObject(pid);
+                var temp = OBDonUDS_DecodePIDBase.GetChild(pid);
 
                 byte[] requestBytes = new byte[3];
                 requestBytes[0] = 0x22;                 // Query PID service
@@ -718,9 +718,9 @@ namespace ElroLio.Driver.OBD2
                 // members.
                 dtcStatus = (DTCStatus)b[4];
 
-                if (letter == 'P') pcodeDescription = TParam.getPCodeDescription(pcode);
+                if (letter == 'P') pcodeDescription = OBDonUDS_DTCDATA.GetDTCDescription(pcode);
                 // A failure type byte of 0 leaves ftbDescription null.
-                if (failureTypeByte != 0) ftbDescription = TParam.getFTBDescription(pcode, failureTypeByte);
+                if (failureTypeByte != 0) ftbDescription = OBDonUDS_DTCFTBDATA.GetFTBDescription(pcode, failureTypeByte);
 
                 dtcString = letter + pcode.ToString("X4");
             }
@@ -770,8 +770,8 @@ namespace ElroLio.Driver.OBD2
                 failureTypeByte = b[2];
                 dtcStatus = (DTCStatus)b[3];
 
-                if (letter == 'P') pcodeDescription = TParam.getPCodeDescription(pcode);
-                if (failureTypeByte != 0) ftbDescription = TParam.getFTBDescription(pcode, failureTypeByte);
+                if (letter == 'P') pcodeDescription = OBDonUDS_DTCDATA.GetDTCDescription(pcode);
+                if (failureTypeByte != 0) ftbDescription = OBDonUDS_DTCFTBDATA.GetFTBDescription(pcode, failureTypeByte);
 
                 dtcString = letter + pcode.ToString("X4");
             }
@@ -850,22 +850,22 @@ namespace ElroLio.Driver.OBD2
         /// On 29-bit CAN the filters to all found ECUs are started on a new channel first
         /// and the channel is closed afterwards.
         /// </summary>
-        private static int TransmitDiscoveryMessage(byte[] requestbytes, out List<PASSTHRU_MSG> rxmessages, uint datasize, uint timeout)
+        private static int TransmitDiscoveryMessage(byte[] requestbytes, out List<PASSTHRU_MSG> rxmessages, uint numMsgsToRead, uint timeout)
         {
             // On 29-bit, every request connects, sets the filters, sends and then disconnects. On
             // 11-bit, the channel left open by detection is reused.
             if (using29bit) {
                 int x = StartAllECUFilters();
-                int retVal = TransmitDiscoveryMessage29bit(requestbytes, out rxmessages, datasize, timeout);
+                int retVal = TransmitDiscoveryMessage29bit(requestbytes, out rxmessages, numMsgsToRead, timeout);
                 J2534_APO.Instance.PTDisconnect(channelID);
 
                 return retVal;
             }
 
-            return TransmitDiscoveryMessage11bit(requestbytes, out rxmessages, datasize, timeout);
+            return TransmitDiscoveryMessage11bit(requestbytes, out rxmessages, numMsgsToRead, timeout);
         }
 
-        private static int TransmitDiscoveryMessage11bit(byte[] requestbytes, out List<PASSTHRU_MSG> rxmessages, uint datasize, uint timeout)
+        private static int TransmitDiscoveryMessage11bit(byte[] requestbytes, out List<PASSTHRU_MSG> rxmessages, uint numMsgsToRead, uint timeout)
         {
             uint protocolID = (uint)J2534ProtocolId.ISO15765;
 
@@ -902,10 +902,10 @@ namespace ElroLio.Driver.OBD2
             }
 
             PASSTHRU_MSG[] PTResp = new PASSTHRU_MSG[21];
-            // datasize is passed in as the maximum number of messages to read and comes back as
+            // numMsgsToRead is passed in as the maximum number of messages to read and comes back as
             // the number actually read. It must not exceed the 21 slots in PTResp.
-            rxStatus = J2534_APO.Instance.PTREADMSGS(channelID, PTResp, ref datasize, timeout);
-            for (int i = 0; i < datasize; i++)
+            rxStatus = J2534_APO.Instance.PTREADMSGS(channelID, PTResp, ref numMsgsToRead, timeout);
+            for (int i = 0; i < numMsgsToRead; i++)
             {
                 if (((PTResp[i].RxStatus & (uint)RXStatus.TX_DONE) == 0) &&
                     ((PTResp[i].RxStatus & (uint)RXStatus.ISO15765_FIRST_FRAME) == 0))
@@ -918,7 +918,7 @@ namespace ElroLio.Driver.OBD2
             return 0;
         }
 
-        private static int TransmitDiscoveryMessage29bit(byte[] requestbytes, out List<PASSTHRU_MSG> rxmessages, uint datasize, uint timeout)
+        private static int TransmitDiscoveryMessage29bit(byte[] requestbytes, out List<PASSTHRU_MSG> rxmessages, uint numMsgsToRead, uint timeout)
         {
             uint protocolID = (uint)J2534ProtocolId.ISO15765;
             rxmessages = new List<PASSTHRU_MSG>();
@@ -954,11 +954,11 @@ namespace ElroLio.Driver.OBD2
             }
 
             PASSTHRU_MSG[] PTResp = new PASSTHRU_MSG[21];
-            // datasize is passed in as the maximum number of messages to read and comes back as
+            // numMsgsToRead is passed in as the maximum number of messages to read and comes back as
             // the number actually read. It must not exceed the 21 slots in PTResp.
-            rxStatus = J2534_APO.Instance.PTREADMSGS(channelID, PTResp, ref datasize, timeout);
+            rxStatus = J2534_APO.Instance.PTREADMSGS(channelID, PTResp, ref numMsgsToRead, timeout);
 
-            for (int i = 0; i < datasize; i++)
+            for (int i = 0; i < numMsgsToRead; i++)
             {
                 if (((PTResp[i].RxStatus & (uint)RXStatus.TX_DONE) == 0) &&
                     ((PTResp[i].RxStatus & (uint)RXStatus.ISO15765_FIRST_FRAME) == 0))

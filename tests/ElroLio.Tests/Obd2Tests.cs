@@ -150,12 +150,12 @@ namespace ElroLio.Tests
             Assert.Equal(0u, ret);
             OBD2_MSG[] r = OBD2_FUNCTIONS.Instance.GetProtocolObject().ReadUntilEndCommand().GetAllValidResponses(0x23);
             byte[] expected = Enumerable.Range(0x1234, 4).Select(a => (byte)(a * 31 + 7)).ToArray();
-            Assert.Equal(expected, r.Single().e2.Skip(1).ToArray());
+            Assert.Equal(expected, r.Single().ExtraData.Skip(1).ToArray());
 
             // A reply longer than half the message buffer (0x900 bytes) is taken whole.
             Assert.Equal(0u, OBD2_C.Instance.FUNCTIONS.ReadByAddress(0x7E0, 0x23, new byte[] { 0x12, 0x34 }, new byte[] { 0x09, 0x00 }, 0x40, true));
             r = OBD2_FUNCTIONS.Instance.GetProtocolObject().ReadUntilEndCommand().GetAllValidResponses(0x23);
-            Assert.Equal(0x900, r.Single().e2.Length - 1);
+            Assert.Equal(0x900, r.Single().ExtraData.Length - 1);
         }
 
         // Chrysler 29-bit module: the VIN write is refused until the seed/key exchange has unlocked it.

@@ -173,7 +173,7 @@ namespace ElroLio.Driver.OBD2.Protocols
             ASCII, DataString, Integer, ByteArray, ByteArrayOR
         }
         /// <summary>
-        /// Groups the replies to FUNC by responder address (e1), then formats each group's bytes
+        /// Groups the replies to FUNC by responder address (AddressStr), then formats each group's bytes
         /// from StartData onward. Returns null when FUNC has no replies. Byte modes return a
         /// byte[]; all other modes return a string.
         /// </summary>
@@ -196,17 +196,17 @@ namespace ElroLio.Driver.OBD2.Protocols
                 // wins, but entries are only added when none match, so each address appears once.
                 for (int j = 0; j < AddrMsg.Count; j++) {
                     AddrKvPair = (NamedBuffer)AddrMsg[j];
-                    if (AddrKvPair.e1 == GetMode[i].e1) pairMsg = AddrKvPair;
+                    if (AddrKvPair.Name == GetMode[i].AddressStr) pairMsg = AddrKvPair;
                 }
                 if (pairMsg == null) {
                     pairMsg = new NamedBuffer();
-                    pairMsg.e1 = GetMode[i].e1;
+                    pairMsg.Name = GetMode[i].AddressStr;
                     int iIndex = AddrMsg.Add(pairMsg);
                 }
                 // StartData is applied to every frame, so each frame's header is dropped before
                 // its bytes are concatenated for the address.
-                for (int j = StartByte; j < GetMode[i].e2.Length; j++) {
-                    pairMsg.RawBytes.Add(GetMode[i].e2[j]);
+                for (int j = StartByte; j < GetMode[i].ExtraData.Length; j++) {
+                    pairMsg.RawBytes.Add(GetMode[i].ExtraData[j]);
                 }
             }
 
@@ -223,7 +223,7 @@ namespace ElroLio.Driver.OBD2.Protocols
                             if (MsgAddress.RawBytes.Count < DataRequested + lastDataCutRemainder) { break; }
                             byte[] ClonedData = MsgAddress.RawBytes.GetRange(lastDataCutRemainder, DataRequested).ToArray();
                             ClonedData = ChecksumChar.RemoveChecksumChar7F(ClonedData);
-                            MsgAddress.Log.Append(string.Format("({0}): {1}", MsgAddress.e1, T.getstr(ClonedData)));
+                            MsgAddress.Log.Append(string.Format("({0}): {1}", MsgAddress.Name, Encoding.ASCII.GetString(ClonedData)));
                             lastDataCutRemainder += DataRequested;
                         }
                         break;
@@ -238,7 +238,7 @@ namespace ElroLio.Driver.OBD2.Protocols
                             if (ControlParam == null) {
                                 MsgAddress.Log.Append(string.Format("{0}", this.BuildDataString(ClonedData, true)));
                             } else {
-                                MsgAddress.Log.Append(string.Format("({0}): {1}", MsgAddress.e1, this.BuildDataString(ClonedData, (bool)ControlParam)));
+                                MsgAddress.Log.Append(string.Format("({0}): {1}", MsgAddress.Name, this.BuildDataString(ClonedData, (bool)ControlParam)));
                             }
                             lastDataCutRemainder += DataRequested;
                         }
@@ -254,7 +254,7 @@ namespace ElroLio.Driver.OBD2.Protocols
                             for (int i = 0; i < DataRequested; i++) {
                                 byteArray4Bytes[i] = MsgAddress.RawBytes[lastDataCutRemainder + i];
                             }
-                            MsgAddress.Log.Append(string.Format("({0}): {1}", MsgAddress.e1, BitConverter.ToInt32(byteArray4Bytes, 0)));
+                            MsgAddress.Log.Append(string.Format("({0}): {1}", MsgAddress.Name, BitConverter.ToInt32(byteArray4Bytes, 0)));
                             lastDataCutRemainder += DataRequested;
                         }
                         break;
@@ -305,7 +305,7 @@ namespace ElroLio.Driver.OBD2.Protocols
             string strResult = string.Empty;
             foreach (NamedBuffer MsgAddress in AddrMsg) {
                 // "<br/>" joins the address blocks only when more than one address replied.
-                strResult = T.strmrg(strResult, MsgAddress.Log.ToString(), (AddrMsg.Count > 1) ? "<br/>" : string.Empty);
+                strResult = TextUtils.JoinNonEmpty(strResult, MsgAddress.Log.ToString(), (AddrMsg.Count > 1) ? "<br/>" : string.Empty);
             }
             return strResult.ToString();
         }
@@ -339,7 +339,7 @@ namespace ElroLio.Driver.OBD2.Protocols
         /// NumDataBytes sets DataSize only, so unused DB values still occupy the buffer.
         /// </summary>
         protected virtual void FormatModeMessage(short NumDataBytes, int Addr, byte Mode, byte DB0, byte DB1, byte DB2, byte DB3, byte DB4, byte DB5, byte DB6) {
-            PASSTHRU_MSG[] sMsg = P.pm();
+            PASSTHRU_MSG[] sMsg = TxBuffer.Get();
             sMsg[0].ProtocolID = ulProtocolID;
             sMsg[0].TxFlags = TxFlags;
             sMsg[0].DataSize = 4 + (uint)NumDataBytes;
@@ -446,7 +446,7 @@ namespace ElroLio.Driver.OBD2.Protocols
             FormatModeMessage((short)Data.Length, Addr, Command, Data);
             J2534.APIv1.PTIOCTL(ChannelID, (uint)IOCTL_IDS.CLEAR_RX_BUFFER, IntPtr.Zero, IntPtr.Zero);
             uint NumMsgs = 1;
-            ulRetval = J2534.APIv1.PTWRITEMSGS(ChannelID, P.pm(), ref NumMsgs, 250);
+            ulRetval = J2534.APIv1.PTWRITEMSGS(ChannelID, TxBuffer.Get(), ref NumMsgs, 250);
             return (uint)ulRetval;
         }
 

@@ -29,7 +29,7 @@ namespace ElroLio.Driver.OBD2.Protocols
             get { return _ayAddress; }
             // Setting either address form recomputes the other, so the two always describe the
             // same address.
-            set { _ayAddress = value; _intAddress = G.getInt(value); }
+            set { _ayAddress = value; _intAddress = AddressBytes.ToInt(value); }
         }
         public int IntegerAddress
         {

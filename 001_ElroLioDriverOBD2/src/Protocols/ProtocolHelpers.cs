@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using ElroLio.Driver.J2534.Objects;
 
 namespace ElroLio.Driver.OBD2.Protocols
@@ -30,13 +29,10 @@ namespace ElroLio.Driver.OBD2.Protocols
     }
 
     /// <summary>Text helpers.</summary>
-    public static class T
+    public static class TextUtils
     {
-        public static string getstr(byte[] b) {
-            return Encoding.ASCII.GetString(b);
-        }
         /// <summary>Joins add to acc with sep between them when both hold text.</summary>
-        public static string strmrg(string acc, string add, string sep) {
+        public static string JoinNonEmpty(string acc, string add, string sep) {
             if (string.IsNullOrEmpty(acc)) return add;
             if (string.IsNullOrEmpty(add)) return acc;
             return acc + sep + add;
@@ -44,21 +40,21 @@ namespace ElroLio.Driver.OBD2.Protocols
     }
 
     /// <summary>The shared transmit buffer of the protocol objects.</summary>
-    public static class P
+    public static class TxBuffer
     {
-        public static PASSTHRU_MSG[] pm() {
+        public static PASSTHRU_MSG[] Get() {
             if (J2534.TxMsg == null || J2534.TxMsg.Length == 0 || J2534.TxMsg[0].Data == null) J2534.TxMsg = ARL_API.arl_array_create(1);
             return J2534.TxMsg;
         }
     }
 
-    public static class G
+    public static class AddressBytes
     {
         /// <summary>
         /// Big-endian, left-aligned: 00 00 07 E0 gives 0x7E0; a 2-byte header 68 6A gives
         /// 0x686A0000 (the form FormatModeMessage reads from the top bytes).
         /// </summary>
-        public static int getInt(byte[] b) {
+        public static int ToInt(byte[] b) {
             int v = 0;
             for (int i = 0; i < 4; i++) v = (v << 8) | (i < b.Length ? b[i] : 0);
             return v;

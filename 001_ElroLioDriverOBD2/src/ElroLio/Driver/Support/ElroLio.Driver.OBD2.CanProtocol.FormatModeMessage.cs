@@ -14,7 +14,7 @@ namespace ElroLio.Driver.Support
 		protected override void FormatModeMessage(short NumDataBytes, int Addr, byte Mode, byte[] Data)
 		{
 			if ((ProtocolID)ulProtocolID == ProtocolID.CAN) { base.FormatModeMessage(NumDataBytes, Addr, Mode, Data); return; }
-			PASSTHRU_MSG[] sMsg = P.pm();
+			PASSTHRU_MSG[] sMsg = TxBuffer.Get();
 			sMsg[0].ProtocolID = ulProtocolID;
 			sMsg[0].TxFlags = TxFlags;
 			sMsg[0].DataSize = 5u + (uint)NumDataBytes;

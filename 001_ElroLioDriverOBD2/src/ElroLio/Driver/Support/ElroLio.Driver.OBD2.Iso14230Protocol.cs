@@ -100,7 +100,7 @@ namespace ElroLio.Driver.Support
 
 		protected override void FormatModeMessage(short NumDataBytes, int Addr, byte Mode, byte[] Data)
 		{
-			PASSTHRU_MSG[] array = P.pm();
+			PASSTHRU_MSG[] array = TxBuffer.Get();
 			uint num = 4u;
 			array[0].ProtocolID = ulProtocolID;
 			array[0].TxFlags = TxFlags;

@@ -28,8 +28,6 @@ namespace ElroLio.Driver.Support
 			}
 		}
 
-		public string e1 { get { return name; } set { name = value; } }
-
 		public StringBuilder Log => log;
 
 		public List<byte> RawBytes => rawBytes;
