@@ -42,14 +42,14 @@ namespace ElroLio.Driver.OBD2
 
             // Each counter is big-endian on the wire; Reverse turns it into the little-endian
             // order BitConverter expects on typical hardware. Bytes 00 00 01 00 give 256.
-            ignitionCounterRecent = (uint)BitConverter.ToUInt32(dataBytes.Skip(0).Take(4).Reverse().ToArray(), 0);
-            ignitionCounterLifetime = (uint)BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray(), 0);
-            fueledEngineOperationIgnitionCycleCounterRecent = (uint)BitConverter.ToUInt32(dataBytes.Skip(8).Take(4).Reverse().ToArray(), 0);
-            fueledEngineOperationIgnitionCycleCounterLifetime = (uint)BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray(), 0);
-            totalEngineRunTimeRecent = (uint)BitConverter.ToUInt32(dataBytes.Skip(16).Take(4).Reverse().ToArray(), 0);
-            totalEngineRunTimeLifetime = (uint)BitConverter.ToUInt32(dataBytes.Skip(20).Take(4).Reverse().ToArray(), 0);
-            totalIdleEngineRunTimeRecent = (uint)BitConverter.ToUInt32(dataBytes.Skip(24).Take(4).Reverse().ToArray(), 0);
-            totalIdleEngineRunTimeLifetime = (uint)BitConverter.ToUInt32(dataBytes.Skip(28).Take(4).Reverse().ToArray(), 0);
+            ignitionCounterRecent = BitConverter.ToUInt32(dataBytes.Skip(0).Take(4).Reverse().ToArray(), 0);
+            ignitionCounterLifetime = BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray(), 0);
+            fueledEngineOperationIgnitionCycleCounterRecent = BitConverter.ToUInt32(dataBytes.Skip(8).Take(4).Reverse().ToArray(), 0);
+            fueledEngineOperationIgnitionCycleCounterLifetime = BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray(), 0);
+            totalEngineRunTimeRecent = BitConverter.ToUInt32(dataBytes.Skip(16).Take(4).Reverse().ToArray(), 0);
+            totalEngineRunTimeLifetime = BitConverter.ToUInt32(dataBytes.Skip(20).Take(4).Reverse().ToArray(), 0);
+            totalIdleEngineRunTimeRecent = BitConverter.ToUInt32(dataBytes.Skip(24).Take(4).Reverse().ToArray(), 0);
+            totalIdleEngineRunTimeLifetime = BitConverter.ToUInt32(dataBytes.Skip(28).Take(4).Reverse().ToArray(), 0);
 
             // Subfields are appended, never cleared here, so decoding twice with the same instance
             // lists each entry twice.

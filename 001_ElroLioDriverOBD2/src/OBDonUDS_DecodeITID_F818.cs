@@ -37,8 +37,8 @@ namespace ElroLio.Driver.OBD2
 
             // Positive kinetic energy is taken as the raw integer, with no scaling, unlike the
             // engine output energy below.
-            positiveKineticEnergyRecent = (uint)BitConverter.ToUInt32(dataBytes.Skip(0).Take(4).Reverse().ToArray(), 0);
-            positiveKineticEnergyLifetime = (uint)BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray(), 0);
+            positiveKineticEnergyRecent = BitConverter.ToUInt32(dataBytes.Skip(0).Take(4).Reverse().ToArray(), 0);
+            positiveKineticEnergyLifetime = BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray(), 0);
             // Engine output energy counts in 0.1 steps: raw 500 gives 50.0.
             engineOutputEnergyRecent = (decimal)0.1 * (decimal)(BitConverter.ToUInt32(dataBytes.Skip(8).Take(4).Reverse().ToArray(), 0));
             engineOutputEnergyLifetime = (decimal)0.1 * (decimal)(BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray(), 0));

@@ -39,12 +39,12 @@ namespace ElroLio.Driver.OBD2
 
             // Suffix R is the Recent value and L the Lifetime value, matching the subfield labels
             // below; all six are unscaled big-endian integers.
-            psaR = (uint)BitConverter.ToUInt32(dataBytes.Skip(0).Take(4).Reverse().ToArray(), 0);
-            psaL = (uint)BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray(), 0);
-            ipsaR = (uint)BitConverter.ToUInt32(dataBytes.Skip(8).Take(4).Reverse().ToArray(), 0);
-            ipsaL = (uint)BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray(), 0);
-            cpsaR = (uint)BitConverter.ToUInt32(dataBytes.Skip(16).Take(4).Reverse().ToArray(), 0);
-            cpsaL = (uint)BitConverter.ToUInt32(dataBytes.Skip(20).Take(4).Reverse().ToArray(), 0);
+            psaR = BitConverter.ToUInt32(dataBytes.Skip(0).Take(4).Reverse().ToArray(), 0);
+            psaL = BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray(), 0);
+            ipsaR = BitConverter.ToUInt32(dataBytes.Skip(8).Take(4).Reverse().ToArray(), 0);
+            ipsaL = BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray(), 0);
+            cpsaR = BitConverter.ToUInt32(dataBytes.Skip(16).Take(4).Reverse().ToArray(), 0);
+            cpsaL = BitConverter.ToUInt32(dataBytes.Skip(20).Take(4).Reverse().ToArray(), 0);
 
             // Subfield order follows the byte order of the response, so reordering these lines
             // changes the display order, not the decoding.

@@ -55,26 +55,26 @@ namespace ElroLio.Driver.OBD2
 
             // Fields are big-endian. Reversing each slice puts the low byte first for BitConverter
             // on a little-endian host. Example: 00 0C reads as 12 and is stored as 120 seconds.
-            at9TimeA = (UInt32)(10 * (UInt16)BitConverter.ToUInt16(dataBytes.Take(2).Reverse().ToArray<byte>(), 0));
+            at9TimeA = (UInt32)(10 * BitConverter.ToUInt16(dataBytes.Take(2).Reverse().ToArray<byte>(), 0));
             // The factor of 10 turns counts into seconds. The largest raw value, 65535, gives
             // 655350, which still fits the UInt32 field.
-            at9TimeS = (UInt32)(10 * (UInt16)BitConverter.ToUInt16(dataBytes.Skip(2).Take(2).Reverse().ToArray<byte>(), 0));
+            at9TimeS = (UInt32)(10 * BitConverter.ToUInt16(dataBytes.Skip(2).Take(2).Reverse().ToArray<byte>(), 0));
             // The long-term time is a 4-byte count with no factor of 10.
-            at9TimeL = (UInt32)BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray<byte>(), 0);
+            at9TimeL = BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray<byte>(), 0);
             // The 0.25 per-bit scale is passed to ConvertUnits. If it is applied as a multiplier,
             // a raw 16 gives 4.
-            at9DtA = ((Decimal)0.25).ConvertUnits(((UInt16)BitConverter.ToUInt16(dataBytes.Skip(8).Take(2).Reverse().ToArray<byte>(), 0)));
-            at9DtS = ((Decimal)0.25).ConvertUnits(((UInt16)BitConverter.ToUInt16(dataBytes.Skip(10).Take(2).Reverse().ToArray<byte>(), 0)));
+            at9DtA = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(8).Take(2).Reverse().ToArray<byte>(), 0)));
+            at9DtS = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(10).Take(2).Reverse().ToArray<byte>(), 0)));
             // The long-term figure uses a 0.005 per-bit scale over 4 bytes. Example: a raw 1000
             // gives 5.
-            at9DtL = (0.005M).ConvertUnits(((UInt32)BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray<byte>(), 0)));
+            at9DtL = (0.005M).ConvertUnits((BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray<byte>(), 0)));
             // The second technology starts at offset 16, with the same layout as the first block.
-            at10TimeA = (UInt32)(10 * (UInt16)BitConverter.ToUInt16(dataBytes.Skip(16).Take(2).Reverse().ToArray<byte>(), 0));
-            at10TimeS = (UInt32)(10 * (UInt16)BitConverter.ToUInt16(dataBytes.Skip(18).Take(2).Reverse().ToArray<byte>(), 0));
-            at10TimeL = (UInt32)BitConverter.ToUInt32(dataBytes.Skip(20).Take(4).Reverse().ToArray<byte>(), 0);
-            at10DtA = ((Decimal)0.25).ConvertUnits(((UInt16)BitConverter.ToUInt16(dataBytes.Skip(24).Take(2).Reverse().ToArray<byte>(), 0)));
-            at10DtS = ((Decimal)0.25).ConvertUnits(((UInt16)BitConverter.ToUInt16(dataBytes.Skip(26).Take(2).Reverse().ToArray<byte>(), 0)));
-            at10DtL = (0.005M).ConvertUnits(((UInt32)BitConverter.ToUInt32(dataBytes.Skip(28).Take(4).Reverse().ToArray<byte>(), 0)));
+            at10TimeA = (UInt32)(10 * BitConverter.ToUInt16(dataBytes.Skip(16).Take(2).Reverse().ToArray<byte>(), 0));
+            at10TimeS = (UInt32)(10 * BitConverter.ToUInt16(dataBytes.Skip(18).Take(2).Reverse().ToArray<byte>(), 0));
+            at10TimeL = BitConverter.ToUInt32(dataBytes.Skip(20).Take(4).Reverse().ToArray<byte>(), 0);
+            at10DtA = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(24).Take(2).Reverse().ToArray<byte>(), 0)));
+            at10DtS = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(26).Take(2).Reverse().ToArray<byte>(), 0)));
+            at10DtL = (0.005M).ConvertUnits((BitConverter.ToUInt32(dataBytes.Skip(28).Take(4).Reverse().ToArray<byte>(), 0)));
 
             // Subfield order and labels follow the byte layout, first technology before second.
             subfields.Add(new Subfield("AT9_TIME-A", at9TimeA.ToString()));

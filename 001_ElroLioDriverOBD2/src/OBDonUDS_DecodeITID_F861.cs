@@ -46,7 +46,7 @@ namespace ElroLio.Driver.OBD2
             for (int i = 0; i < 17; i++)
             {
                 // Bin i is read from offset i*4. At 5e-7 g per bit, a raw 2000000 gives 1 g.
-                bin[i] = (0.0000005M).ConvertUnits(((UInt32)BitConverter.ToUInt32(dataBytes.Skip(i * 4).Take(4).Reverse().ToArray<byte>(), 0)));
+                bin[i] = (0.0000005M).ConvertUnits((BitConverter.ToUInt32(dataBytes.Skip(i * 4).Take(4).Reverse().ToArray<byte>(), 0)));
                 // Labels count bins from 1, and N7 keeps all seven decimals of the scale.
                 subfields.Add(new Subfield(String.Format("NOxEOB-A (bin{0})", (i + 1)), bin[i].ToString("N7")));
             }

@@ -46,7 +46,7 @@ namespace ElroLio.Driver.OBD2
             for (int i = 0; i < 17; i++)
             {
                 // Bin i is read from offset i*2. At 0.001 kWh per bit, a raw 1500 gives 1.5 kWh.
-                bin[i] = (0.001M).ConvertUnits(((UInt16)BitConverter.ToUInt16(dataBytes.Skip(i * 2).Take(2).Reverse().ToArray<byte>(), 0)));
+                bin[i] = (0.001M).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(i * 2).Take(2).Reverse().ToArray<byte>(), 0)));
                 // Labels count bins from 1, and N3 matches the three decimals of the scale.
                 subfields.Add(new Subfield(String.Format("EOEB-A (bin{0})", ( i + 1)), bin[i].ToString("N3")));
             }
