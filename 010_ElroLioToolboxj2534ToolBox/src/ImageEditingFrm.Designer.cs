@@ -30,15 +30,15 @@ namespace ElroLio.Toolbox.j2534ToolBox
 			try
 			{
 				textBoxX1.Text = CurrentFileName;
-				registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(CLASSES_ROOT_OPENWITH);
+				registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(CURRENT_USER_PNG_OPENWITHLIST);
 				var text = (string)registryKey.GetValue("MRUList", string.Empty);
 				if (text == null)
 				{
 					return;
 				}
-				if (AyKeys == null)
+				if (OpenWithApps == null)
 				{
-					AyKeys = new ArrayList();
+					OpenWithApps = new ArrayList();
 				}
 				string text2 = text;
 				for (int i = 0; i < text2.Length; i++)
@@ -51,7 +51,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
 					};
 					if (!text3.Contains("DLLHost") && !text3.Contains("RunDLL"))
 					{
-						AyKeys.Add(applicationEntry);
+						OpenWithApps.Add(applicationEntry);
 					}
 				}
 				registryKey.Close();
@@ -67,7 +67,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
 			}
 			try
 			{
-				foreach (ApplicationEntry applicationEntry2 in AyKeys)
+				foreach (ApplicationEntry applicationEntry2 in OpenWithApps)
 				{
 					var registryKey2 = registryKey.OpenSubKey(applicationEntry2.ApplicationName);
 					if (registryKey2 == null)
@@ -167,7 +167,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
 			try
 			{
 				bool flag = true;
-				foreach (ApplicationEntry applicationEntry3 in from ApplicationEntry entry in AyKeys
+				foreach (ApplicationEntry applicationEntry3 in from ApplicationEntry entry in OpenWithApps
 																 where entry.Found
 																 select entry)
 				{
@@ -408,17 +408,17 @@ namespace ElroLio.Toolbox.j2534ToolBox
 			ResumeLayout(false);
 		}
 
-		private ArrayList AyKeys;
+		private ArrayList OpenWithApps;
 
 		private const string LOCALMACHINE_APP_PATHS = "Software\\Microsoft\\Windows\\CurrentVersion\\App Paths";
 
-		private const string CLASSES_ROOT_OPENWITH = "Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\FileExts\\.png\\OpenWithList";
+		private const string CURRENT_USER_PNG_OPENWITHLIST = "Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\FileExts\\.png\\OpenWithList";
 
 		private const string CLASSES_ROOT_APPLICATIONS = "Applications";
 
-		private const string CLASSES_ROOT_APPLICATIONS_EXT = "shell\\open\\command";
+		private const string CLASSES_ROOT_APPLICATIONS_OPEN_CMD = "shell\\open\\command";
 
-		private const string CLASSES_ROOT_APPLICATIONS_EXT2 = "shell\\edit\\command";
+		private const string CLASSES_ROOT_APPLICATIONS_EDIT_CMD = "shell\\edit\\command";
 
 		private IContainer components;
 

@@ -14,11 +14,11 @@ namespace ElroLio.Toolbox.j2534ToolBox {
     public partial class ImageEditingFrm : Form {
         //open with applications list
         const string LOCALMACHINE_APP_PATHS = @"Software\Microsoft\Windows\CurrentVersion\App Paths";
-        const string CLASSES_ROOT_OPENWITH = @"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.png\OpenWithList";
+        const string CURRENT_USER_PNG_OPENWITHLIST = @"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.png\OpenWithList";
         const string CLASSES_ROOT_APPLICATIONS = "Applications";
-        const string CLASSES_ROOT_APPLICATIONS_EXT = @"shell\open\command";
-        const string CLASSES_ROOT_APPLICATIONS_EXT2 = @"shell\edit\command";
-        ArrayList AyKeys;
+        const string CLASSES_ROOT_APPLICATIONS_OPEN_CMD = @"shell\open\command";
+        const string CLASSES_ROOT_APPLICATIONS_EDIT_CMD = @"shell\edit\command";
+        ArrayList OpenWithApps;
         public ImageEditingFrm() {
             InitializeComponent();
             this.CurrentFileName = String.Empty;
@@ -33,15 +33,15 @@ namespace ElroLio.Toolbox.j2534ToolBox {
                 //Load the current filename
                 this.textBoxX1.Text = this.CurrentFileName;
                 //Fetch List Of Applicatoins
-                RegistryKey rKey = Registry.CurrentUser.OpenSubKey(CLASSES_ROOT_OPENWITH);
+                RegistryKey rKey = Registry.CurrentUser.OpenSubKey(CURRENT_USER_PNG_OPENWITHLIST);
                 // If the OpenWithList key cannot be opened, rKey is null, and the call here throws
                 // into the catch, which ends Load before any application lookup.
                 string OpenWithList = (string)rKey.GetValue("MRUList", string.Empty);
                 if (OpenWithList == null) {
                     return;
                 }
-                if (this.AyKeys == null) {
-                    this.AyKeys = new ArrayList();
+                if (this.OpenWithApps == null) {
+                    this.OpenWithApps = new ArrayList();
                 }
                 // Each character of MRUList is the name of a value under this same key, and that
                 // value holds a program name. The buttons follow the MRUList character order.
@@ -51,7 +51,7 @@ namespace ElroLio.Toolbox.j2534ToolBox {
                     // Host-process entries are left out because they cannot open the image on
                     // their own.
                     if (!app.Contains("DLLHost") && !app.Contains("RunDLL")) {
-                        int i = this.AyKeys.Add(AE);
+                        int i = this.OpenWithApps.Add(AE);
                     }
                 }
                 rKey.Close();
@@ -65,10 +65,10 @@ namespace ElroLio.Toolbox.j2534ToolBox {
                 return;
             }
             try {//in the event of an exception; make sure a message is sent.
-                // This loop runs only after the first block has filled AyKeys and opened appPaths;
+                // This loop runs only after the first block has filled OpenWithApps and opened appPaths;
                 // any failure in it shows a message and leaves the panel without application
                 // buttons.
-                foreach (ApplicationEntry E in this.AyKeys) {
+                foreach (ApplicationEntry E in this.OpenWithApps) {
                     RegistryKey rKey = appPaths.OpenSubKey(E.ApplicationName);
                     //lets walk the list
                     if (rKey == null) {
@@ -96,10 +96,10 @@ namespace ElroLio.Toolbox.j2534ToolBox {
                     // If App Paths gives nothing, try the open command under Applications, then
                     // the edit command.
                     if (!E.Found) {//attempt to look it up another location
-                        rKey = Registry.ClassesRoot.OpenSubKey(CLASSES_ROOT_APPLICATIONS + @"\" + E.ApplicationName + @"\" + CLASSES_ROOT_APPLICATIONS_EXT);
+                        rKey = Registry.ClassesRoot.OpenSubKey(CLASSES_ROOT_APPLICATIONS + @"\" + E.ApplicationName + @"\" + CLASSES_ROOT_APPLICATIONS_OPEN_CMD);
                         if (rKey == null) {
                             E.Found = false;//NOT FOUND; REINIT
-                            rKey = Registry.ClassesRoot.OpenSubKey(CLASSES_ROOT_APPLICATIONS + @"\" + E.ApplicationName + @"\" + CLASSES_ROOT_APPLICATIONS_EXT2);
+                            rKey = Registry.ClassesRoot.OpenSubKey(CLASSES_ROOT_APPLICATIONS + @"\" + E.ApplicationName + @"\" + CLASSES_ROOT_APPLICATIONS_EDIT_CMD);
                             if (rKey == null) {
                                 E.Found = false;
                             }
@@ -157,7 +157,7 @@ namespace ElroLio.Toolbox.j2534ToolBox {
             try {
                 //Load Item Entries
                 bool First = true;
-                foreach (ApplicationEntry AE in this.AyKeys) {
+                foreach (ApplicationEntry AE in this.OpenWithApps) {
                     if (AE.Found) {
                         AE.ApplicationExecutionPath = AE.ApplicationPath; ;
                         // Contains is case-sensitive, so only lower-case extensions and

@@ -489,20 +489,18 @@ namespace ElroLio.Toolbox.j2534ToolBox
                 case Components.BuiltIn.Events.UpdateFocus.SecondaryFocus:
                 case Components.BuiltIn.Events.UpdateFocus.BuildingXML:
                     {
-                        DevComponents.DotNetBar.Controls.ProgressBarX pBar = this.pb_Main;
-                       
                         // A value of -1 in Min, Max or Value means leave that setting unchanged.
                         if (Evt.Min != -1)
                         {
-                            pBar.Minimum = Evt.Min;
+                            pb_Main.Minimum = Evt.Min;
                         }
                         if (Evt.Max != -1)
                         {
-                            pBar.Maximum = Evt.Max;
+                            pb_Main.Maximum = Evt.Max;
                         }
                         if (Evt.Value != -1)
                         {
-                            pBar.Value = Evt.Value;
+                            pb_Main.Value = Evt.Value;
                         }
                         // An empty status keeps the current bar text.
                         if (Evt.Status != string.Empty)
@@ -510,11 +508,6 @@ namespace ElroLio.Toolbox.j2534ToolBox
                             pb_Main.TextVisible = true;
                             pb_Main.Text = Evt.Status;
                             pb_Main.Refresh();
-                        }
-                        if ((object)pBar != (object)pb_Main)
-                        {
-                            pBar.Refresh();
-
                         }
                         Application.DoEvents();
                         break;

@@ -37,7 +37,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
 
 
         bool m_UILock;
-        #region ASDID
+        #region Recalls
         BackgroundWorker BgW_Recalls;
         ReportData[] m_RptData;
 

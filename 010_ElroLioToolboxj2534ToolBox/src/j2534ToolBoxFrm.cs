@@ -33,7 +33,6 @@ using J2534TBAuth_CLIENT.J2534Auth;
 #region Toolbox Structure
 using SYSInfo = ElroLio.Toolbox.Core.Managers.SystemInformationMgr;
 using MsgMgr = ElroLio.Toolbox.Core.Managers.MsgMgr;
-using MFSwitch = ElroLio.Toolbox.Core.Managers.SystemInformationMgr;
 using OBD2MGR = ElroLio.Driver.OBD2.Managers;
 using DevComponents.DotNetBar.Rendering;
 using BelteNia.ExtLib.Utilities;
@@ -1171,15 +1170,13 @@ namespace ElroLio.Toolbox.j2534ToolBox
 
         void NetDownloader_FileDownloadingEvnt(object sender, ProgressEventArgs args)
         {
-            const bool INSTALLING = true;
-
             if (!args.Completed)
             {
                 OnXMLStatusUpdated(new XmlStatusUpdatingEventArgs("", 0, 100, args.Percent, null, UpdateFocus.SecondaryFocus));
                 return;
             }
 
-            if (args.Completed == INSTALLING)
+            if (args.Completed)
             {
                 if (args.Percent != 100)
                 {
@@ -1229,7 +1226,6 @@ namespace ElroLio.Toolbox.j2534ToolBox
             if (SettingsMgr.Instance.General.AllowWarnOnExit)
             {
                 string strMsg=SYSInfo.Instance.PopAndRemoveMessage();
-                string PopAndRemoveMessage;
                 while (!String.IsNullOrEmpty(strMsg))
                 {
                     
@@ -1240,8 +1236,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
                         e.Cancel = true;
                         return;
                     }
-                    PopAndRemoveMessage = SYSInfo.Instance.PopAndRemoveMessage();
-                    strMsg = PopAndRemoveMessage;
+                    strMsg = SYSInfo.Instance.PopAndRemoveMessage();
 
 
                 }
@@ -1460,7 +1455,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
             Nimg.Location = new System.Drawing.Point(this.Left + (this.Width / 2 - Nimg.Width / 2),
                                                         this.Top + (this.Height / 2 - Nimg.Height / 2));
             
-            Nimg.Show((IWin32Window)FrmObj.FrmRef);
+            Nimg.Show(FrmObj.FrmRef);
             
 
         }
@@ -1580,7 +1575,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
 
         void j2534ToolBoxFrm_Deactivate(object sender, EventArgs e)
         {
-            this.Opacity = (double)((double)m_ToolboxOpacity / 100d);
+            this.Opacity = m_ToolboxOpacity / 100d;
 
         }
 
@@ -1710,7 +1705,7 @@ namespace ElroLio.Toolbox.j2534ToolBox
 
         private void Btn_SwitchToOops_Click(object sender, EventArgs e)
         {
-            SetMainForm(2);
+            SetMainForm(MainFormPanels.LoginWindow);
         }
 
         private void btn_SetPermissions_Click(object sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace ElroLio.Tests
 
             static void Forget()
             {
-                foreach (string f in new[] { "m_LmRef", "m_LoginScr" })
+                foreach (string f in new[] { "m_MainWindow", "m_LoginScr" })
                     typeof(WindowMgr).GetField(f, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             }
 
@@ -449,13 +449,13 @@ namespace ElroLio.Tests
             ManualCommand(2, (f, panel) =>
             {
                 var read = (ElroLio.Toolbox.j2534ToolBox.Controls.ReadByAddress)panel;
-                Call(() => read.GetNumBytes = new byte[] { 0x01, 0x2C });
-                Assert.Equal(new byte[] { 0x01, 0x2C }, Call(() => read.GetNumBytes));
+                Call(() => read.NumBytes = new byte[] { 0x01, 0x2C });
+                Assert.Equal(new byte[] { 0x01, 0x2C }, Call(() => read.NumBytes));
                 CheckBox iso = Call(() => (CheckBox)read.GetChildAtPoint(new Point(460, 10)));
                 Assert.Equal(490, Call(() => ((Control)Field(f, "ctnlPnl")).Width));
                 Call(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(iso, new object[] { EventArgs.Empty }));
                 Assert.True(Call(() => read.IsIso14229));
-                Call(() => { read.Address = "00-00-07-E0"; read.Command = "23"; read.Data = "00-00-10-00"; read.GetNumBytes = new byte[] { 0x10 }; });
+                Call(() => { read.Address = "00-00-07-E0"; read.Command = "23"; read.Data = "00-00-10-00"; read.NumBytes = new byte[] { 0x10 }; });
                 Execute(f);
                 Assert.Contains("Tx ISO15765 TxFlags 0x00000040 DataSize 11: 00 00 07 E0 23 14 00 00 10 00 10", Pane(f));
                 Assert.Contains("DataSize 21: 00 00 07 E8 63 ", Pane(f));

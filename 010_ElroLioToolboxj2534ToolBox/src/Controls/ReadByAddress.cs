@@ -35,7 +35,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls {
             set { CmdData.Text = value; }
         }
 
-        public Byte[] GetNumBytes
+        public Byte[] NumBytes
         {
             get
             {

@@ -411,7 +411,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                 SBPItem.HeaderStyle.ForeColor.Color = SystemColors.ControlText;
                 SBPItem.HeaderStyle.GradientAngle = (int)objManufac.Style.GradientAngle;
 
-                SBPItem.Image = (Image)ValidObject.LoadedImage;
+                SBPItem.Image = ValidObject.LoadedImage;
                 SBPItem.Text = objManufac.Title;
 
                 //set panel font style
@@ -570,8 +570,6 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
         }
         private IPlugin ModifyIPluginObject(XMLFeature Feature, ref bool ClearObjects)
         {
-            bool addAllCases = true;
-
             //this ensure only one object is forced to load at any one time so when the current main thread is halted; the div also halts drawing causing cross threads and paint isuses
             if (CurrentPlugin == null)
             {
@@ -630,7 +628,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                         UserCtl.SetControlName(Feature.ObjectName);
                         return UserCtl;
                     }
-                    else if (OpenExternally == addAllCases)
+                    else if (OpenExternally)
                     {
                         if (!this.CurrentPlugin.GetPlugInType.Equals(IntConstants.PlugInType.Website))
                         {
@@ -1109,8 +1107,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
             {
                 return null;
             }
-            Image thisImage = Image.FromStream(fStream);
-            return thisImage;
+            return Image.FromStream(fStream);
         }
 
         private Image GetImageResource(string ResourceName)

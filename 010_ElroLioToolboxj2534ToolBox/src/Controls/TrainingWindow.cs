@@ -102,8 +102,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                 do
                 {
                     Comparand = Handler;
-                    XMLStatusUpdating IDontKnowWhatToCallThisAndIJustMadeThisName = (XMLStatusUpdating)Delegate.Combine(Comparand, value);
-                    Handler = System.Threading.Interlocked.CompareExchange(ref m_XMLStatusUpdated, IDontKnowWhatToCallThisAndIJustMadeThisName, Comparand);
+                    XMLStatusUpdating newHandler = (XMLStatusUpdating)Delegate.Combine(Comparand, value);
+                    Handler = System.Threading.Interlocked.CompareExchange(ref m_XMLStatusUpdated, newHandler, Comparand);
                 }
 
                 while ((object)Handler != Comparand);
@@ -116,8 +116,8 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                 do
                 {
                     Comparand = Handler;
-                    XMLStatusUpdating IDontKnowWhatToCallThisAndIJustMadeThisName = (XMLStatusUpdating)Delegate.Remove(Comparand, value);
-                    Handler = System.Threading.Interlocked.CompareExchange(ref m_XMLStatusUpdated, IDontKnowWhatToCallThisAndIJustMadeThisName, Comparand);
+                    XMLStatusUpdating newHandler = (XMLStatusUpdating)Delegate.Remove(Comparand, value);
+                    Handler = System.Threading.Interlocked.CompareExchange(ref m_XMLStatusUpdated, newHandler, Comparand);
                 }
 
                 while ((object)Handler != Comparand);
@@ -706,8 +706,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Controls
                 return null;
             }
 
-            Image TempImage = Image.FromStream(StrStream);
-            return TempImage;
+            return Image.FromStream(StrStream);
         }
 
         private System.Drawing.Image GetImageResource(string ResourceName)

@@ -184,7 +184,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 								var intAddr = VehicleUtils.ayByteToInt(this.StrToByteArray(readByAddress.Address));
 								var bytCommand = this.StrToByteArray(readByAddress.Command)[0];
 								var ayData = this.StrToByteArray(readByAddress.Data);
-								var ayBytCnt = readByAddress.GetNumBytes;
+								var ayBytCnt = readByAddress.NumBytes;
 								try
 								{
 									// A failure here is reported as a warning rather than through
@@ -612,9 +612,9 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 						readByAddress.Address = (string)historyNodeInformation.ParameterList[0];
 						readByAddress.Command = (string)historyNodeInformation.ParameterList[1];
 						readByAddress.Data = (string)historyNodeInformation.ParameterList[2];
-						// The byte count is stored as given by GetNumBytes and is cast back to
+						// The byte count is stored as given by NumBytes and is cast back to
 						// byte[] here. It must stay an array through CreateHistoryNode.
-						readByAddress.GetNumBytes =  (byte[])historyNodeInformation.ParameterList[3];
+						readByAddress.NumBytes =  (byte[])historyNodeInformation.ParameterList[3];
 						readByAddress.Flags = System.Convert.ToInt32(historyNodeInformation.ParameterList[4]);
 						readByAddress.IsIso14229 = (bool)historyNodeInformation.ParameterList[5];
 						break;

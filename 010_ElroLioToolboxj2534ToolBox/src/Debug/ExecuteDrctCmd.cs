@@ -149,7 +149,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
             // file.
             if (newestFile != null)
                 CurrentFileName = newestFile.FullName;
-            OBD2_MSG_ARRAY xx = null;
+            OBD2_MSG_ARRAY response = null;
             var ProtocolObject = OBD2_FUNCTIONS.Instance.GetProtocolObject();
 
             if (ProtocolObject == null)
@@ -176,7 +176,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
                         ProtocolObject.WriteCommand(pco);
                         #endregion
                         #region Read Response
-                        xx = ProtocolObject.ReadUntilEndCommand();
+                        response = ProtocolObject.ReadUntilEndCommand();
                         #endregion
 
                         // History arguments are the raw strings the user typed, not the parsed
@@ -191,7 +191,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
                         byte[] PatAddress = StrToByteArray(t.PatternAddress);
                         byte[] FlowAddress = StrToByteArray(t.FlowAddress);
                         var resultE = ProtocolObject.SetMsgFilter((uint)t.Flags, PatAddress, FlowAddress, (uint)t.Filter);
-                        xx = ProtocolObject.ReadUntilEndCommand();
+                        response = ProtocolObject.ReadUntilEndCommand();
 
                         int nodeRef = HistoryTree.Nodes.Add(CreateHistoryNode(DebugObject.SetFilter, t.PatternAddress, t.FlowAddress, (uint)t.Flags, (uint)t.Filter));
                         t = null;
@@ -203,7 +203,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
                         var addressResult = VehicleUtils.ayByteToInt(StrToByteArray(t.Address));
                         var commandResult = StrToByteArray(t.Command)[0];
                         var dataResult = StrToByteArray(t.Data);
-                        var resultbData = t.GetNumBytes;
+                        var resultbData = t.NumBytes;
                         try
                         {
                             OBD2_C.Instance.FUNCTIONS.ReadByAddress(
@@ -214,7 +214,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
                                 (UInt32)t.Flags,
                                 t.IsIso14229
                                 );
-                            xx = ProtocolObject.ReadUntilEndCommand();
+                            response = ProtocolObject.ReadUntilEndCommand();
                         }
                         catch (Exception StartCommExcep)
                         {
@@ -243,7 +243,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
 
 
             RefreshLogWindow();
-            return xx;
+            return response;
         }
 
         private void RefreshLogWindow()
@@ -423,7 +423,6 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
             string ahex = Str.Replace("-", " ");
             string[] Items = ahex.Split(new [] { ' ' });
             ArrayList al = new ArrayList();
-            StringBuilder TxMessage = new StringBuilder();
 
             for (int i = 0; i < Items.Length; i++)
             {
@@ -433,8 +432,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
                     al.Add(ybyte[0]);
                 }
             }
-            byte[] bytes = (byte[])al.ToArray(typeof(byte));
-            return bytes;
+            return (byte[])al.ToArray(typeof(byte));
         }
 
         /// <summary>
@@ -599,7 +597,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Debug
                     ras.Address = (string)hni.ParameterList[0];
                     ras.Command = (string)hni.ParameterList[1];
                     ras.Data = (string)hni.ParameterList[2];
-                    ras.GetNumBytes = (byte[])hni.ParameterList[3];
+                    ras.NumBytes = (byte[])hni.ParameterList[3];
                     ras.Flags = Convert.ToInt32(hni.ParameterList[4]);
                     ras.IsIso14229 = (bool)hni.ParameterList[5];
 

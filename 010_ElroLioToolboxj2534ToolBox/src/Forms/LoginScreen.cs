@@ -17,7 +17,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
 {
     public class LoginScreen : MetroAppForm
     {
-        private const int FEATURE_KEY = 0;
+        private const int ERROR_BLINK_START = 0;
 
         private InvokedSwitchTable m_DEL_InvokedSwitchTable;
         private InvokedSetStatus m_DEL_InvokedSetStatus;
@@ -33,20 +33,20 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
             m_DEL_InvokedSetStatus = SetMessage;
             m_DEL_ThrowBlockingMsgBox = WriteBlockingMsgBox;
 
-            _Populated = LoginPagesTable.Invalid;
+            CurrentPage = LoginPagesTable.Invalid;
             SwitchForm(LoginPagesTable.AutoLogin);
             
             Icon = Properties.Resources.toolbox3;
-            Assembly CallingAssembly = Assembly.GetExecutingAssembly();
-            if (CallingAssembly != null && CallingAssembly.GetName() != null)
+            Assembly executingAssembly = Assembly.GetExecutingAssembly();
+            if (executingAssembly != null && executingAssembly.GetName() != null)
                 lbl_V.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString(4);
             ErrorTimer = new Timer();
             ErrorTimer.Tick += ErrorTimer_Tick;
             ErrorTimer.Interval = 1000;
-            ErrorTimer.Tag = FEATURE_KEY;
+            ErrorTimer.Tag = ERROR_BLINK_START;
         }
 
-        private LoginPagesTable _Populated
+        private LoginPagesTable CurrentPage
         {
             get;
             set;
@@ -59,7 +59,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
             if ((int)ErrorTimer.Tag > 8)
             {
                 ErrorTimer.Interval = 100;
-                ErrorTimer.Tag = 0;
+                ErrorTimer.Tag = ERROR_BLINK_START;
                 ErrorTimer.Stop();
             }
             else
@@ -94,7 +94,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
 
         private void ChangePage(SlidePanel page, eSlideSide direction, LoginPagesTable LpT)
         {
-            if (_Populated == LoginPagesTable.Invalid)
+            if (CurrentPage == LoginPagesTable.Invalid)
             {
                 pagePanel.Controls.Add(page);
                 ((_IPage)page).LoadControl();
@@ -146,7 +146,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Forms
                 pagePanel.Controls.Remove(TmpPage);
                 TmpPage.Dispose();
             }
-            _Populated = LpT;
+            CurrentPage = LpT;
         }
 
         private void btn_CloseFrm_Click(object sender, EventArgs e)

@@ -11,7 +11,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
     {
         static GeneralMgr m_Instance = null;
         string? m_StartupType = null;
-        InternalConstants.DocumentType m_ICD;
+        InternalConstants.DocumentType m_InitialDocumentStart;
 
         GeneralMgr()
         {
@@ -50,7 +50,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
                 m_StartupType = value;
                 // Reads back through the getter, so the enum matches the value just stored; how a
                 // null or unrecognised name converts is up to EnumUtils.StringToEnum.
-                m_ICD = EnumUtils.StringToEnum<InternalConstants.DocumentType>(StartUpType);
+                m_InitialDocumentStart = EnumUtils.StringToEnum<InternalConstants.DocumentType>(StartUpType);
             }
         }
 
@@ -61,7 +61,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
         {
             get
             {
-                return m_ICD;
+                return m_InitialDocumentStart;
             }
         }
 

@@ -15,7 +15,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
     {
         static WindowMgr m_Instance;
 
-        static j2534ToolBoxFrm m_LmRef;
+        static j2534ToolBoxFrm m_MainWindow;
 
         static LoginScreen m_LoginScr;
 
@@ -44,13 +44,13 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
             {
                 if (m_LoginScr == null)
                 {
-                    if (m_LmRef == null)
+                    if (m_MainWindow == null)
                     {
                         return ApplicationWindows.Unknown;
                     }
                     else
                     {
-                        if (m_LmRef.Visible == true)
+                        if (m_MainWindow.Visible == true)
                         {
                             return ApplicationWindows.J2534Form;
                         }
@@ -68,13 +68,13 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
                     }
                     else
                     {
-                        if (m_LmRef == null)
+                        if (m_MainWindow == null)
                         {
                             return ApplicationWindows.Unknown;
                         }
                         else
                         {
-                            if (m_LmRef.Visible == true)
+                            if (m_MainWindow.Visible == true)
                             {
                                 return ApplicationWindows.J2534Form;
                             }
@@ -107,7 +107,7 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
         {
             get
             {
-                return m_LmRef;
+                return m_MainWindow;
             }
 
         }
@@ -132,21 +132,18 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
             if (SwSettings == null)
                 SwSettings = new SwitchSettings();
 
-            if (m_LmRef == null)
+            if (m_MainWindow == null)
             {
-                m_LmRef = new j2534ToolBoxFrm(SwSettings);
+                m_MainWindow = new j2534ToolBoxFrm(SwSettings);
                 SetMainWindowHidden();
             }
         }
 
-        public void SwitchScreen(ApplicationWindows WindowTitle)
+        public void SwitchScreen(ApplicationWindows Window)
         {
-            switch (WindowTitle)
+            switch (Window)
             {
                 case ApplicationWindows.J2534Form:
-                    // The main window is always opened with document type 0 here.
-                    int DocType = 0;
-
                     // The login screen is unloaded and dropped, so a later switch back builds a
                     // fresh one.
                     if (m_LoginScr != null)
@@ -156,12 +153,12 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
                         m_LoginScr = null;
                     }
                     CreateMainWindow();
-                    // CreateMainWindow has just guaranteed m_LmRef is set.
-                    m_LmRef.SetMainForm(DocType);
+                    // CreateMainWindow has just guaranteed m_MainWindow is set.
+                    m_MainWindow.SetMainForm(j2534ToolBoxFrm.MainFormPanels.MainTab);
                     SetMainWindowVisible();
                     // SetMainWindowVisible has already centred the window and made it visible
                     // before Show is called.
-                    m_LmRef.Show();
+                    m_MainWindow.Show();
 
                     break;
                 case ApplicationWindows.LoginWindow:
@@ -182,10 +179,10 @@ namespace ElroLio.Toolbox.j2534ToolBox.Managers
                     }
                     break;
                 case ApplicationWindows.Unknown:
-                    MsgMgr.Instance.WriteBlockingMsgBox("Unknown Switch Window Request", "This should not happen...", $@"Unknown Switch Window Request: {WindowTitle.ToString()}", eTaskDialogIcon.Warning, eTaskDialogButton.OK);
+                    MsgMgr.Instance.WriteBlockingMsgBox("Unknown Switch Window Request", "This should not happen...", $@"Unknown Switch Window Request: {Window.ToString()}", eTaskDialogIcon.Warning, eTaskDialogButton.OK);
                     break;
                 default:
-                    MsgMgr.Instance.WriteBlockingMsgBox("Unknown Switch Window Request", "This should not happen...", $@"Unknown Switch Window Request: {WindowTitle.ToString()}", eTaskDialogIcon.Warning, eTaskDialogButton.OK);
+                    MsgMgr.Instance.WriteBlockingMsgBox("Unknown Switch Window Request", "This should not happen...", $@"Unknown Switch Window Request: {Window.ToString()}", eTaskDialogIcon.Warning, eTaskDialogButton.OK);
                     break;
             }
 

@@ -60,47 +60,47 @@ namespace ElroLio.Toolbox.DebugSpy
         /// SetLastError lets Marshal.GetLastWin32Error report why loading failed.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint="LoadLibrary", CharSet=CharSet.Auto, SetLastError=true)]
-        internal static extern IntPtr LoadLibrary(string p0);
+        internal static extern IntPtr LoadLibrary(string fileName);
 
         /// <summary>
         /// GetProcAddress takes only ANSI names, hence CharSet.Ansi with ExactSpelling.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint="GetProcAddress", ExactSpelling=true, CharSet=CharSet.Ansi)]
-        internal static extern NativeMethods.NtQueryInformationProcessBasic GetNtQueryInformationProcessBasic(IntPtr p0, string p1);
+        internal static extern NativeMethods.NtQueryInformationProcessBasic GetNtQueryInformationProcessBasic(IntPtr module, string procName);
 
         [DllImport("kernel32.dll", EntryPoint="GetProcAddress", ExactSpelling=true, CharSet=CharSet.Ansi)]
-        internal static extern NativeMethods.NtQueryInformationProcessDebugPort GetNtQueryInformationProcessDebugPort(IntPtr p0, string p1);
+        internal static extern NativeMethods.NtQueryInformationProcessDebugPort GetNtQueryInformationProcessDebugPort(IntPtr module, string procName);
 
         [DllImport("kernel32.dll", EntryPoint="GetProcAddress", ExactSpelling=true, CharSet=CharSet.Ansi)]
-        internal static extern NativeMethods.CheckRemoteDebuggerPresentProc GetCheckRemoteDebuggerPresent(IntPtr p0, string p1);
+        internal static extern NativeMethods.CheckRemoteDebuggerPresentProc GetCheckRemoteDebuggerPresent(IntPtr module, string procName);
 
         [DllImport("kernel32.dll", EntryPoint="GetProcAddress", ExactSpelling=true, CharSet=CharSet.Ansi)]
-        internal static extern NativeMethods.IsDebuggerPresentProc GetIsDebuggerPresent(IntPtr p0, string p1);
+        internal static extern NativeMethods.IsDebuggerPresentProc GetIsDebuggerPresent(IntPtr module, string procName);
 
         [DllImport("kernel32.dll", EntryPoint="GetProcAddress", ExactSpelling=true, CharSet=CharSet.Ansi)]
-        internal static extern NativeMethods.OutputDebugStringProc GetOutputDebugString(IntPtr p0, string p1);
+        internal static extern NativeMethods.OutputDebugStringProc GetOutputDebugString(IntPtr module, string procName);
 
         [DllImport("kernel32.dll", EntryPoint="GetProcAddress", ExactSpelling=true, CharSet=CharSet.Ansi)]
-        internal static extern NativeMethods.EnumWindowsFunc GetEnumWindows(IntPtr p0, string p1);
+        internal static extern NativeMethods.EnumWindowsFunc GetEnumWindows(IntPtr module, string procName);
 
         /// <summary>
-        /// p2 is the buffer capacity in characters. The return value is the number of characters
+        /// maxCount is the buffer capacity in characters. The return value is the number of characters
         /// copied, or 0 on failure.
         /// </summary>
         [DllImport("user32.dll", EntryPoint="GetClassName", CharSet=CharSet.Auto)]
-        internal static extern int GetClassName(IntPtr p0, StringBuilder p1, int p2);
+        internal static extern int GetClassName(IntPtr hWnd, StringBuilder className, int maxCount);
 
         [DllImport("kernel32.dll", EntryPoint="SetLastError", ExactSpelling=true)]
-        internal static extern void SetLastError(uint p0);
+        internal static extern void SetLastError(uint errorCode);
 
         [DllImport("kernel32.dll", EntryPoint="CloseHandle", ExactSpelling=true)]
-        internal static extern int CloseHandle(IntPtr p0);
+        internal static extern int CloseHandle(IntPtr handle);
 
         /// <summary>
         /// Returns IntPtr.Zero on failure. Any handle it returns must be released with CloseHandle.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint="OpenProcess", ExactSpelling=true)]
-        internal static extern IntPtr OpenProcess(uint p0, int p1, uint p2);
+        internal static extern IntPtr OpenProcess(uint desiredAccess, int inheritHandle, uint processId);
 
         [DllImport("kernel32.dll", EntryPoint="GetCurrentProcessId", ExactSpelling=true)]
         internal static extern uint GetCurrentProcessId();
