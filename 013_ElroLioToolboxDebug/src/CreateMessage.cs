@@ -88,9 +88,9 @@ namespace ElroLio.Toolbox.Debug
             // Data[26].
             for (int i = 0; i < MaxRows; i++)
             {
-                for (int j = 0; j < 8; j++)
+                for (int j = 0; j < DataTableColumns; j++)
                 {
-                    InputMsg1.Rows[i].Cells[j].Value = ((byte)Msg.Message.Data[(i * 8) + j]);
+                    InputMsg1.Rows[i].Cells[j].Value = ((byte)Msg.Message.Data[(i * DataTableColumns) + j]);
                 }
             }
             // Handlers are attached only after the grid is filled and before the sizes are set.
@@ -487,7 +487,7 @@ namespace ElroLio.Toolbox.Debug
                 // Worked example: DataSz 10 gives RowNo 1, remainder 2 and Columns 6. Rows 0..1
                 // are reset to the default colours, then colouring starts at row 1, column 2,
                 // which is byte index 10. With DataSz 16, colouring starts at row 2, column 0.
-                int Rows = 8, RowNo = DataSz / DataTableColumns;
+                int RowNo = DataSz / DataTableColumns;
                 int RemainderData = DataSz % DataTableColumns;
                 int Columns = (DataTableColumns - (RemainderData));
                 // Anything above RowNo is normally classified as default and enabled
@@ -508,7 +508,7 @@ namespace ElroLio.Toolbox.Debug
                     return;
                 for (int k = RowNo; k < MaxRows; k++)
                 {
-                    for (int j = Rows - Columns; j < DataTableColumns; j++)
+                    for (int j = DataTableColumns - Columns; j < DataTableColumns; j++)
                     {
                         if (!DgV.Rows[k].Cells[j].ReadOnly)
                         {
@@ -516,8 +516,8 @@ namespace ElroLio.Toolbox.Debug
                             DgV.Rows[k].Cells[j].Style.ForeColor = Color.Black;
                         }
                     }
-                    // Every row after the first is coloured from column 0, because Rows -
-                    // DataTableColumns = 0.
+                    // Every row after the first is coloured from column 0, because DataTableColumns -
+                    // Columns = 0.
                     Columns = DataTableColumns;   // Reset the data point to 0
                 }
             }
@@ -579,7 +579,7 @@ namespace ElroLio.Toolbox.Debug
             {
                 DgvX.Rows.Add();
                 DgvX.Rows[i].HeaderCell.Value = i.ToString();
-                for (int j = 0; j < 8; j++)
+                for (int j = 0; j < DataTableColumns; j++)
                 {
                     DgvX.Rows[i].Cells[j].Value = 0;
                 }
@@ -672,13 +672,13 @@ namespace ElroLio.Toolbox.Debug
             // Put the input data in first.
             for (int i = 0; i < MaxRows; i++)
             {
-                for (int j = 0; j < 8; j++)
+                for (int j = 0; j < DataTableColumns; j++)
                 {
                     int k = 0;
                     // Each cell's text is reparsed according to the current editor mode. On
                     // failure k stays 0, so that byte is stored as 0.
                     bool error = GetValueOfCell(InputMsg1.Rows[i].Cells[j].Value.ToString(), out k);
-                    m_MPTM.Message.Data[(i * 8) + j] = (byte)k;
+                    m_MPTM.Message.Data[(i * DataTableColumns) + j] = (byte)k;
                 }
             }
             // The sizes come from the controls' Value. The protocol ID is the combo position

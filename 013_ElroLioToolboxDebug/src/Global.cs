@@ -96,6 +96,6 @@ namespace ElroLio.Toolbox.Debug.PassThru
         public static ScriptingSubSys GetStagedMessages() { return ScriptingSubSys.Instance; }
         public static bool CheckIfMessageExists(ScriptingSubSys Store, string Name) { return Store.DoesMessageExist(Name); }
         /// <summary>Makes room under Name: an existing message of that name is replaced by the one added next.</summary>
-        public static void CommitMessage(ScriptingSubSys Store, string Name) { Store.RemoveMessaqe(Name); }
+        public static void CommitMessage(ScriptingSubSys Store, string Name) { Store.RemoveMessage(Name); }
     }
 }

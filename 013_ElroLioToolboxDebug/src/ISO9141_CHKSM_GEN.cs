@@ -36,7 +36,7 @@ namespace ElroLio.Toolbox.Debug
             string cleaned;
             string cleaned2;
             int i;
-            bool ThrowError;
+            bool Failed;
             byte[] dummy;
 
             // Any "0x" in the text switches the whole input to prefixed parsing, split at each
@@ -61,8 +61,8 @@ namespace ElroLio.Toolbox.Debug
                 // and are skipped.
                 if (input[i] != String.Empty)
                 {
-                    dummy = StringToByteArray(input[i].Trim(), false, out ThrowError);
-                    if (ThrowError == false && dummy.Length > 0)
+                    dummy = StringToByteArray(input[i].Trim(), false, out Failed);
+                    if (Failed == false && dummy.Length > 0)
                     {
                         this.Result += (byte)dummy[0];
                         // A grey output box marks a successful run and the salmon colour below
@@ -72,7 +72,7 @@ namespace ElroLio.Toolbox.Debug
                     else
                     {
                         // An empty array means an odd length or a pair that Global.EvaluateFormat
-                        // rejected. A non-empty array with ThrowError set means Convert.ToByte
+                        // rejected. A non-empty array with Failed set means Convert.ToByte
                         // threw.
                         if (dummy.Length == 0)
                         {
@@ -107,12 +107,12 @@ namespace ElroLio.Toolbox.Debug
         /// </summary>
         /// <param name="ahex">A string containing hexadecimal characters to be converted.</param>
         /// <param name="RemoveHeader">Indicates if the header characters (0x) should be removed from the string.</param>
-        /// <param name="ThrowError">Indicates if the method experienced an error.</param>
-        public static byte[] StringToByteArray(string ahex, Boolean RemoveHeader, out bool ThrowError)
+        /// <param name="Failed">Indicates if the method experienced an error.</param>
+        public static byte[] StringToByteArray(string ahex, Boolean RemoveHeader, out bool Failed)
         {
-            // ThrowError is set only when conversion throws. Length and format failures return an
-            // empty array with ThrowError still false.
-            ThrowError = false;
+            // Failed is set only when conversion throws. Length and format failures return an
+            // empty array with Failed still false.
+            Failed = false;
             string hex;
             int hex_len;
             string dummy;
@@ -150,7 +150,7 @@ namespace ElroLio.Toolbox.Debug
                 }
                 catch (Exception)
                 {
-                    ThrowError = true;
+                    Failed = true;
                     // The array comes back partly filled, with zeros from the failing pair on.
                     return (arr);
                 }

@@ -491,7 +491,7 @@ namespace ElroLio.Toolbox.Debug
             {
                 Object result = this.advScript.Invoke(m_DEL_InvokedUpdateCell, Position, Value, nde);
             }
-            else if (Position == 4)
+            else if (Position == __RESULTPOS)
             {
                 Command cmd = new Command() { Enabled = true };
                 cmd.Executed += new EventHandler(cmdBI_Executed);
@@ -661,7 +661,7 @@ namespace ElroLio.Toolbox.Debug
 
         private void btn_Step_Click(object sender, EventArgs e)
         {
-            bool ble = this.StepComplete();
+            this.StepComplete();
         }
 
 
@@ -989,7 +989,7 @@ namespace ElroLio.Toolbox.Debug
             if (dr == DialogResult.OK)
             {
 
-                ScriptingSubSys.Instance.AddNewMessaqe(NMsg.Msg);
+                ScriptingSubSys.Instance.AddNewMessage(NMsg.Msg);
                 this.OnMessagesChanged(MsgAction.Added, NMsg.Msg.Name);
 
             }
@@ -1039,7 +1039,7 @@ namespace ElroLio.Toolbox.Debug
         /// </summary>
         private void ctmbtn_PTM_Delete_Click(object sender, EventArgs e)
         {
-            ScriptingSubSys.Instance.RemoveMessaqe(adv.SelectedNode.Text);
+            ScriptingSubSys.Instance.RemoveMessage(adv.SelectedNode.Text);
             this.OnMessagesChanged(MsgAction.Removed, adv.SelectedNode.Text);
         }
 

@@ -20,7 +20,7 @@ namespace ElroLio.Toolbox.Core.Managers
         private XDocument m_RootNode = null;
         private ArrayList m_ayItemStyles;
         private ArrayList m_ayGroupings;
-        private ArrayList m_aySubGroups;
+        private ArrayList m_ayManufacturers;
         private string InitialNode;
 
         #region Constructors
@@ -31,7 +31,7 @@ namespace ElroLio.Toolbox.Core.Managers
 
             m_ayItemStyles = new ArrayList();
             m_ayGroupings = new ArrayList();
-            m_aySubGroups = new ArrayList();
+            m_ayManufacturers = new ArrayList();
 
             InitialNode = InitNode;
 
@@ -64,7 +64,7 @@ namespace ElroLio.Toolbox.Core.Managers
         }
         public ArrayList Manufacturers
         {
-            get { return m_aySubGroups; }
+            get { return m_ayManufacturers; }
         }
         public ArrayList Styles
         {
@@ -126,7 +126,7 @@ namespace ElroLio.Toolbox.Core.Managers
 
                                       // Primary background color scheme part
                                       PriBackCSP = string.IsNullOrEmpty((string)LanteNoToolBox.Element("BackGround").Element("BackColor1").Element("ColorSchemePart"))
-                                        ? "Custom" : LanteNoToolBox.Element("BackGround").Element("BackColor1").Element("ColorSchemePart").Value,
+                                        ? XMLConstants.DFLT_CUSTOM : LanteNoToolBox.Element("BackGround").Element("BackColor1").Element("ColorSchemePart").Value,
 
                                       // Secondary background color
                                       SecBackColor = LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("Color").Value ?? string.Empty,
@@ -136,7 +136,7 @@ namespace ElroLio.Toolbox.Core.Managers
 
                                       // Secondary background color scheme part
                                       SecBackCSP = string.IsNullOrEmpty((string)LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("ColorSchemePart"))
-                                        ? "Custom" : LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("ColorSchemePart").Value,
+                                        ? XMLConstants.DFLT_CUSTOM : LanteNoToolBox.Element("BackGround").Element("BackColor2").Element("ColorSchemePart").Value,
 
                                       // Border color
                                       BordColor = LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("Color").Value ?? string.Empty,
@@ -146,7 +146,7 @@ namespace ElroLio.Toolbox.Core.Managers
 
                                       // Border color scheme part
                                       BordCSP = string.IsNullOrEmpty((string)LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("ColorSchemePart"))
-                                        ? "Custom" : LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("ColorSchemePart").Value,
+                                        ? XMLConstants.DFLT_CUSTOM : LanteNoToolBox.Element("BackGround").Element("BorderColor").Element("ColorSchemePart").Value,
 
                                       // Border type
                                       BorderType = LanteNoToolBox.Element("BackGround").Element("Border").Value ?? string.Empty,
@@ -196,7 +196,7 @@ namespace ElroLio.Toolbox.Core.Managers
                     oItemStyle.SetBorder = DTStyle.BorderType == string.Empty ? XMLConstants.BorderTypes.RaisedInner : (XMLConstants.BorderTypes)Enum.Parse(typeof(XMLConstants.BorderTypes), DTStyle.BorderType);
                     // An empty GradientAngle defaults to 90. short.Parse throws outside -32768 to
                     // 32767.
-                    oItemStyle.SetDropDownAngle = DTStyle.DropDownAngle == string.Empty ? (short)90 : short.Parse(DTStyle.DropDownAngle); ;
+                    oItemStyle.SetGradientAngle = DTStyle.DropDownAngle == string.Empty ? (short)90 : short.Parse(DTStyle.DropDownAngle); ;
 
                     // The title check comes after every other field has been converted. A style
                     // without a title therefore fails here even when the rest of it is valid, and
@@ -336,7 +336,7 @@ namespace ElroLio.Toolbox.Core.Managers
                         }
                         // Manufacturers from every grouping are kept in one flat list. Grp and
                         // Section tell which grouping each one belongs to.
-                        m_aySubGroups.Add(m);
+                        m_ayManufacturers.Add(m);
                     }
                 }
             }
@@ -346,7 +346,7 @@ namespace ElroLio.Toolbox.Core.Managers
                 // Groups, Manufacturers or Styles see the emptied state.
                 m_ayItemStyles.Clear();
                 m_ayGroupings.Clear();
-                m_aySubGroups.Clear();
+                m_ayManufacturers.Clear();
             }
         }
         /// <summary>

@@ -128,7 +128,7 @@ namespace ElroLio.Toolbox.Debug.Managers
         /// <summary>
         /// Messages match by ToString, so every unnamed message shares the same type-name key.
         /// </summary>
-        public void RemoveMessaqe(string MessageName)
+        public void RemoveMessage(string MessageName)
         {
             for (int i = Messages.Count - 1; i >= 0; i--)
             {
@@ -150,7 +150,7 @@ namespace ElroLio.Toolbox.Debug.Managers
             return r;
         }
 
-        public void AddNewMessaqe(MPTM Obj)
+        public void AddNewMessage(MPTM Obj)
         {
             Messages.Add(Obj);
         }

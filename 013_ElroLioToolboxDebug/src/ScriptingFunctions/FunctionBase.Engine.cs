@@ -104,7 +104,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         protected void SetInstance(object Id, uint Device) { ScriptingSubSys.Instance.DeviceID = Device; }
         protected void SetChannel(object Id, uint Channel) { ScriptingSubSys.Instance.ChannelID = Channel; }
 
-        protected void RemoveStatus(FunctionStatusProperties Property, uint Value)
+        protected void SetStatus(FunctionStatusProperties Property, uint Value)
         {
             switch (Property)
             {
@@ -120,8 +120,8 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         protected int ExecuteOpen(J2534DLL Lib, string Name, ref uint Device) { return Lib.PTOPEN(Name, ref Device); }
         protected int ExecuteOpenDefault(J2534DLL Lib, IntPtr Name, ref uint Device) { return Lib.PTOPEN(Name, ref Device); }
         protected int ExecuteClose(J2534DLL Lib, uint Device) { return Lib.PTCLOSE(Device); }
-        protected int ExecuteFunctionDefault(J2534DLL Lib, uint Channel) { return Lib.PTDISCONNECT(Channel); }
-        protected int ExecuteFunction(PTDISCONNECT_T Fn, uint Channel) { return Fn(Channel); }
+        protected int ExecuteDisconnect(J2534DLL Lib, uint Channel) { return Lib.PTDISCONNECT(Channel); }
+        protected int ExecuteDisconnect(PTDISCONNECT_T Fn, uint Channel) { return Fn(Channel); }
         protected int ExecuteReadMsgs(PTREADMSGS_T Fn, uint Channel, PASSTHRU_MSG[] Msgs, ref uint Num, uint Timeout) { return Fn(Channel, Msgs, ref Num, Timeout); }
         protected int ExecuteWriteMsgs(PTWRITEMSGS_T Fn, uint Channel, PASSTHRU_MSG[] Msgs, ref uint Num, uint Timeout) { return Fn(Channel, Msgs, ref Num, Timeout); }
 
@@ -164,13 +164,13 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
             }
         }
 
-        protected uint ExecuteZeroBaudInit(uint Channel, int Unused)
+        protected uint ExecuteFastInit(uint Channel, int Unused)
         {
-            return ExecuteZeroBaudInit(Channel, Unused, 4, new byte[] { 0xC1, 0x33, 0xF1, 0x81 }, 0x33);
+            return ExecuteFastInit(Channel, Unused, 4, new byte[] { 0xC1, 0x33, 0xF1, 0x81 }, 0x33);
         }
 
         /// <summary>PassThruIoctl FAST_INIT with the first NumBytes data bytes; the ECU's answer becomes the result.</summary>
-        protected uint ExecuteZeroBaudInit(uint Channel, int Unused, uint NumBytes, byte[] Data, byte Key)
+        protected uint ExecuteFastInit(uint Channel, int Unused, uint NumBytes, byte[] Data, byte Key)
         {
             PASSTHRU_MSG req = new PASSTHRU_MSG(4128) { ProtocolID = ConfiguredProtocol };
             req.DataSize = req.ExtraDataIndex = Math.Min(NumBytes, (uint)Data.Length);

@@ -109,7 +109,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 
         /// <summary>
         /// Looks in the added list first, then in the subclass table. A parameter counts only when
-        /// SkipThisValue is set, meaning it was supplied or is optional. If the first list holds
+        /// IsPopulated is set, meaning it was supplied or is optional. If the first list holds
         /// the name without that flag, the search moves on to the table.
         /// </summary>
         protected bool GetParameterValue(string Name, out string Value, string DefaultVal)
@@ -120,7 +120,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 t = (Parameter)o;
                 if (t.Name == Name)
                 {
-                    if (t.SkipThisValue)
+                    if (t.IsPopulated)
                     {
                         // An empty value is replaced by DefaultVal only when a default is given;
                         // otherwise the empty string is returned and the call still reports
@@ -143,7 +143,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
             {
                 if (parameter.Name == Name)
                 {
-                    if (parameter.SkipThisValue)
+                    if (parameter.IsPopulated)
                     {
                         if (parameter.Value == string.Empty && !string.IsNullOrEmpty(DefaultVal))
                         {
@@ -190,11 +190,11 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 //Check Required Fields
                 foreach (Parameter p in GetSetParameterList())
                 {
-                    // Parse sets SkipThisValue once a slot has been given, so a required parameter
+                    // Parse sets IsPopulated once a slot has been given, so a required parameter
                     // that still has it false was never supplied.
-                    if (p.Required)
+                    if (p.IsRequired)
                     {
-                        if (!p.SkipThisValue)
+                        if (!p.IsPopulated)
                         {
                             throw new ScriptingException(E_REQ_PARAM + p.Name);
                         }

@@ -11,9 +11,6 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         internal string Value;
         internal Boolean IsRequired {get; set;}
         internal Boolean IsPopulated {get; set;}
-        // Dialect B names of the same two flags.
-        internal Boolean SkipThisValue { get { return IsPopulated; } set { IsPopulated = value; } }
-        internal Boolean Required { get { return IsRequired; } set { IsRequired = value; } }
         internal Boolean HasValue { get { return !string.IsNullOrEmpty(Value); } }
         // Width and by-reference hints of dialect A; no command reads them back.
         internal void ConvertToHalfWord(bool HalfWord) { }

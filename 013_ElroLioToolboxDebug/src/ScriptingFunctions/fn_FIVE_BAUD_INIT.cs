@@ -144,7 +144,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
             uint ret = 99;
 
             string strError = string.Empty;
-            bool bWaitVar = Globals.DLLTimeoutMutex.WaitOne();
+            Globals.DLLTimeoutMutex.WaitOne();
             try
             {
                 // Protocol base 3 runs the slow init and captures the two key bytes the module
@@ -176,7 +176,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                     {
                         // Without a byte count no fast-init request is built, so the call sends
                         // only the wake-up.
-                        this.m_Result = (int)ExecuteZeroBaudInit(Channels.GetFirstChannel(Globals.ProtocolID), 0);
+                        this.m_Result = (int)ExecuteFastInit(Channels.GetFirstChannel(Globals.ProtocolID), 0);
                         return this.m_Result;
                     }
 
@@ -193,7 +193,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                         {
                             // Each space-separated token must fit a byte; the parse result is
                             // ignored, so a token that fails to parse still fills its slot.
-                            bool isSuccess = Globals.ParseIntegerString(SByte, out tempByte, 0, (uint)byte.MaxValue);
+                            Globals.ParseIntegerString(SByte, out tempByte, 0, (uint)byte.MaxValue);
                             DataBytes[DataCount++] = (byte)tempByte;
                         }
 
@@ -201,17 +201,17 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                         Globals.ParseIntegerString(FunctionParameters[0].Value, out NumDataBytes, 0, (uint)int.MaxValue);
 
                         /// Key byte.
-                        bool res = Globals.ParseIntegerString(FunctionParameters[2].Value, out SlowInitKeyByte, 0, (uint)byte.MaxValue);
+                        Globals.ParseIntegerString(FunctionParameters[2].Value, out SlowInitKeyByte, 0, (uint)byte.MaxValue);
 
                         // A key byte of 0 is replaced with 0x33, the same value as the parameter
                         // default.
-                        this.m_Result = (int)ExecuteZeroBaudInit(Channels.GetFirstChannel(Globals.ProtocolID), 0,
+                        this.m_Result = (int)ExecuteFastInit(Channels.GetFirstChannel(Globals.ProtocolID), 0,
                                                         NumDataBytes, DataBytes, SlowInitKeyByte == 0 ? (byte)0x33 : (byte)SlowInitKeyByte);
                         return this.m_Result;
                     }
                     else
                     {
-                        this.m_Result = (int)ExecuteZeroBaudInit(Channels.GetFirstChannel(Globals.ProtocolID), 0);
+                        this.m_Result = (int)ExecuteFastInit(Channels.GetFirstChannel(Globals.ProtocolID), 0);
                         return this.m_Result;
                     }
                 }

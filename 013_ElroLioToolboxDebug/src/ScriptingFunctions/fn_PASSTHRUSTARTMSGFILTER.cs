@@ -38,36 +38,36 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                                              {
                                                  Name = (PARAMETERS.ChannelID).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.FilterType).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = false,
-                                                 Required = true
+                                                 IsPopulated = false,
+                                                 IsRequired = true
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.Mask).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.Pattern).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.FlowControl).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              },                                                  
                                      };
         }
@@ -111,7 +111,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                         if(!string.IsNullOrEmpty(pVal[i]))
                             FunctionParameters[i].Value = pVal[i];
 
-                        FunctionParameters[i].SkipThisValue = true;
+                        FunctionParameters[i].IsPopulated = true;
                         VerifyParameters(FunctionParameters[i]);
                         break;
                     default:

@@ -51,7 +51,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         /// </summary>
         public override int Execute()
         {
-            bool bWaitVar = Globals.DLLTimeoutMutex.WaitOne();
+            Globals.DLLTimeoutMutex.WaitOne();
             try
             {
                 uint result = 99;
@@ -65,8 +65,8 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 
                 // Detected protocol and sub-protocol are written back to the status so later
                 // commands use them.
-                RemoveStatus(FunctionStatusProperties.PROP_PROTOCOLID, Protocol);
-                RemoveStatus(FunctionStatusProperties.PROP_SUBPROTOCOL, SubProtocol);
+                SetStatus(FunctionStatusProperties.PROP_PROTOCOLID, Protocol);
+                SetStatus(FunctionStatusProperties.PROP_SUBPROTOCOL, SubProtocol);
 
                 if (result == 0)
                     m_objResultStr = "True";

@@ -94,7 +94,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                     throw se;
             }
 
-            bool bWaitVar = Globals.DLLTimeoutMutex.WaitOne();
+            Globals.DLLTimeoutMutex.WaitOne();
             try
             {
                 string Param;
@@ -126,7 +126,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 if (result == 0)
                 {
                     /// Remove the status by setting it to something greater than an unsigned int.
-                    RemoveStatus(FunctionStatusProperties.PROP_DEVICEID, uint.MaxValue);
+                    SetStatus(FunctionStatusProperties.PROP_DEVICEID, uint.MaxValue);
                 }
 
                 this.m_Result = result;

@@ -37,29 +37,29 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                                              {
                                                  Name = (PARAMETERS.DEVICEID).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.PROTOCOLID).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = false,
-                                                 Required = true
+                                                 IsPopulated = false,
+                                                 IsRequired = true
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.FLAGS).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.BAUDRATE).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              }                                                     
                                      };
         }
@@ -100,7 +100,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                         if(!string.IsNullOrEmpty(pVal[i]))
                             FunctionParameters[i].Value = pVal[i];
 
-                        FunctionParameters[i].SkipThisValue = true;
+                        FunctionParameters[i].IsPopulated = true;
                         VerifyParameters(FunctionParameters[i]);
                         break;
                     default:
@@ -117,7 +117,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 
         public override int Execute()
         {
-            bool GotMutex = DeviceManager.GetMutexForInit(InitId).WaitOne();
+            DeviceManager.GetMutexForInit(InitId).WaitOne();
             try
             {
                 int nRtnValue = 99;

@@ -96,7 +96,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         {
             // The mutex serialises every DLL call across script commands; the finally block
             // releases it even when parsing throws.
-            bool bWaitVar = Globals.DLLTimeoutMutex.WaitOne();
+            Globals.DLLTimeoutMutex.WaitOne();
             try
             {
                 
@@ -126,15 +126,15 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 // current protocol instead of a given ID.
                 if (String.IsNullOrEmpty(Param))
                 {
-                    result = ExecuteFunctionDefault(Globals.gLib, Channels.GetFirstChannel(Globals.ProtocolID));
+                    result = ExecuteDisconnect(Globals.gLib, Channels.GetFirstChannel(Globals.ProtocolID));
                 }
                 else
                 {
-                    result = ExecuteFunction(Globals.gLib.PTDISCONNECT, ChannelID);
+                    result = ExecuteDisconnect(Globals.gLib.PTDISCONNECT, ChannelID);
                 }
 
                 /// Remove the status by setting it to something greater than an unsigned int.
-                RemoveStatus(FunctionStatusProperties.PROP_CHANNELID, uint.MaxValue);
+                SetStatus(FunctionStatusProperties.PROP_CHANNELID, uint.MaxValue);
 
                 this.m_Result = result;
                 return this.m_Result;

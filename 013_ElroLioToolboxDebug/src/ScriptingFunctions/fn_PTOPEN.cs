@@ -85,7 +85,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         /// </summary>
         public override int Execute()
         {
-            bool bWaitVar = Globals.DLLTimeoutMutex.WaitOne();
+            Globals.DLLTimeoutMutex.WaitOne();
             try
             {
                 /// Set the result to false for no condition set.
@@ -113,7 +113,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 }
 
                 // Status is updated even on failure, recording whatever ID the open call left.
-                RemoveStatus(FunctionStatusProperties.PROP_DEVICEID, ConnectedDevice);
+                SetStatus(FunctionStatusProperties.PROP_DEVICEID, ConnectedDevice);
                 // Runs after the status update so the capability service sees the newly configured
                 // device.
                 SetCapServiceSD(Channels.GetFirstChannel(Globals.ProtocolID), ConfiguredDevice);

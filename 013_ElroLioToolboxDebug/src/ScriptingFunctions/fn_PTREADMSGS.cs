@@ -110,7 +110,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         /// </summary>
         public override int Execute()
         {
-            bool bWaitVar = Globals.DLLTimeoutMutex.WaitOne();
+            Globals.DLLTimeoutMutex.WaitOne();
             try
             {
                 string Param;
@@ -147,7 +147,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                 {
                     try
                     {
-                        bool temp = Globals.ParseIntegerString(Param, out Timeout, 0, 0xFFFFFFFF);
+                        Globals.ParseIntegerString(Param, out Timeout, 0, 0xFFFFFFFF);
                     }
                     catch (Exception e)
                     {

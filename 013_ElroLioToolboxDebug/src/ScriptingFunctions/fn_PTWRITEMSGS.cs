@@ -138,7 +138,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                     throw se;
             }
 
-            bool bWaitVar = Globals.DLLTimeoutMutex.WaitOne();
+            Globals.DLLTimeoutMutex.WaitOne();
             try
             {
                 string Param;
@@ -259,7 +259,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
                     // Blank tokens from repeated spaces are skipped so they add no zero bytes.
                     if (sibByteArrayList[j] == string.Empty)
                         continue;
-                    bool isSuccess = Globals.ParseIntegerString(sibByteArrayList[j], out result);
+                    Globals.ParseIntegerString(sibByteArrayList[j], out result);
                 }
                 catch (Exception)
                 {

@@ -182,7 +182,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
 
             // The global mutex keeps this write from interleaving with other commands that use the
             // adapter.
-            bool currRes = App.GlobalMutex.WaitOne();
+            App.GlobalMutex.WaitOne();
             __OneMsgWaiting = true;
             try
             {

@@ -69,7 +69,7 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions
         }
         public override int Execute()
         {
-            bool res = App.GlobalMutex.WaitOne();
+            App.GlobalMutex.WaitOne();
             try
             {
 

@@ -41,7 +41,7 @@ namespace ElroLio.Toolbox.Core.Managers.Objects
         public int SetTitleFontSize { set { FontSize = value; } }
         public string SetTitleFont { set { FontString = value; } }
         public XMLConstants.BorderTypes SetBorder { set { BorderType = value; } }
-        public short SetDropDownAngle { set { GradientAngle = value; } }
+        public short SetGradientAngle { set { GradientAngle = value; } }
 
         /// <summary>
         /// The first style in the list with the given title, or null.

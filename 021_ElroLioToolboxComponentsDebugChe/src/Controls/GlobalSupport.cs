@@ -99,7 +99,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck.Controls
           }
           catch (Exception)
           {
-            MsgMgr.Instance.WriteSystemMsg("Reading the environment variable has failed. (Ex03)", MsgMgr.WarningIcon.Critical);
+            MsgMgr.Instance.WriteSystemMsg(DCConstants.E_03_READ_ENV_FAILED, MsgMgr.WarningIcon.Critical);
             return false;
           }
 
@@ -124,12 +124,12 @@ namespace ElroLio.Toolbox.Components.DebugCheck.Controls
           }
           catch (Exception)
           {
-            MsgMgr.Instance.WriteSystemMsg("Determining if Debug File Exists failed. (Ex04)", MsgMgr.WarningIcon.Critical);
+            MsgMgr.Instance.WriteSystemMsg(DCConstants.E_04_FILE_EXISTS_CHECK, MsgMgr.WarningIcon.Critical);
             return false;
           }
 
         case Shared.SupportedDeviceList.Unsupported   :
-          MsgMgr.Instance.WriteSystemMsg("Unsupported Device (Ex05)", MsgMgr.WarningIcon.Critical);
+          MsgMgr.Instance.WriteSystemMsg(DCConstants.E_05_UNSUPPORTED_DEVICE, MsgMgr.WarningIcon.Critical);
           break;
 
         case Shared.SupportedDeviceList.Unselected    :
@@ -245,7 +245,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck.Controls
           return false;
 
         case Shared.SupportedDeviceList.Unsupported   :
-          MsgMgr.Instance.WriteSystemMsg("Unsupported Debug Device (Ex06)", MsgMgr.WarningIcon.Critical);
+          MsgMgr.Instance.WriteSystemMsg(DCConstants.E_06_UNSUPPORTED_DEBUG_DEVICE, MsgMgr.WarningIcon.Critical);
           return false;
       }
       // A null argument tells listeners to refresh their debug status without naming a new device.

@@ -21,7 +21,7 @@ namespace Sentinels
 
             // The driver's version as its J2534 registration gives it.
             LanteNoDriver Device = DeviceLookup.GetLastDevice(e.Message);
-            using (RegistryKey Key = Device == null ? null : Registry.LocalMachine.OpenSubKey(_timesTamp + Device.SubKey))
+            using (RegistryKey Key = Device == null ? null : Registry.LocalMachine.OpenSubKey(PassThruSupportKey + Device.SubKey))
                 E_REG_ENVIRONMENT_VERSION = Key == null ? string.Empty : Convert.ToString(Key.GetValue("ProductVersion", string.Empty));
 
             MainWindow_DeviceListChanged(Sender, e);

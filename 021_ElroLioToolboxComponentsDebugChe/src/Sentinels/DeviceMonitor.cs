@@ -35,10 +35,10 @@ namespace Sentinels
         private string _deviceSelected = string.Empty;
 
         /// <summary>
-        /// Registry subkey path under the current user's hive; the trailing backslash lets a value
+        /// Registry subkey path of the J2534 drivers under HKEY_LOCAL_MACHINE; the trailing backslash lets a value
         /// or subkey name be appended straight onto it.
         /// </summary>
-        private readonly string _timesTamp = "SOFTWARE\\PassThruSupport.04.04\\";
+        private readonly string PassThruSupportKey = "SOFTWARE\\PassThruSupport.04.04\\";
 
         #endregion
 

@@ -36,8 +36,8 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions.Debug
                                                  // leaving it out still gives the value 0.
                                                  Name = (PARAMETERS.TIMEOUT).ToString(),
                                                  Value = "0",
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              }
                                      };
         }        

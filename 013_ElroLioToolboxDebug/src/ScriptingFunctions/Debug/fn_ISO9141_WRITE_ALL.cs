@@ -39,29 +39,29 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions.Debug
                                              {
                                                  Name = (PARAMETERS.ADDRESS).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = false,
-                                                 Required = true
+                                                 IsPopulated = false,
+                                                 IsRequired = true
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.SOURCE).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = false,
-                                                 Required = true
+                                                 IsPopulated = false,
+                                                 IsRequired = true
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.DATA).ToString(),
                                                  Value = string.Empty,
-                                                 SkipThisValue = false,
-                                                 Required = true
+                                                 IsPopulated = false,
+                                                 IsRequired = true
                                              },
                                          new Parameter
                                              {
                                                  Name = (PARAMETERS.TIMEOUT).ToString(),
                                                  Value = "2000.",
-                                                 SkipThisValue = true,
-                                                 Required = false
+                                                 IsPopulated = true,
+                                                 IsRequired = false
                                              }                                                   
                                      };
         }  
@@ -103,14 +103,14 @@ namespace ElroLio.Toolbox.Debug.ScriptingFunctions.Debug
                         // marked as supplied so that Validate's required-field check passes.
                         FunctionParameters[i].Value = pVal[i];
                         VerifyParameters(FunctionParameters[i]);
-                        FunctionParameters[i].SkipThisValue = true;
+                        FunctionParameters[i].IsPopulated = true;
                         break;
                     case PARAMETERS.TIMEOUT:
                         if(!string.IsNullOrEmpty(pVal[i]))
                             FunctionParameters[i].Value = pVal[i];
 
                         VerifyParameters(FunctionParameters[i]);
-                        FunctionParameters[i].SkipThisValue = true;
+                        FunctionParameters[i].IsPopulated = true;
                         break;
                     default:
                         if (pVal[i].Trim() != string.Empty)
