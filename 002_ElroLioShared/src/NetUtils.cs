@@ -68,10 +68,9 @@ namespace ElroLio.Shared
             }
         }
         /// <summary>
-        /// Despite its name, this is the single place that raises the download event, for both
-        /// progress and completion.
+        /// The single place that raises the download event, for both progress and completion.
         /// </summary>
-        protected virtual void OnDeviceChanged(ProgressEventArgs e)
+        protected virtual void OnFileDownloading(ProgressEventArgs e)
         {
             if (FileDownloadingEvnt != null)
             {
@@ -118,7 +117,7 @@ namespace ElroLio.Shared
             {
                 //Delete the file
                 File.Delete(DownloadFullPathAndFilename);
-                this.OnDeviceChanged(new ProgressEventArgs(0, DownloadFullPathAndFilename, true, this.OriginalFileName));                
+                this.OnFileDownloading(new ProgressEventArgs(0, DownloadFullPathAndFilename, true, this.OriginalFileName));                
                 // The worker is dropped after every run; DownloadFile builds a new one on the next
                 // call.
                 BgWorker.Dispose();
@@ -130,7 +129,7 @@ namespace ElroLio.Shared
             // -1 marks a request that failed before any data arrived; the reason is in ErrorStr.
             if (CurrentDownloadedAmt == -1)
             {
-                this.OnDeviceChanged(new ProgressEventArgs(0, DownloadFullPathAndFilename, true, this.OriginalFileName));
+                this.OnFileDownloading(new ProgressEventArgs(0, DownloadFullPathAndFilename, true, this.OriginalFileName));
                 BgWorker.Dispose();
                 BgWorker = null;
                 IsDownloading = false;
@@ -155,12 +154,12 @@ namespace ElroLio.Shared
                     perCent--;                
 
                 IsDownloading = false;
-                this.OnDeviceChanged(new ProgressEventArgs(perCent, DownloadFullPathAndFilename, true, this.OriginalFileName));
+                this.OnFileDownloading(new ProgressEventArgs(perCent, DownloadFullPathAndFilename, true, this.OriginalFileName));
             }
             else
             {
                 IsDownloading = false;
-                this.OnDeviceChanged(new ProgressEventArgs(100, DownloadFullPathAndFilename, true, this.OriginalFileName));
+                this.OnFileDownloading(new ProgressEventArgs(100, DownloadFullPathAndFilename, true, this.OriginalFileName));
             }
 
             IsDownloading = false; 
@@ -170,7 +169,7 @@ namespace ElroLio.Shared
 
         private void BgWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            this.OnDeviceChanged(new ProgressEventArgs(e.ProgressPercentage, DownloadFullPathAndFilename, false, this.OriginalFileName));
+            this.OnFileDownloading(new ProgressEventArgs(e.ProgressPercentage, DownloadFullPathAndFilename, false, this.OriginalFileName));
             
             // Runs on the thread that started the worker; it pumps the message queue so the UI
             // keeps repainting during heavy progress traffic.

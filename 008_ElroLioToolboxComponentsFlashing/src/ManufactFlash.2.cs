@@ -665,7 +665,7 @@ namespace ElroLio.Toolbox.Components.Flashing
             m_AppDirectory = SystemInformationMgr.Instance.GetApplicationLocation;
             string strRemoteFile = manufacturer.RemotePackage;//this needs to be unique
             string strLocalFile = strRemoteFile.Substring(strRemoteFile.LastIndexOf("/") + 1);
-            string strNewPath = Path.Combine("Modules", strLocalFile);
+            string strNewPath = Path.Combine(Globals.ModuleFolder, strLocalFile);
             bool needDownload = true;
             LoadResourceForManuf(ref ValidObject, ref needDownload, strLocalFile, manufacturer.LocalImage, strNewPath);
 
@@ -692,7 +692,7 @@ namespace ElroLio.Toolbox.Components.Flashing
                     needDownload = true;
                     ValidatedObject ValObj = new ValidatedObject();
                     strRemoteFile = feature.ObjectContainer;//this needs to be unique
-                    strNewPath = Path.Combine("Modules", strRemoteFile);
+                    strNewPath = Path.Combine(Globals.ModuleFolder, strRemoteFile);
                     LoadResourceForPlugin(ref ValObj, ref needDownload, strRemoteFile, feature, strNewPath);
 
                     if (needDownload)//Only download files we dont have
@@ -790,7 +790,7 @@ namespace ElroLio.Toolbox.Components.Flashing
 
         private Assembly valObjPlugin_LoadResource(string Filename)
         {
-            string CombinedPath = Path.Combine(Path.Combine(m_AppDirectory, "Modules"), Filename);
+            string CombinedPath = Path.Combine(Path.Combine(m_AppDirectory, Globals.ModuleFolder), Filename);
             if (File.Exists(Filename))
             {
                 return Assembly.LoadFrom(Filename);
@@ -903,7 +903,7 @@ namespace ElroLio.Toolbox.Components.Flashing
                 }
             }
 
-            if (File.Exists(strNewPath + "_x"))
+            if (File.Exists(strNewPath + Globals.POSTFIX_RESOURCES))
             {
                 needDownload = false; //We failed to load, just lets wait till the next update
             }
@@ -997,7 +997,7 @@ namespace ElroLio.Toolbox.Components.Flashing
                     exeLoc = e.FileName.Substring(0, e.FileName.Length - NetUtils.POSTFIX.Length);
                     if (File.Exists(exeLoc))
                     {
-                        exeLoc += "_x";
+                        exeLoc += Globals.POSTFIX_RESOURCES;
                         if (!File.Exists(exeLoc)) //If its there we dont have to move it again
                         {
                             DialogResult result = MessageBox.Show(

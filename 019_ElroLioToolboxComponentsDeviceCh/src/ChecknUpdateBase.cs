@@ -89,7 +89,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
             int ExitCode = 0;
             // The installer path is resolved through the helper, using "WindowsDrivers" as its
             // second argument, before it is quoted into the msiexec command line.
-            string MessageArguements = SuperBasicStreamReaderOrDefaultsToTryParse.GetPathorExe(DownloadFileLoc, "WindowsDrivers");
+            string MessageArguements = InstallerPath.Resolve(DownloadFileLoc, "WindowsDrivers");
             string UpdateInstallParameters = string.Empty;
             // Each flag adds a leading space, so the string can be appended directly after the
             // quoted path, e.g. "/i \"pkg.msi\" /passive /norestart".
@@ -185,7 +185,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
                         }
                     case 1632:
                         {
-                            CentralFormCloseClasss.DsiplayMessageEx(new StartEx().Form, "Unknown Error", "Automatic Driver Installation Failed", "This version of windows is reporting an issue with the Temp Folder. Please fix this issue before continuing.", eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
+                            MessageDialog.Show(new MainWindowOwner().Form, "Unknown Error", "Automatic Driver Installation Failed", "This version of windows is reporting an issue with the Temp Folder. Please fix this issue before continuing.", eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
 
                             // Returns early after the message, so the generic reporting below is
                             // skipped and the message is not shown twice.
@@ -194,7 +194,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
                         }
                     case 1633:
                         {
-                            CentralFormCloseClasss.DsiplayMessageEx(new StartEx().Form, "Unknown Error", "Automatic Driver Installation Failed", "The downloaded package can not be installed on this type of architecture." +
+                            MessageDialog.Show(new MainWindowOwner().Form, "Unknown Error", "Automatic Driver Installation Failed", "The downloaded package can not be installed on this type of architecture." +
                               "Please download the drivers from the website. ", eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
 
                             ExitCode = 1633;
@@ -266,25 +266,25 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
                 {
                     // A non-administrator gets the softer 1603 message, which says Toolbox will
                     // continue.
-                    if (Installer.ExitCode == 1603 && SetupSetDbgString.IsAdministrator(ToolboxHelper.GetLoginID()) == false)
+                    if (Installer.ExitCode == 1603 && UserRights.IsAdministrator(ToolboxHelper.GetLoginID()) == false)
                     {//really basic 1603 check, if it's 1603 that means that the installer is either running or if the directory has not been made
                         //using Toolbox, seeing as how Toolbox agents are root, the only way we should see this is if someone else has it.
-                        CentralFormCloseClasss.DsiplayMessageEx(new StartEx().Form, "Unknown Error", "Automatic Driver Installation Failed", "Error 1603. There may be a newer version of the driver already on your system. Toolbox will continue, but, if you do not believe this to be true please call support.", eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
+                        MessageDialog.Show(new MainWindowOwner().Form, "Unknown Error", "Automatic Driver Installation Failed", "Error 1603. There may be a newer version of the driver already on your system. Toolbox will continue, but, if you do not believe this to be true please call support.", eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
                     }
-                    else if (Installer.ExitCode == 1603 && SetupSetDbgString.IsAdministrator(ToolboxHelper.GetLoginID()) == true)
+                    else if (Installer.ExitCode == 1603 && UserRights.IsAdministrator(ToolboxHelper.GetLoginID()) == true)
                     {
                         // Only administrators see the installer location in the message.
-                        CentralFormCloseClasss.DsiplayMessageEx(new StartEx().Form, "Unknown Error", "Automatic Driver Installation Failed", "Installer reported error: " + Installer.ExitCode.ToString() + ". Please call support. \r\nInstaller Location: " + MessageArguements, eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
+                        MessageDialog.Show(new MainWindowOwner().Form, "Unknown Error", "Automatic Driver Installation Failed", "Installer reported error: " + Installer.ExitCode.ToString() + ". Please call support. \r\nInstaller Location: " + MessageArguements, eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
                     }
                     else
                     {
-                        if (SetupSetDbgString.IsAdministrator(ToolboxHelper.GetLoginID()) == true)
+                        if (UserRights.IsAdministrator(ToolboxHelper.GetLoginID()) == true)
                         {
-                            eTaskDialogResult Error = CentralFormCloseClasss.DsiplayMessageEx(new StartEx().Form, "Unknown Error", "Automatic Driver Installation Failed", "Installer reported error: " + Installer.ExitCode.ToString() + ". Location:" + MessageArguements, eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
+                            eTaskDialogResult Error = MessageDialog.Show(new MainWindowOwner().Form, "Unknown Error", "Automatic Driver Installation Failed", "Installer reported error: " + Installer.ExitCode.ToString() + ". Location:" + MessageArguements, eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
                         }
                         else
                         {
-                            CentralFormCloseClasss.DsiplayMessageEx(new StartEx().Form, "Unknown Error", "Automatic Driver Installation Failed", "Installer reported error: " + Installer.ExitCode.ToString() + ". Please call support", eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
+                            MessageDialog.Show(new MainWindowOwner().Form, "Unknown Error", "Automatic Driver Installation Failed", "Installer reported error: " + Installer.ExitCode.ToString() + ". Please call support", eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
                         }
                     }
 
@@ -301,7 +301,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
 
             catch (Exception ex)
             {
-                StreamReaderAndWriterClass.DisplayMessageEX(new StartEx().Form, "Windows Installer Failed", "MSIEXEC.exe must be in the path for this functionality to work. Please call support with the following information\r\n" + ex.Message + "\r\n\r\n");
+                WarningDialog.Show(new MainWindowOwner().Form, "Windows Installer Failed", "MSIEXEC.exe must be in the path for this functionality to work. Please call support with the following information\r\n" + ex.Message + "\r\n\r\n");
                 // 4098 marks that msiexec could not be started or waited on. It lets callers tell
                 // this apart from installer exit codes.
                 ExitCode = 4098;

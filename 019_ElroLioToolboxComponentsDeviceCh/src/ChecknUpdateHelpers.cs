@@ -10,9 +10,9 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
     /// <summary>
     /// Resolves an installer given as a full path, or as a file name inside a folder beside the program.
     /// </summary>
-    internal static class SuperBasicStreamReaderOrDefaultsToTryParse
+    internal static class InstallerPath
     {
-        internal static string GetPathorExe(string File, string SubDirectory)
+        internal static string Resolve(string File, string SubDirectory)
         {
             if (Path.IsPathRooted(File))
                 return File;
@@ -23,9 +23,9 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
     /// <summary>
     /// Task dialog over the given owner.
     /// </summary>
-    internal static class CentralFormCloseClasss
+    internal static class MessageDialog
     {
-        internal static eTaskDialogResult DsiplayMessageEx(IWin32Window Owner, string Title, string Header, string Text, eTaskDialogIcon Icon, eTaskDialogButton Buttons)
+        internal static eTaskDialogResult Show(IWin32Window Owner, string Title, string Header, string Text, eTaskDialogIcon Icon, eTaskDialogButton Buttons)
         {
             return TaskDialog.Show(Owner, new TaskDialogInfo(Title, Icon, Header, Text, Buttons));
         }
@@ -34,18 +34,18 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
     /// <summary>
     /// Warning with an OK button over the given owner.
     /// </summary>
-    internal static class StreamReaderAndWriterClass
+    internal static class WarningDialog
     {
-        internal static void DisplayMessageEX(Form Owner, string Title, string Text)
+        internal static void Show(Form Owner, string Title, string Text)
         {
-            CentralFormCloseClasss.DsiplayMessageEx(Owner, Title, Title, Text, eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
+            MessageDialog.Show(Owner, Title, Title, Text, eTaskDialogIcon.Warning, eTaskDialogButton.Ok);
         }
     }
 
     /// <summary>
     /// The program's main window, the owner of the installer messages.
     /// </summary>
-    internal class StartEx
+    internal class MainWindowOwner
     {
         internal Form Form
         {
@@ -64,7 +64,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck.Base
         }
     }
 
-    internal static class SetupSetDbgString
+    internal static class UserRights
     {
         /// <summary>
         /// True when the given login is the current user and runs with administrator rights.

@@ -18,7 +18,7 @@ namespace Collections
         {
             // Holds 300 readings. Once full, the oldest reading is overwritten.
             DataValue = new T[300];
-            CellRef = Holder009.Instance009;
+            CellRef = UnsetCell.Instance;
             PIDID = 0;
             nIndex = 0;
             nMax = 0;
@@ -29,7 +29,7 @@ namespace Collections
         {
             // recNum must be at least 1, or the first Add writes outside the array.
             DataValue = new T[recNum];
-            CellRef = Holder009.Instance009;
+            CellRef = UnsetCell.Instance;
             PIDID = 0;
             nIndex = 0;
             nMax = 0;

@@ -65,7 +65,7 @@ namespace BelteNia.ExtLib.Web
     {
         //this is the filename when inserted into the html POST command
         private String EMBEDDED_FILE_NAME = "hellopkg.tgz";
-        private UpdateStatus d;
+        private UpdateStatus statusChanged;
         [DllImport("wininet.dll")]
         private extern static bool InternetCheckConnection(string url,
                                      int flag, int ReservedValue);
@@ -79,19 +79,19 @@ namespace BelteNia.ExtLib.Web
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                d += value;
+                statusChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                d -= value;
+                statusChanged -= value;
             }
         }
-        protected virtual void OnMonitoringDeviceChanged(StatusUpdate e)
+        protected virtual void OnStatusChanged(StatusUpdate e)
         {
-            if (d != null)
+            if (statusChanged != null)
             {
-                d(this, e);
+                statusChanged(this, e);
             }
         }
         public CUploadFile()
@@ -172,7 +172,7 @@ namespace BelteNia.ExtLib.Web
         /// </summary>
         public void HttpUploadFile(string Filename)
         {
-            OnMonitoringDeviceChanged(new StatusUpdate("Validating Download Information", MessageStatus.Information));
+            OnStatusChanged(new StatusUpdate("Validating Download Information", MessageStatus.Information));
 
             if (!String.IsNullOrEmpty(Filename))
             {
@@ -180,7 +180,7 @@ namespace BelteNia.ExtLib.Web
             }
             if (String.IsNullOrEmpty(Url) || String.IsNullOrEmpty(ParameterName) || String.IsNullOrEmpty(FileName))
             {
-                OnMonitoringDeviceChanged(new StatusUpdate("Insufficient download information presented.", MessageStatus.Information));
+                OnStatusChanged(new StatusUpdate("Insufficient download information presented.", MessageStatus.Information));
                 return;
             }
 
@@ -197,7 +197,7 @@ namespace BelteNia.ExtLib.Web
             // 480000 ms is eight minutes, matching the auto-timeout promised to the user below.
             wr.Timeout = 480000;
 
-            OnMonitoringDeviceChanged(new StatusUpdate("Establishing a connection to the device.", MessageStatus.Information));
+            OnStatusChanged(new StatusUpdate("Establishing a connection to the device.", MessageStatus.Information));
 
             wr.Credentials = System.Net.CredentialCache.DefaultCredentials;
             if (!string.IsNullOrEmpty(Username) && !string.IsNullOrEmpty(Password))
@@ -220,7 +220,7 @@ namespace BelteNia.ExtLib.Web
             byte[] headerbytes = System.Text.Encoding.UTF8.GetBytes(header);
             rs.Write(headerbytes, 0, headerbytes.Length);
 
-            OnMonitoringDeviceChanged(new StatusUpdate("Please wait, writing the file to data stream can take up to a few minutes.", MessageStatus.Information));
+            OnStatusChanged(new StatusUpdate("Please wait, writing the file to data stream can take up to a few minutes.", MessageStatus.Information));
 
             // The file is streamed in 4096-byte chunks so large packages are never held in memory
             // at once.
@@ -247,13 +247,13 @@ namespace BelteNia.ExtLib.Web
             {
                 try
                 {
-                    OnMonitoringDeviceChanged(new StatusUpdate("The LED's on the front of the device will soon scroll.", MessageStatus.Information));
-                    OnMonitoringDeviceChanged(new StatusUpdate("This is completely normal. Do not disconnect power to the device.", MessageStatus.Information));
-                    OnMonitoringDeviceChanged(new StatusUpdate("This stage can take up to 5 minutes. Please wait.", MessageStatus.Information));
-                    OnMonitoringDeviceChanged(new StatusUpdate("In the event of a failure this process will auto-timeout after 8 minutes.", MessageStatus.Information));
+                    OnStatusChanged(new StatusUpdate("The LED's on the front of the device will soon scroll.", MessageStatus.Information));
+                    OnStatusChanged(new StatusUpdate("This is completely normal. Do not disconnect power to the device.", MessageStatus.Information));
+                    OnStatusChanged(new StatusUpdate("This stage can take up to 5 minutes. Please wait.", MessageStatus.Information));
+                    OnStatusChanged(new StatusUpdate("In the event of a failure this process will auto-timeout after 8 minutes.", MessageStatus.Information));
                     // Marquee goes on for the long wait and every exit path below turns it off
                     // again.
-                    OnMonitoringDeviceChanged(new StatusUpdate(true));
+                    OnStatusChanged(new StatusUpdate(true));
 
                     //The below operation puts the device into a non-responsive state until it can be gaurenteed that the flashing process has finished.
 
@@ -261,11 +261,11 @@ namespace BelteNia.ExtLib.Web
                 }
                 catch (System.Net.WebException trap)
                 {
-                    OnMonitoringDeviceChanged(new StatusUpdate("Updating the device has failed. Please check to see if the password to the device is correctly supplied.", MessageStatus.Error));
-                    OnMonitoringDeviceChanged(new StatusUpdate("Updating the device has failed. Note: Devices with no password can not be flashed.", MessageStatus.Error));
-                    OnMonitoringDeviceChanged(new StatusUpdate("If the device LED's are scrolling, do not reset, or remove power from the device!", MessageStatus.Error));
-                    OnMonitoringDeviceChanged(new StatusUpdate("If the device is unresponsive after a reset, call support for help.", MessageStatus.Error));
-                    OnMonitoringDeviceChanged(new StatusUpdate(false));
+                    OnStatusChanged(new StatusUpdate("Updating the device has failed. Please check to see if the password to the device is correctly supplied.", MessageStatus.Error));
+                    OnStatusChanged(new StatusUpdate("Updating the device has failed. Note: Devices with no password can not be flashed.", MessageStatus.Error));
+                    OnStatusChanged(new StatusUpdate("If the device LED's are scrolling, do not reset, or remove power from the device!", MessageStatus.Error));
+                    OnStatusChanged(new StatusUpdate("If the device is unresponsive after a reset, call support for help.", MessageStatus.Error));
+                    OnStatusChanged(new StatusUpdate(false));
 
                     // Rethrown only to jump to the outer UnauthorizedAccessException handler,
                     // which just closes the response, so the user sees only the messages above.
@@ -293,16 +293,16 @@ namespace BelteNia.ExtLib.Web
                 // Not reaching the device within the window is reported as an error, not thrown.
                 if (!running)
                 {
-                    OnMonitoringDeviceChanged(new StatusUpdate("Updating the device is taking far too long. If the device LED's are scrolling do not reset, or remove power from the device.", MessageStatus.Error));
-                    OnMonitoringDeviceChanged(new StatusUpdate("If the device is idle (no LED's flickering), reset the device.", MessageStatus.Error));
-                    OnMonitoringDeviceChanged(new StatusUpdate("If the device is unresponsive after a reset, call support for help.", MessageStatus.Error));
-                    OnMonitoringDeviceChanged(new StatusUpdate(false));
+                    OnStatusChanged(new StatusUpdate("Updating the device is taking far too long. If the device LED's are scrolling do not reset, or remove power from the device.", MessageStatus.Error));
+                    OnStatusChanged(new StatusUpdate("If the device is idle (no LED's flickering), reset the device.", MessageStatus.Error));
+                    OnStatusChanged(new StatusUpdate("If the device is unresponsive after a reset, call support for help.", MessageStatus.Error));
+                    OnStatusChanged(new StatusUpdate(false));
                 }
                 else
                 {
-                    OnMonitoringDeviceChanged(new StatusUpdate("Process is completed, and the device is online again.", MessageStatus.Success));
-                    OnMonitoringDeviceChanged(new StatusUpdate("Press refresh to see the updated version.", MessageStatus.Success));
-                    OnMonitoringDeviceChanged(new StatusUpdate(false));
+                    OnStatusChanged(new StatusUpdate("Process is completed, and the device is online again.", MessageStatus.Success));
+                    OnStatusChanged(new StatusUpdate("Press refresh to see the updated version.", MessageStatus.Success));
+                    OnStatusChanged(new StatusUpdate(false));
                 }
             }
             catch (System.UnauthorizedAccessException trap)
@@ -315,10 +315,10 @@ namespace BelteNia.ExtLib.Web
             }
             catch (Exception trap)
             {
-                OnMonitoringDeviceChanged(new StatusUpdate("Updating the device is taking far too long. If the device LED's are scrolling do not reset, or remove power from the device.", MessageStatus.Error));
-                OnMonitoringDeviceChanged(new StatusUpdate("If the device is idle (no LED's flickering), reset the device.", MessageStatus.Error));
-                OnMonitoringDeviceChanged(new StatusUpdate("If the device is unresponsive after a reset, call support for help.", MessageStatus.Error));
-                OnMonitoringDeviceChanged(new StatusUpdate(false));
+                OnStatusChanged(new StatusUpdate("Updating the device is taking far too long. If the device LED's are scrolling do not reset, or remove power from the device.", MessageStatus.Error));
+                OnStatusChanged(new StatusUpdate("If the device is idle (no LED's flickering), reset the device.", MessageStatus.Error));
+                OnStatusChanged(new StatusUpdate("If the device is unresponsive after a reset, call support for help.", MessageStatus.Error));
+                OnStatusChanged(new StatusUpdate(false));
 
                 if (wresp != null)
                 {

@@ -98,7 +98,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
         void MainWindow_DeviceListChanged(object Sender, DeviceChangedEventArgs DCEvent)
         {
             Clear_User_Interface();
-            IsOpenCheck();
+            CloseDeviceIfOpen();
             EnableAllActionButtons();
             cmb_SelectedDriver.Items.Clear();
             Unlock();
@@ -112,7 +112,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
 
         public override bool Unlock()
         {
-            IsOpenCheck();
+            CloseDeviceIfOpen();
             m_busy = false;
             return true;
         }
@@ -155,7 +155,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                 EnableAllActionButtons();
                 return;
             }
-            IsOpenCheck();
+            CloseDeviceIfOpen();
             Clear_User_Interface();
 			ScanForCarDAQs();
             Scan_Usb();
@@ -182,7 +182,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
             return true;
         }
 
-        void IsOpenCheck()
+        void CloseDeviceIfOpen()
         {
             if (J2534DLL.Instance.IsLoaded)
             {
@@ -414,7 +414,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
             if (this.cmb_SelectedDriver.SelectedIndex == -1)
                 return false;
 
-            IsOpenCheck();
+            CloseDeviceIfOpen();
 
             Ping_Callback Item = (Ping_Callback)this.cmb_SelectedDriver.SelectedItem;
 
@@ -733,7 +733,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
 
         private void btn_Query_Click(object sender, System.EventArgs e)
         {
-            IsOpenCheck();
+            CloseDeviceIfOpen();
             if (get_Device_Info())
             {
                 EnableActionButton();
@@ -761,7 +761,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
             SCONFIG[] sp = new SCONFIG[32];
             uint uiBuff;
             System.Net.IPAddress ip;
-            IsLoadedCheck();
+            OpenDeviceIfClosed();
             if (this.ConfigValueChange)
             {
                 DisableAllActionButtons();
@@ -835,7 +835,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
 
         # region Ethernet Functions
 
-        private void IsLoadedCheck()
+        private void OpenDeviceIfClosed()
         {
             if (this.DeviceID == uint.MaxValue)
             {
@@ -918,7 +918,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
             DisableAllActionButtons();
             ShowBusy();
             
-            IsLoadedCheck();
+            OpenDeviceIfClosed();
             SendInformationEntry("Starting the process of reprogramming the PassThru Device" ,MessageStatus.Information);
 
             OpenFileDialog Dlg = new OpenFileDialog();
@@ -992,7 +992,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
                         this.HideBusy();
                         MsgMgr.Instance.WriteSystemMsg("Unfortunately the current revision of firmware does not allow updating via USB.\r\nPlease connect PassThru Device via the Ethernet port.", 
                             MsgMgr.WarningIcon.Error);
-                        this.IsOpenCheck();
+                        this.CloseDeviceIfOpen();
                         return;
                     }
 
@@ -1007,7 +1007,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
             }
             else if (rawPC.Kind == DeviceType.Ethernet)
             {
-                IsOpenCheck();
+                CloseDeviceIfOpen();
                 DownloadEthernet(rawPC, Dlg.FileName);
             }
         }
@@ -1579,7 +1579,7 @@ namespace ElroLio.Toolbox.Components.CarDAQCheck
         private void btn_CloseConnection_Click(object sender, EventArgs e)
         {
             Clear_User_Interface();
-            IsOpenCheck();
+            CloseDeviceIfOpen();
             EnableAllActionButtons();
             Unlock();
         }

@@ -4,6 +4,7 @@ using static ElroLio.Shared.DTSpec;
 using ElroLio.Toolbox.Components.BuiltIn.Controls.Base;
 using ElroLio.Toolbox.Components.DeviceCheck.Base;
 using ElroLio.Toolbox.Components.Interfaces;
+using ElroLio.Toolbox.Core.Managers;
 using ElroLio.Toolbox.Core.Managers.Events;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -59,16 +60,16 @@ namespace ElroLio.Toolbox.Components.DeviceCheck
         {
             // Only asks when the pane reports busy; a non-busy pane falls through and always
             // allows leaving.
-            if (DialogPresenter.BusyCheck((IDeviceCheckPlugin) ctrl))
+            if (ctrl != null && ((IDeviceCheckPlugin) ctrl).IsOpen)
             {
                 // The dialog is owned by the main window's parent form, so it shows modal over the
                 // whole app rather than this pane.
-                var p = DragDropHandler.GetAnyParentForm(UserPreferences.GetMainParent(FeatureFlags.GetCurrent()));
+                var p = SystemInformationMgr.Instance.MainWindow?.FrmRefPtr ?? Form.ActiveForm;
 
                 var tdlger = new TaskDialogInfo
                 {
                     Title = "Device Locked",
-                    Text = ImageScaler.GetIsBusyLocaleText((IDeviceCheckPlugin) ctrl),
+                    Text = ((IDeviceCheckPlugin) ctrl).LockedWarning,
                     Header = "Device Locked",
                     TaskDialogIcon = eTaskDialogIcon.Warning,
                     DialogButtons = eTaskDialogButton.Yes | eTaskDialogButton.No
@@ -80,7 +81,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck
                 {
                     // Clear the busy state before returning true, so the next busy check on this
                     // pane does not prompt again.
-                    ListViewModel.OverrideBusyCheck((IDeviceCheckPlugin) ctrl);
+                    ((IDeviceCheckPlugin) ctrl).Unlock();
                     return true;
                 }
 

@@ -37,7 +37,7 @@ namespace ElroLio.Toolbox.Components.DeviceCheck
         /// </summary>
         public override bool IsBusy
         {
-            get { return base.IsBusy || DialogPresenter.BusyCheck(ctrl as IDeviceCheckPlugin); }
+            get { return base.IsBusy || (ctrl is IDeviceCheckPlugin && ((IDeviceCheckPlugin) ctrl).IsOpen); }
             set { base.IsBusy = value; }
         }
 
@@ -56,57 +56,6 @@ namespace ElroLio.Toolbox.Components.DeviceCheck
                 default:
                     return null;
             }
-        }
-    }
-
-    internal static class DialogPresenter
-    {
-        internal static bool BusyCheck(IDeviceCheckPlugin Pane)
-        {
-            return Pane != null && Pane.IsOpen;
-        }
-    }
-
-    internal static class ImageScaler
-    {
-        internal static string GetIsBusyLocaleText(IDeviceCheckPlugin Pane)
-        {
-            return Pane.LockedWarning;
-        }
-    }
-
-    internal static class ListViewModel
-    {
-        internal static bool OverrideBusyCheck(IDeviceCheckPlugin Pane)
-        {
-            return Pane.Unlock();
-        }
-    }
-
-    /// <summary>
-    /// The main window's form, the owner of the device lock question.
-    /// </summary>
-    internal static class FeatureFlags
-    {
-        internal static Ij2534ToolBoxFrm GetCurrent()
-        {
-            return SystemInformationMgr.Instance.MainWindow;
-        }
-    }
-
-    internal static class UserPreferences
-    {
-        internal static Form GetMainParent(Ij2534ToolBoxFrm MainWindow)
-        {
-            return MainWindow == null ? null : MainWindow.FrmRefPtr;
-        }
-    }
-
-    internal static class DragDropHandler
-    {
-        internal static Form GetAnyParentForm(Form Frm)
-        {
-            return Frm == null ? Form.ActiveForm : Frm;
         }
     }
 }

@@ -138,7 +138,7 @@ namespace ElroLio.Toolbox.Components.Updater.Generic
                     }
 
                     Downloader.DownloadFullPathAndFilename = Path.Combine(this.CurExecDir, SaveDir);
-                    DoesDirectoryExist(Downloader.DownloadFullPathAndFilename);
+                    EnsureDirectoryExists(Downloader.DownloadFullPathAndFilename);
                     Downloader.DownloadFullPathAndFilename = Path.Combine(Downloader.DownloadFullPathAndFilename, FileName);
                 }
                 else
@@ -150,7 +150,7 @@ namespace ElroLio.Toolbox.Components.Updater.Generic
                             this.UseSuppliedFileName = true;
                         }
 
-                        DoesDirectoryExist(SaveFileDirectory);
+                        EnsureDirectoryExists(SaveFileDirectory);
                         Downloader.DownloadFullPathAndFilename = Path.Combine(this.SaveFileDirectory, this.FileName);
                     }
                 }
@@ -170,7 +170,7 @@ namespace ElroLio.Toolbox.Components.Updater.Generic
         /// Create directory if it does not exist.
         /// </summary>
         /// <param name="Path"></param>
-        private void DoesDirectoryExist(String Path)
+        private void EnsureDirectoryExists(String Path)
         {
             if (!Directory.Exists(Path))
                 Directory.CreateDirectory(Path);

@@ -5,8 +5,8 @@ namespace Collections
     /// <summary>
     /// The cell a ring buffer points at until it is given the cell of its row.
     /// </summary>
-    internal static class Holder009
+    internal static class UnsetCell
     {
-        public static Cell Instance009 = new Cell();
+        public static Cell Instance = new Cell();
     }
 }
