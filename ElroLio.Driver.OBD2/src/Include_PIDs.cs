@@ -13,7 +13,7 @@ namespace ElroLio.Driver.OBD2
         public uint idleRunTimeLifetime;
         public decimal engineIdleFuelConsumptionLifetime;
         public uint urbanSpeedRuntimeLifetime;
-        public uint positiveKineticEnergyNumeratorLifetime;
+        public decimal positiveKineticEnergyNumeratorLifetime;
         public uint ptoRuntimeLifetime;
         public decimal ptoFuelConsumptionLifetime;
 
@@ -47,9 +47,9 @@ namespace ElroLio.Driver.OBD2
             idleRunTimeLifetime = BitConverter.ToUInt32((dataBytes.Skip(4).Take(4).Reverse()).ToArray(), 0);
             engineIdleFuelConsumptionLifetime = 0.5M * BitConverter.ToUInt32((dataBytes.Skip(8).Take(4).Reverse()).ToArray(), 0);
             urbanSpeedRuntimeLifetime = BitConverter.ToUInt32((dataBytes.Skip(12).Take(4).Reverse()).ToArray(), 0);
-            // This multiply happens in uint arithmetic, so the result stays a uint, with no
-            // decimal involved.
-            positiveKineticEnergyNumeratorLifetime = 5 * BitConverter.ToUInt32((dataBytes.Skip(16).Take(4).Reverse()).ToArray(), 0);
+            // This multiply happens in decimal arithmetic, so a raw value above 858993459 does not
+            // wrap around.
+            positiveKineticEnergyNumeratorLifetime = 5M * BitConverter.ToUInt32((dataBytes.Skip(16).Take(4).Reverse()).ToArray(), 0);
             ptoRuntimeLifetime = BitConverter.ToUInt32((dataBytes.Skip(20).Take(4).Reverse()).ToArray(), 0);
             ptoFuelConsumptionLifetime = 0.5M * BitConverter.ToUInt32((dataBytes.Skip(24).Take(4).Reverse()).ToArray(), 0);
 

@@ -67,13 +67,13 @@ namespace ElroLio.Driver.OBD2
             // subfield to its bytes by position in this list, not by its label.
             subfields.Add(new Subfield("EDSM_TIME1-R", this.edsmTime1R.ToString()));
             subfields.Add(new Subfield("EDSM_TIME1-L", this.edsmTime1L.ToString()));
-            subfields.Add(new Subfield("DSM1_TIME1-L", this.dsm1Time1R.ToString()));
+            subfields.Add(new Subfield("DSM1_TIME1-R", this.dsm1Time1R.ToString()));
             subfields.Add(new Subfield("DSM1_TIME2-L", this.dsm1Time1L.ToString()));
             subfields.Add(new Subfield("DSM2_TIME1-R", this.dsm2Time1R.ToString()));
-            subfields.Add(new Subfield("DSM2_TIME2-R", this.dsm2Time1L.ToString()));
-            subfields.Add(new Subfield("DSM3_TIME1-L", this.dsm3Time1R.ToString()));
+            subfields.Add(new Subfield("DSM2_TIME2-L", this.dsm2Time1L.ToString()));
+            subfields.Add(new Subfield("DSM3_TIME1-R", this.dsm3Time1R.ToString()));
             subfields.Add(new Subfield("DSM3_TIME2-L", this.dsm3Time1L.ToString()));
-            subfields.Add(new Subfield("DSM4_TIME1-L", this.dsm4Time1R.ToString()));
+            subfields.Add(new Subfield("DSM4_TIME1-R", this.dsm4Time1R.ToString()));
             subfields.Add(new Subfield("DSM4_TIME2-L", this.dsm4Time1L.ToString()));
 
             valueString = DataConversion.ByteArrayToHexString(dataBytes);

@@ -61,10 +61,10 @@ namespace ElroLio.Driver.OBD2
             at15TimeS = (UInt32)(10 * BitConverter.ToUInt16(dataBytes.Skip(2).Take(2).Reverse().ToArray<byte>(), 0));
             // The long-term time is a 4-byte count with no factor of 10.
             at15TimeL = BitConverter.ToUInt32(dataBytes.Skip(4).Take(4).Reverse().ToArray<byte>(), 0);
-            // The 0.25 per-bit scale is passed to ConvertUnits. If it is applied as a multiplier,
-            // a raw 16 gives 4.
-            at15DtA = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(8).Take(2).Reverse().ToArray<byte>(), 0)));
-            at15DtS = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(10).Take(2).Reverse().ToArray<byte>(), 0)));
+            // The 0.025 per-bit scale is passed to ConvertUnits. If it is applied as a multiplier,
+            // a raw 160 gives 4.
+            at15DtA = ((Decimal)0.025).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(8).Take(2).Reverse().ToArray<byte>(), 0)));
+            at15DtS = ((Decimal)0.025).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(10).Take(2).Reverse().ToArray<byte>(), 0)));
             // The long-term figure uses a 0.005 per-bit scale over 4 bytes. Example: a raw 1000
             // gives 5.
             at15DtL = (0.005M).ConvertUnits((BitConverter.ToUInt32(dataBytes.Skip(12).Take(4).Reverse().ToArray<byte>(), 0)));
@@ -72,8 +72,8 @@ namespace ElroLio.Driver.OBD2
             at16TimeA = (UInt32)(10 * BitConverter.ToUInt16(dataBytes.Skip(16).Take(2).Reverse().ToArray<byte>(), 0));
             at16TimeS = (UInt32)(10 * BitConverter.ToUInt16(dataBytes.Skip(18).Take(2).Reverse().ToArray<byte>(), 0));
             at16TimeL = BitConverter.ToUInt32(dataBytes.Skip(20).Take(4).Reverse().ToArray<byte>(), 0);
-            at16DtA = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(24).Take(2).Reverse().ToArray<byte>(), 0)));
-            at16DtS = ((Decimal)0.25).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(26).Take(2).Reverse().ToArray<byte>(), 0)));
+            at16DtA = ((Decimal)0.025).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(24).Take(2).Reverse().ToArray<byte>(), 0)));
+            at16DtS = ((Decimal)0.025).ConvertUnits((BitConverter.ToUInt16(dataBytes.Skip(26).Take(2).Reverse().ToArray<byte>(), 0)));
             at16DtL = (0.005M).ConvertUnits((BitConverter.ToUInt32(dataBytes.Skip(28).Take(4).Reverse().ToArray<byte>(), 0)));
 
             // Subfield order and labels follow the byte layout, first technology before second.

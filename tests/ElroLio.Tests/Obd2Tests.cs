@@ -114,7 +114,7 @@ namespace ElroLio.Tests
         {
             Assert.True(OBDonUDS.AutoDetectUDSProtocol(true));
             OBDonUDS.GetSupportedITIDs();
-            List<OBDonUDS_DecodeITIDBase> r = OBDonUDS.ReadITIDData(new ushort[] { 0xF80C, 0xF802, 0xF878, 0xF8FE });
+            List<OBDonUDS_DecodeITIDBase> r = OBDonUDS.ReadITIDData(new ushort[] { 0xF80C, 0xF802, 0xF878, 0xF8FE, 0xF821, 0xF858 });
             Assert.Equal(PidDecoderErrorCode.None, r[0].errCode);
             Assert.Equal(0xF80C, r[0].pid);
             Assert.StartsWith("(00 00 07 E8): ", r[0].valueString);
@@ -123,6 +123,16 @@ namespace ElroLio.Tests
             Assert.Equal(1028.5m, ((OBDonUDS_DecodeITID_F878)r[2]).engineRatedPower);
             Assert.Equal(642.75m, ((OBDonUDS_DecodeITID_F878)r[2]).engineRatedSpeed);
             Assert.Equal(PidDecoderErrorCode.NotSupported, r[3].errCode);
+            // F821: each DSM timer pair is listed as one R and one L value.
+            Assert.Equal(5, r[4].subfields.Count(f => f.name.EndsWith("-R")));
+            Assert.Equal(5, r[4].subfields.Count(f => f.name.EndsWith("-L")));
+            // F858 bytes 8-11 are 00 01 02 03: the 16-bit deltas take 0.025 per bit.
+            Assert.Equal(0.025m, ((OBDonUDS_DecodeITID_F858)r[5]).at9DtA);
+            Assert.Equal(12.875m, ((OBDonUDS_DecodeITID_F858)r[5]).at9DtS);
+            // F846: five times the largest raw kinetic energy count does not wrap around.
+            var f846 = new OBDonUDS_DecodeITID_F846();
+            f846.Decode(Enumerable.Repeat((byte)0xFF, 28).ToArray());
+            Assert.Equal(5m * uint.MaxValue, f846.positiveKineticEnergyNumeratorLifetime);
 
             int dtcs;
             bool mil;
