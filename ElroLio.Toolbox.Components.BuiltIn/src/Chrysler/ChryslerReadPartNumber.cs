@@ -105,6 +105,14 @@ namespace ElroLio.Toolbox.Components.BuiltIn.Chrysler
         private void onDoActionWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // This runs on the UI thread after the worker ends, on both success and failure paths.
+            // An exception that ended the worker is reported here, and the busy state is cleared.
+            if (e.Error != null)
+            {
+                IsBusy = false;
+                MsgMgr.Instance.WriteSystemMsg("An unexpected problem was encountered:  " + e.Error.Message, MsgMgr.WarningIcon.Critical);
+                SetBusySymbol(false);
+                SetFormConstants();
+            }
             CompleteTransfer();
         }
 
