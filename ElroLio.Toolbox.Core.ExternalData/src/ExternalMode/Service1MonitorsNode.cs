@@ -1105,13 +1105,9 @@ namespace ElroLio.Toolbox.Core.ExternalData.ExternalMode
                         Rtn[i] = 0;
                     }
 
-                    // ByteNum is negative in this branch, so indexing m_ValueArray with it throws;
-                    // ReturnSubNodes catches that and returns no nodes at all.
-                    SomeNumber = m_ValueArray[this.ByteNum]; // Our data item we want to Query Sub Bits Of..
-                    // Here the byte is passed to the BitArray length constructor rather than
-                    // wrapped in a byte array, so the array holds that many false bits, not the
-                    // bits of the byte.
-                    m_ValueRaw = new System.Collections.BitArray(SomeNumber);             
+                    // ByteNum is negative in this branch, so the bits are those of the whole
+                    // value, not of one byte.
+                    m_ValueRaw = new System.Collections.BitArray(m_ValueArray); // Our data item we want to Query Sub Bits Of..
 
                     // A 64-bit all-false array is the target, so the copied bits land at the low
                     // end and the result converts back to a long with BitConverter.ToInt64.
