@@ -192,19 +192,26 @@ namespace ElroLio.Toolbox.Components.DebugCheck
 
            
             // Deleting first and then copying with overwrite set means an existing file is
-            // replaced either way; a locked or protected file throws here instead of returning
-            // false.
-            if (System.IO.File.Exists(x86libusb0dll) == true)
+            // replaced either way; a locked or protected file (or no administrator rights) makes
+            // this return false, and a file already deleted by then stays deleted.
+            try
             {
-                System.IO.File.Delete(x86libusb0dll);
-            }
-            if (System.IO.File.Exists(x86libusb0driver) == true)
-            {
-                System.IO.File.Delete(x86libusb0driver);
-            }
+                if (System.IO.File.Exists(x86libusb0dll) == true)
+                {
+                    System.IO.File.Delete(x86libusb0dll);
+                }
+                if (System.IO.File.Exists(x86libusb0driver) == true)
+                {
+                    System.IO.File.Delete(x86libusb0driver);
+                }
 
-            System.IO.File.Copy(x64libusb0_Source, x86libusb0dll, true);
-            System.IO.File.Copy(x64libusb0_System, x86libusb0driver, true);
+                System.IO.File.Copy(x64libusb0_Source, x86libusb0dll, true);
+                System.IO.File.Copy(x64libusb0_System, x86libusb0driver, true);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                return false;
+            }
 
             // Success means only that both targets exist after the copy; their contents are not
             // compared with the sources.
@@ -240,17 +247,25 @@ namespace ElroLio.Toolbox.Components.DebugCheck
 
             
 
-            if (System.IO.File.Exists(x32libusb0dll) == true)
+            // As in Run_64bit_AutoFix, a locked or protected file makes this return false.
+            try
             {
-                System.IO.File.Delete(x32libusb0dll);
-            }
-            if (System.IO.File.Exists(x32libusb0driver) == true)
-            {
-                System.IO.File.Delete(x32libusb0driver);
-            }
+                if (System.IO.File.Exists(x32libusb0dll) == true)
+                {
+                    System.IO.File.Delete(x32libusb0dll);
+                }
+                if (System.IO.File.Exists(x32libusb0driver) == true)
+                {
+                    System.IO.File.Delete(x32libusb0driver);
+                }
 
-            System.IO.File.Copy(x32libusb0_Source, x32libusb0dll, true);
-            System.IO.File.Copy(x32libusb0_System, x32libusb0driver, true);
+                System.IO.File.Copy(x32libusb0_Source, x32libusb0dll, true);
+                System.IO.File.Copy(x32libusb0_System, x32libusb0driver, true);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                return false;
+            }
 
             
 

@@ -306,7 +306,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
                     textBoxEx1.SuspendLayout();
 
                     // The cache is updated before the text is assigned. If the assignment throws,
-                    // the next call with the same length and path still returns early.
+                    // the catch below forgets it again, so the next call reads the file anew.
                     lastFile = s;
                     lastPath = p;
 
@@ -343,9 +343,11 @@ namespace ElroLio.Toolbox.Components.DebugCheck
             catch( Exception )
             {
                 // A failed read leaves the box disabled. Delete, Email, the copy items and their
-                // menu enabling all treat a disabled box as "no readable file is shown".
+                // menu enabling all treat a disabled box as "no readable file is shown". The cached
+                // path is forgotten, so the next read of the same unchanged file shows it again.
                 if( t != null )
                 {
+                    lastPath = string.Empty;
                     t.Enabled = false;
                     t.Text = "\r\n\r\nFile can not be currently accessed. Please verify the file exists and is not in use.";
                     // Both failure branches return an empty string, so callers cannot tell a
@@ -642,10 +644,10 @@ namespace ElroLio.Toolbox.Components.DebugCheck
             if( TreeViewFiles.SelectedNode == null ) return;
 
             // The file is read again without touching the display. The copy still happens only
-            // when the log box is not empty.
+            // when the log box is not empty, and not when the read gave nothing (an unreadable file).
             string dt = displayFileContents( null, TreeViewFiles.SelectedNode.TagString, false );
 
-            if( string.IsNullOrEmpty( textBoxEx1.Text ) == false )
+            if( string.IsNullOrEmpty( textBoxEx1.Text ) == false && string.IsNullOrEmpty( dt ) == false )
                 System.Windows.Forms.Clipboard.SetText( dt );
         }
 
@@ -679,6 +681,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
         private void subTextBoxMenu_Clear(object sender, EventArgs e)
         {
             textBoxEx1.Text = string.Empty;
+            lastPath = string.Empty; // The box no longer shows the cached file.
         }
         #endregion
 
@@ -688,6 +691,7 @@ namespace ElroLio.Toolbox.Components.DebugCheck
         /// </summary>
         private void subRefresh() {
             textBoxEx1.Text = string.Empty; // Clear out all log contents.
+            lastPath = string.Empty; // The box no longer shows the cached file.
             // Only the log directory node is cleared, because showNodesWithFiles refreshes with
             // true and re-adds only that folder.
             LogFilesFileSystemNode.Nodes.Clear(); // Cycle through all the log file entries and dellocate them.
@@ -1034,8 +1038,11 @@ namespace ElroLio.Toolbox.Components.DebugCheck
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void subReload( object sender, EventArgs e ) {
+            if( TreeViewFiles.SelectedNode == null ) return;
+
             // Refresh Now passes true, so the view jumps to the bottom when Auto-Scroll is
-            // checked. It reloads only when the text length or path has changed.
+            // checked. It reloads only when the text length or path has changed, or the box was
+            // cleared or showed a failed read since.
             displayFileContents( textBoxEx1, TreeViewFiles.SelectedNode.TagString, true );
         }
 

@@ -47,8 +47,18 @@ namespace ElroLio.Tests
         [DllImport("libc")]
         private static extern int rmdir(string path);
 
+        // Opens a control's context menu and clicks one of its items.
+        private static void MenuClick(Control c, string item)
+        {
+            c.ContextMenuStrip.Show(c, System.Drawing.Point.Empty);
+            c.ContextMenuStrip.Items.Find(item, true).Single().PerformClick();
+            c.ContextMenuStrip.Close();
+        }
+
         // Loaded as the Support tab loads a Plugin feature (assembly and type from the catalogue), the page lists the
-        // desktop's text logs by name, shows the chosen one (auto-refresh) and puts a new log at the top.
+        // desktop's text logs by name, shows the chosen one (auto-refresh) and puts a new log at the top. Refresh Now
+        // with no file chosen does nothing; after the box is cleared, or while the file is locked (the box says so,
+        // Copy (Contents) copies nothing), Refresh Now shows the unchanged file again.
         [Fact]
         public void SupportTabPluginListsShowsAndPicksUpLogs()
         {
@@ -77,9 +87,26 @@ namespace ElroLio.Tests
                     Node desktop = tree.Nodes.Cast<Node>().Single(n => n.Name == "advTree_NODE_Desktop");
                     Assert.Equal(new[] { "a_trace.txt", "b_trace.txt" }, desktop.Nodes.Cast<Node>().Select(n => n.Text));
 
-                    tree.SelectedNode = desktop.Nodes[1];
                     Control log = Find<Control>(page, "tb_Log");
+                    MenuClick(log, "btn_LogWinRefresh");
+                    Assert.Equal(string.Empty, log.Text);
+
+                    tree.SelectedNode = desktop.Nodes[1];
                     PumpUntil(() => Lines(log.Text) == "PTOpen\nPTConnect\nPTReadMsgs 50 54\n");
+
+                    Find<ButtonX>(page, "btn_Clear").PerformClick();
+                    Assert.Equal(string.Empty, log.Text);
+                    MenuClick(log, "btn_LogWinRefresh");
+                    Assert.Equal("PTOpen\nPTConnect\nPTReadMsgs 50 54\n", Lines(log.Text));
+                    using (new FileStream(Path.Combine(desk, "b_trace.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    {
+                        ((ButtonItem)desktop.Nodes[1].ContextMenu).SubItems.Single(i => i.Name == "NCM_Copy_Contents").PerformClick();
+                        MenuClick(log, "btn_LogWinRefresh");
+                        Assert.False(log.Enabled);
+                    }
+                    MenuClick(log, "btn_LogWinRefresh");
+                    Assert.True(log.Enabled);
+                    Assert.Equal("PTOpen\nPTConnect\nPTReadMsgs 50 54\n", Lines(log.Text));
 
                     File.WriteAllText(Path.Combine(desk, "c_trace.txt"), "PTClose\n");
                     PumpUntil(() => desktop.Nodes.Count == 3);
@@ -97,7 +124,8 @@ namespace ElroLio.Tests
 
         // Enable/Disable Debug for the selected device stores what the code keeps for it: the simulated PassThru
         // device is not in the product table, so nothing is stored and the button springs back; a plain CarDAQ
-        // chosen in the main window is switched through the DTDLLDEBUG environment variable.
+        // chosen in the main window is switched through the DTDLLDEBUG environment variable. Choosing it empties the log
+        // box; Refresh Now shows the chosen log again.
         [Fact]
         public void DebugSwitchStoresPerSelectedDevice()
         {
@@ -106,6 +134,7 @@ namespace ElroLio.Tests
             Environment.SetEnvironmentVariable("DTDLLDEBUG", null);
             string cwd = Environment.CurrentDirectory, work = NewFolder("dcheck_debug"), desk = NewFolder("dcheck_desktop");
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desk);
+            File.WriteAllText(Path.Combine(desk, "a_trace.txt"), "PTOpen\n");
             // The family log folders are Windows paths (C:\ElroLio\Logs ...); here they lie under the working folder.
             Environment.CurrentDirectory = work;
             Directory.CreateDirectory(Path.Combine(work, "C:", "ElroLio", "Logs"));
@@ -123,6 +152,11 @@ namespace ElroLio.Tests
                     host.Controls.Add(page);
                     host.Show();
                     ButtonX button = Find<ButtonX>(page, "bn_Enable");
+                    Control log = Find<Control>(page, "tb_Log");
+                    AdvTree tree = Find<AdvTree>(page, "advTree1");
+                    tree.SelectedNode = tree.Nodes.Cast<Node>().Single(n => n.Name == "advTree_NODE_Desktop").Nodes[0];
+                    MenuClick(log, "btn_LogWinRefresh");
+                    Assert.Equal("PTOpen\n", Lines(log.Text));
 
                     button.PerformClick();
                     Assert.False(button.Checked);
@@ -132,6 +166,9 @@ namespace ElroLio.Tests
                     Assert.Empty(Directory.GetFiles(work, "Debug*", SearchOption.AllDirectories));
 
                     main.Select("CarDAQ");
+                    Assert.Equal(string.Empty, log.Text);
+                    MenuClick(log, "btn_LogWinRefresh");
+                    Assert.Equal("PTOpen\n", Lines(log.Text));
                     using (System.Windows.Forms.Timer confirm = new System.Windows.Forms.Timer { Interval = 100 })
                     {
                         confirm.Tick += (s, e) => TaskDialog.Close(eTaskDialogResult.Ok);
@@ -161,7 +198,8 @@ namespace ElroLio.Tests
 
         // Repair My System copies the Toolbox folder's Lib\x64 libusb0 files into Sysnative (and Drivers) and the
         // Lib\x86 ones into System32 (and Drivers), under %WinDir%; with a source file missing it copies nothing and
-        // reports the failure. (A 64-bit system, as here.)
+        // reports the failure, as it does when a file it copies is in use (held open by another program). (A 64-bit
+        // system, as here.)
         [Fact]
         public void RepairCopiesTheUsbLibraryOrReportsAMissingSource()
         {
@@ -202,6 +240,15 @@ namespace ElroLio.Tests
                     Assert.Equal("x86 dll", File.ReadAllText(Path.Combine(fix.System32, AutoFix.Libusb0_DLL)));
                     Assert.Equal("x86 sys", File.ReadAllText(Path.Combine(fix.System32Drivers, AutoFix.Libusb0_SYS)));
                 }
+
+                foreach (string inUse in new[] { Path.Combine(x64, AutoFix.Libusb0_SYS), Path.Combine(x86, AutoFix.Libusb0_SYS) })
+                    using (new FileStream(inUse, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    using (AutoFix locked = new AutoFix())
+                    {
+                        locked.Show();
+                        Find<ButtonX>(locked, "btn_FixMe").PerformClick();
+                        Assert.Equal("Auto Fix Failed.", Find<ProgressBarX>(locked, "pb_X1").Text);
+                    }
             }
             finally
             {
