@@ -491,7 +491,7 @@ namespace ElroLio.Toolbox.Debug
                 int RemainderData = DataSz % DataTableColumns;
                 int Columns = (DataTableColumns - (RemainderData));
                 // Anything above RowNo is normally classified as default and enabled
-                for (int k = 0; k < RowNo + 1; k++)
+                for (int k = 0; k < RowNo + 1 && k < MaxRows; k++)
                 {
                     for (int j = 0; j < DataTableColumns; j++)
                     {

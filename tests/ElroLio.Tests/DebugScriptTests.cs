@@ -8,9 +8,12 @@ using System.Threading;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Rendering;
+using DevComponents.Editors;
 using ElroLio.Driver.J2534;
 using ElroLio.Toolbox.Debug;
 using ElroLio.Toolbox.Debug.Managers;
+using ElroLio.Toolbox.Debug.Objects;
 using Xunit;
 
 namespace ElroLio.Tests
@@ -259,6 +262,29 @@ namespace ElroLio.Tests
 
             Assert.True(ScriptingSubSys.Instance.DoesMessageExist("ReqPid00"));
             Assert.Contains("ReqPid00", Field<Node>(se, "m_PassThruMsgsNode").Nodes.Cast<Node>().Select(n => n.Text));
+        }
+
+        [Fact]
+        public void CreateMessageTakesTheHighestExtraDataIndex()
+        {
+            using (CreateMessage m = new CreateMessage())
+            {
+                Field<IntegerInput>(m, "mIIXDataSize").Text = "4128";   // the input's maximum
+                Assert.Equal(4128, Field<IntegerInput>(m, "mIIXDataSize").Value);
+                Assert.Null(Field<Node>(m, "m_NodeXtraDataIDXVal").Image);
+            }
+        }
+
+        [Fact]
+        public void ArrowButtonColoursAreOpaque()
+        {
+            using (new MultiCommand())
+            {
+                Office2007ButtonItemColorTable t = GlobalManager.Renderer.ColorTable.ButtonItemColors.Last(c => c.Name == "ArrowUD");
+                foreach (Office2007ButtonItemStateColorTable st in new[] { t.Default, t.MouseOver, t.Pressed, t.Disabled, t.Checked })
+                    Assert.All(new[] { st.OuterBorder, st.TopBackground, st.BottomBackground, st.BottomBackgroundHighlight }
+                        .SelectMany(g => new[] { g.Start, g.End }).Concat(new[] { st.Text }), c => Assert.Equal(255, c.A));
+            }
         }
 
         [Fact]
