@@ -545,7 +545,8 @@ namespace ElroLio.Toolbox.Debug
 
         /// <summary>
         /// Runs one row and advances. Returns true only when the next row has a breakpoint, which
-        /// stops ContinueRun. The first call after a reset only marks row 0 and runs nothing.
+        /// stops ContinueRun. The first call after a reset only marks row 0 and runs nothing; it
+        /// returns true when row 0 has a breakpoint.
         /// </summary>
         private bool StepComplete()
         {
@@ -559,9 +560,9 @@ namespace ElroLio.Toolbox.Debug
 
             if (this.CurrentPosition == -1)
             {
-                this.StepNext(this.advScript.Nodes[0]);
+                Node nFirst = this.StepNext(this.advScript.Nodes[0]);
                 this.CurrentPosition = this.advScript.Nodes[0].Index;
-                return false;
+                return nFirst != null;
             }
 
             // Skips forward over non-function rows to find the row to execute.
@@ -696,6 +697,12 @@ namespace ElroLio.Toolbox.Debug
         /// </summary>
         private void ExceptionWork(Node nde_cur, Exception Ex)
         {
+            if (this.advT_Exceptions.InvokeRequired)
+            {
+                Object result = this.advT_Exceptions.Invoke(new Action<Node, Exception>(this.ExceptionWork), nde_cur, Ex);
+                return;
+            }
+
             if (nde_cur.Style == null) { nde_cur.Style = new ElementStyle(); }
             this.UpdateNodeColor(nde_cur, Color.Red);
             this.UpdateNodeNde(nde_cur, __EXCEPTION_HIT_);
@@ -799,7 +806,9 @@ namespace ElroLio.Toolbox.Debug
 
         /// <summary>
         /// Re-enters on the UI thread. Rows are renumbered after removal so numbers stay
-        /// contiguous.
+        /// contiguous. A result sub-row is removed from its parent row. Removing a top-level row
+        /// before the saved position moves the position back with the rows; removing the last
+        /// row at it ends the run.
         /// </summary>
         private void DeleteSelectedNode()
         {
@@ -812,8 +821,12 @@ namespace ElroLio.Toolbox.Debug
             if (this.advScript.SelectedNode == null)
                 return;
 
-            bool br = ((FunctionBase)this.advScript.SelectedNode.Tag).BrkPntSet;
-            this.advScript.Nodes.Remove(this.advScript.SelectedNode);
+            bool br = this.advScript.SelectedNode.Tag is FunctionBase && ((FunctionBase)this.advScript.SelectedNode.Tag).BrkPntSet;
+            if (this.advScript.SelectedNode.Parent == null && this.advScript.SelectedNode.Index < this.CurrentPosition)
+                this.CurrentPosition--;
+            (this.advScript.SelectedNode.Parent == null ? this.advScript.Nodes : this.advScript.SelectedNode.Parent.Nodes).Remove(this.advScript.SelectedNode);
+            if (this.CurrentPosition >= this.advScript.Nodes.Count)
+                this.CurrentPosition = -1;
             this.Reline();
         }
 
@@ -935,12 +948,13 @@ namespace ElroLio.Toolbox.Debug
         }
 
         /// <summary>
-        /// Stopping resets the position and closes the pass-through device through the shared
-        /// message store.
+        /// Stopping resets the position, takes the step and breakpoint-hit markers off, and closes
+        /// the pass-through device through the shared message store.
         /// </summary>
         private void tb_btn_stop_Click(object sender, EventArgs e)
         {
             this.CurrentPosition = -1;
+            this.SeekAndRemoveIcon();
             this.StopAll();
             ScriptingSubSys.Instance.DeviceClose();
             this.ActionCompleted();
@@ -948,21 +962,23 @@ namespace ElroLio.Toolbox.Debug
 
         /// <summary>
         /// Moves the execution point to the selected row without running anything in between. The
-        /// position is stored as a flat index.
+        /// position is stored as the row's index among the top-level rows; result sub-rows are no
+        /// execution point.
         /// </summary>
         private void btn_ctm_Jump2Here_Click(object sender, EventArgs e)
         {
 
             if (this.advScript.SelectedNode == null)
                 return;
+            if (this.advScript.SelectedNode.Parent != null) return;
 
-            Node OldPoint = this.advScript.GetNodeByFlatIndex(this.CurrentPosition);
+            Node OldPoint = this.CurrentPosition == -1 ? null : this.advScript.Nodes[this.CurrentPosition];
             Node NewPoint = this.advScript.SelectedNode;
 
             if (OldPoint != null)
                 this.SeekAndRemoveIconSpecificNode(OldPoint);
 
-            this.CurrentPosition = this.advScript.GetNodeFlatIndex(NewPoint);
+            this.CurrentPosition = NewPoint.Index;
             this.StepNext(OldPoint, NewPoint);
 
         }

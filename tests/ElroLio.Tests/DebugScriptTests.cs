@@ -150,14 +150,25 @@ namespace ElroLio.Tests
         [Fact]
         public void BreakpointStopsTheRunAndSteppingGoesOn()
         {
-            Row("PTOPEN", "<>");
+            Node open = Row("PTOPEN", "<>");
             Row("PTCONNECT", ", ISO15765");
             Node disconnect = Row("PTDISCONNECT", "<>");
             Node close = Row("PTCLOSE", "<>");
+            SetBreakpoint(open);
             SetBreakpoint(disconnect);
 
             Press("btn_Continue_Click");
+            Assert.Null(Result(open));   // a breakpoint on the first row holds too
+            Press("btn_Continue_Click");
             Assert.Equal("0", Result(Rows[1]));
+            Assert.Null(Result(disconnect));
+            Assert.Contains("breakpointhit", disconnect.Cells[1].Text);
+
+            // Stop and Restart: the run pauses at the same breakpoints again.
+            Call(se, "tb_btn_stop_Click", null, EventArgs.Empty);
+            Press("btn_Restart_Click");
+            Assert.Contains("breakpointhit", open.Cells[1].Text);
+            Press("btn_Continue_Click");
             Assert.Null(Result(disconnect));
             Assert.Contains("breakpointhit", disconnect.Cells[1].Text);
 
@@ -166,6 +177,46 @@ namespace ElroLio.Tests
             Assert.Null(Result(close));
             Call(se, "btn_Step_Click", null, EventArgs.Empty);
             Assert.Equal("0", Result(close));
+        }
+
+        [Fact]
+        public void DeletingAndJumpingWhilePausedKeepTheRightRowNext()
+        {
+            ObdScript();
+            Node read = Row("PTREADMSGS", "4, 100.");
+            Node disconnect = Row("PTDISCONNECT", "<>");
+            Node close = Row("PTCLOSE", "<>");
+            SetBreakpoint(read);   // result rows are shown for rows with a breakpoint
+            Press("btn_Continue_Click");
+            Call(se, "btn_Step_Click", null, EventArgs.Empty);
+            AdvTree tree = Field<AdvTree>(se, "advScript");
+
+            // A result sub-row is deleted like a row.
+            Node data = read.Nodes[0].Nodes.Cast<Node>().First(n => n.Text.StartsWith("Data[0]"));
+            tree.SelectedNode = data;
+            Call(se, "tb_Btn_DelSelected_Click", null, EventArgs.Empty);
+            Assert.Null(data.Parent);
+
+            // A result row is no place to jump to; jump below the result rows, then delete a row
+            // before the execution point.
+            tree.SelectedNode = read.Nodes[0];
+            Call(se, "btn_ctm_Jump2Here_Click", null, EventArgs.Empty);
+            Assert.Contains("arrowcurve", disconnect.Cells[1].Text);
+            tree.SelectedNode = close;
+            Call(se, "btn_ctm_Jump2Here_Click", null, EventArgs.Empty);
+            Assert.DoesNotContain("arrowcurve", disconnect.Cells[1].Text);
+            tree.SelectedNode = disconnect;
+            Call(se, "tb_Btn_DelSelected_Click", null, EventArgs.Empty);
+            Call(se, "btn_Step_Click", null, EventArgs.Empty);
+            Assert.Equal(6, Rows.Count);
+            Assert.NotNull(Result(close));
+
+            // Deleting the last row at the execution point ends the run; the next step starts over.
+            tree.SelectedNode = close;
+            Call(se, "btn_ctm_Jump2Here_Click", null, EventArgs.Empty);
+            Call(se, "tb_Btn_DelSelected_Click", null, EventArgs.Empty);
+            Call(se, "btn_Step_Click", null, EventArgs.Empty);
+            Assert.Contains("arrowcurve", Rows[0].Cells[1].Text);
         }
 
         [Fact]
