@@ -431,7 +431,7 @@ namespace ElroLio.Toolbox.Debug
                 int Columns = DataTableColumns - ((XtraDataIdx % DataTableColumns)); // Gives us the amount of columns.
                 // Rows up to and including RowNo are re-enabled first, which undoes an earlier,
                 // smaller data size.
-                for (int k = 0; k < RowNo + 1; k++)
+                for (int k = 0; k < RowNo + 1 && k < MaxRows; k++)
                 {
                     for (int j = 0; j < DataTableColumns; j++)
                     {
