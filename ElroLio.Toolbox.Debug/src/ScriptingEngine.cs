@@ -754,15 +754,15 @@ namespace ElroLio.Toolbox.Debug
 
                     ScriptingException FBRv;
                     // Validation failure keeps the text but marks the row with the syntax icon and
-                    // a tooltip of example parameters. A later valid edit clears only that icon,
-                    // never a breakpoint.
+                    // a tooltip of example parameters. A later valid edit replaces only that icon,
+                    // with the breakpoint icon when the row keeps a breakpoint.
                     if (cur_fbstore.ValidateCMD(e.NewText, out FBRv))
                     {
                         this.superTooltip1.SetSuperTooltip(e.Cell.Parent.Cells[1], new SuperTooltipInfo(
                             "Set Breakpoint", "", "Sets a breakpoint such that execution can stop here.",
                             null, null, eTooltipColor.System));
                         if (e.Cell.Parent.Cells[1].Text == __SYNTAX_ERR)
-                            e.Cell.Parent.Cells[1].Text = "";
+                            e.Cell.Parent.Cells[1].Text = cur_fbstore.BrkPntSet ? __BREAKPOINT : "";
                         if (e.Cell.StyleNormal == null)
                         {
                             e.Cell.StyleNormal = new ElementStyle();

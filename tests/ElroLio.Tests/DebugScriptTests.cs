@@ -284,6 +284,27 @@ namespace ElroLio.Tests
         }
 
         [Fact]
+        public void BreakpointStaysAfterASyntaxErrorIsFixed()
+        {
+            Row("PTOPEN", "<>");
+            Row("PTCONNECT", ", ISO15765");
+            Node filter = Row("PTSTARTMSGFILTER", "FF FF FF FF, 00 00 07 E8, 00 00 07 E0, FLOW");
+            Row("PTCLOSE", "<>");
+            SetBreakpoint(filter);
+            foreach (string parameters in new[] { "FF FF FF FF, 00 00 07 E8, 00 00 07 E0, FLOWW", "FF FF FF FF, 00 00 07 E8, 00 00 07 E0, FLOW" })
+            {
+                CellEditEventArgs e = new CellEditEventArgs(filter.Cells[3], eTreeAction.Keyboard, parameters);
+                Call(se, "advScript_CellEditEnding", Field<AdvTree>(se, "advScript"), e);
+                filter.Cells[3].Text = e.NewText;
+            }
+
+            Press("btn_Continue_Click");
+            Assert.Equal("0", Result(Rows[1]));
+            Assert.Null(Result(filter));
+            Assert.Contains("breakpointhit", filter.Cells[1].Text);
+        }
+
+        [Fact]
         public void StopEndsTheKeepAliveAndClosesTheDevice()
         {
             Row("PTOPEN", "<>");
