@@ -6,8 +6,6 @@ namespace ElroLio.Driver.OBD2 {
     using BelteNia.ExtLib;
 
     public static partial class OBDonUDS_DTCDATA {
-        public static OBDonUDS_DTCDescription[] OBDonUDS_DTCDescriptions = { };
-
         /// <summary>
         /// Linear scan; the first entry with a matching code wins, so duplicates after it are never
         /// returned. Unknown codes give an empty string.

@@ -5,12 +5,6 @@ namespace ElroLio.Driver.OBD2 {
     public static partial class OBDonUDS_DTCFTBDATA {
 
         /// <summary>
-        /// Fault Type Byte descriptions per DTC
-        /// </summary>
-        public static OBDonUDS_DTCFTBDescription[] OBDonUDS_DTCFTBDescriptions = {
-        };
-
-        /// <summary>
         /// Gets the Fault Type Byte description of the DTC Code
         /// </summary>
         /// <param name="dtcCode">DTC Code number</param>
